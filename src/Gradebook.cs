@@ -5,7 +5,7 @@ using System.Collections;
 using System.Data;
 using Elvezo.DataObjects;
 
-namespace Elvezo
+namespace Elvezo.DataObjects
 {
     public class Gradebook
     {
