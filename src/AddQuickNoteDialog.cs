@@ -226,6 +226,7 @@ namespace Elvezo
             // 
             // printDialog1
             // 
+            this.printDialog1.Document = this.printDocument1;
             this.printDialog1.UseEXDialog = true;
             // 
             // printDocument1

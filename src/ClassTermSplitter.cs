@@ -107,7 +107,7 @@ namespace Elvezo
 				///////////////////////////////////////
 				// COPY PREVIOUS TERM GRADES TO NEW CLASS
 				//////////////////////////////////////////
-				if (Velvito.GRADING_TYPE == GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS)
+				if (checkBox1.Checked && Velvito.GRADING_TYPE == GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS)
 				{
 					// One final assignment per old class, titled with the old class name in
 					// brackets, takes every student's overall percentage.
@@ -115,7 +115,7 @@ namespace Elvezo
 					int assignmentNum = DADB.AddNewAssignment(nNewClass, asName, 0);
 					SavePreviousTermGrade(nOldClass, nNewClass, assignmentNum);
 				}//if..
-				else if (Velvito.GRADING_TYPE == GRADE_DISPLAY_TYPE.OVERALL_BY_SUBJECTS)
+				else if (checkBox1.Checked && Velvito.GRADING_TYPE == GRADE_DISPLAY_TYPE.OVERALL_BY_SUBJECTS)
 				{
 					//do subjects first
 					ArrayList subjectList = DADB.GetSubjectsArrayList(nOldClass, true);

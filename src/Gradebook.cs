@@ -237,7 +237,7 @@ namespace Elvezo.DataObjects
                         // A category counts only if the student has at least one score in it, so
                         // empty categories add nothing rather than zero. Example: 45/50 in a 40%
                         // category adds 90 * 0.4 = 36.
-                        overallGrade += ((yourPoints / totalPoints * 100) * (w.GradePercent / 100));
+                        overallGrade += ((yourPoints / totalPoints * 100) * (w.GradePercent / 100.0));
                     }
                 }
                 r["[overall grade]"] = Math.Round(overallGrade,Velvito.ROUNDING_DIGITS) + "%";
@@ -274,7 +274,7 @@ namespace Elvezo.DataObjects
                     // Only categories with scores add to the total, so missing categories count as
                     // neither zero nor credit. Example: 18/20 in a 25% category adds 90 * 0.25 =
                     // 22.5.
-                    overallGrade += ((yourPoints / totalPoints * 100) * (w.GradePercent / 100));
+                    overallGrade += ((yourPoints / totalPoints * 100) * (w.GradePercent / 100.0));
                 }
             }
             double totalGrade = Math.Round(overallGrade, Velvito.ROUNDING_DIGITS);

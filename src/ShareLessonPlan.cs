@@ -21,14 +21,14 @@ namespace Elvezo
         }
 
         /// <summary>
-        /// The given plan id is stored, but PopulatePlanList never reads it, so the combo does not
-        /// start on that plan.
+        /// The combo starts on the plan with the given id.
         /// </summary>
         public ShareLessonPlan(int planId)
         {
             InitializeComponent();
             _planToShare = planId;
             PopulatePlanList();
+            comboLessonPlanName.SelectedValue = _planToShare;
         }
 
         #region private methods

@@ -215,7 +215,7 @@ namespace Elvezo
                 {
                     _grades.deleteStudentGrade(firstname, lastname, assignmentName, _editingCellCurrentValue);
 
-                    _grades.calculateGrades(firstname, lastname, e.RowIndex);
+                    _grades.calculateGrades(firstname, lastname, _grades.FULL_CLASS_GRADEBOOK.Tables["gradebook"].Rows.IndexOf(((System.Data.DataRowView)row.DataBoundItem).Row));
                 }
             }
             else
@@ -245,7 +245,7 @@ namespace Elvezo
                         }
                     }
 
-                    _grades.calculateGrades(firstname, lastname, e.RowIndex);
+                    _grades.calculateGrades(firstname, lastname, _grades.FULL_CLASS_GRADEBOOK.Tables["gradebook"].Rows.IndexOf(((System.Data.DataRowView)row.DataBoundItem).Row));
                 }
                 else
                 {

@@ -97,10 +97,9 @@ namespace Elvezo
             //
             // Populate Lesson Plan List Box when lessons exist //
 
+            lessonPlanDisplay = DADB.GetSelectedLessonPlans(0, "", 0);
             if (lessonPlanDisplay.Count > 0)
             {
-                lessonPlanDisplay = DADB.GetSelectedLessonPlans(0, "", 0);
-
                 // Add lesson plan(s) to list on left side of selection page //
                 this._listFoundLessons.DataSource = lessonPlanDisplay;
                 this._listFoundLessons.DisplayMember = "LESSON_PLAN_NAME";
@@ -409,7 +408,7 @@ namespace Elvezo
         {
             // Print returns the character index where the page stopped. checkPrint carries that
             // index to the next PrintPage call, so each page continues where the last one ended.
-            checkPrint = textLessonPlanPreview.Print(checkPrint, _richTextLessonPlan.TextLength, e);
+            checkPrint = textLessonPlanPreview.Print(checkPrint, textLessonPlanPreview.TextLength, e);
 
             // Checks to make sure that the checkPrint is not greater than
             // the total length to be printed.  If checkPrint is not greater
@@ -545,7 +544,7 @@ namespace Elvezo
         private void buttonSharePlan_Click(object sender, EventArgs e)
         {
             // Create the Share Lesson Plan Form
-            ShareLessonPlan sp = new ShareLessonPlan();
+            ShareLessonPlan sp = new ShareLessonPlan(selectedPlan == null ? 0 : selectedPlan.LESSON_PLAN_ID);
             sp.ShowDialog(this);
         }
 
@@ -793,6 +792,7 @@ namespace Elvezo
             // 
             // printDialog1
             // 
+            this.printDialog1.Document = this.printDocument1;
             this.printDialog1.UseEXDialog = true;
             // 
             // buttonSharePlan

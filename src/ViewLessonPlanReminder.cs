@@ -58,19 +58,17 @@ namespace Elvezo
             int lessonPlanId = DADB.GetLessonPlanFromReminderID(LP_REMINDER_ID);
             LessonPlan = DADB.GetLessonPlan(lessonPlanId);
 
+            string subject = DADB.GetSubjectFromId(LessonPlan.SUBJECT_ID);
+            string grade = DADB.GetGradeLevelFromId(LessonPlan.GRADE_LEVEL_ID);
             string title = "Lesson Title:  " + LessonPlan.LESSON_PLAN_NAME;
-            string subjId = "\n\nLesson Subject: " + LessonPlan.SUBJECT_ID;
-            string gradeId = "\nGrade/Skill Level: " + LessonPlan.GRADE_LEVEL_ID;            
+            string subjId = "\n\nLesson Subject: " + subject;
+            string gradeId = "\nGrade/Skill Level: " + grade;            
             string minutes = "\nTime Required: " + LessonPlan.MINUTES_REQUIRED + " minutes";            
             string materials = "\n\nMaterial Required: " + LessonPlan.MATERIALS_REQUIRED;            
             string details = "\n\nLesson Plan Details:\n" + LessonPlan.DETAILS;           
             string goals = "\n\nLesson Plan Goals: " + LessonPlan.GOAL;           
             string suggestions = "\n\nOther selected Lesson Plan activities: " + LessonPlan.SUGGESTIONS;
 
-            string subject = DADB.GetSubjectFromId(LessonPlan.SUBJECT_ID);
-            string grade = DADB.GetGradeLevelFromId(LessonPlan.GRADE_LEVEL_ID);
-            // The preview gets subject and grade names from the lookups, while the visible box
-            // below shows the raw ids.
             createRTFPlan(LessonPlan.LESSON_PLAN_NAME, subject, grade, "" + LessonPlan.MINUTES_REQUIRED, 
                           LessonPlan.MATERIALS_REQUIRED, LessonPlan.DETAILS, LessonPlan.GOAL, 
                           LessonPlan.SUGGESTIONS);
@@ -111,7 +109,7 @@ namespace Elvezo
         {
             // checkPrint holds the character offset reached so far and carries over from one page
             // to the next.
-            checkPrint = textLessonPlanPreview.Print(checkPrint, _textLessonPlan.TextLength, e);
+            checkPrint = textLessonPlanPreview.Print(checkPrint, textLessonPlanPreview.TextLength, e);
 
             if (checkPrint < textLessonPlanPreview.TextLength)
                 e.HasMorePages = true;
@@ -327,6 +325,7 @@ namespace Elvezo
             // 
             // printDialog1
             // 
+            this.printDialog1.Document = this.printDocument1;
             this.printDialog1.UseEXDialog = true;
             // 
             // ViewLessonPlanReminder

@@ -195,7 +195,7 @@ namespace Elvezo
          //
          // Reminder Date - no date in the past
          DateTime Date = _dateShowReminderOn.Value;
-         if (Date < DateTime.Now && (Date.Day != DateTime.Now.Day && Date.Month != DateTime.Now.Month && Date.Year != DateTime.Now.Year))
+         if (Date < DateTime.Now && !(Date.Day == DateTime.Now.Day && Date.Month == DateTime.Now.Month && Date.Year == DateTime.Now.Year))
          {
             MessageBox.Show(this, "You cannot set a reminder to occur in the past.\n\nPlease change the reminder date and try again.",
                "Invalid Reminder Date", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -757,71 +757,71 @@ namespace Elvezo
 			_tabMainControl.ImageList = images;
 
 			Image online = Image.FromFile(Application.StartupPath 
-				+ "\\gfx\\online.png");
+				+ "/gfx/online.png");
 			images.Images.Add("online", online);
 
 			Image printer = Image.FromFile(Application.StartupPath 
-				+ "\\gfx\\print.png");
+				+ "/gfx/print.png");
 			images.Images.Add("printer", printer);
 
 			Image book = Image.FromFile(Application.StartupPath 
-				+ "\\gfx\\book.png" );
+				+ "/gfx/book.png" );
 			images.Images.Add("book", book);
 
 			Image chart = Image.FromFile(Application.StartupPath 
-				+ "\\gfx\\chart.png");
+				+ "/gfx/chart.png");
 			images.Images.Add("report", chart);
 
 			Image today = Image.FromFile(Application.StartupPath 
-				+ "\\gfx\\today.png");
+				+ "/gfx/today.png");
 			images.Images.Add("today", today);
 
 			Image options = Image.FromFile(Application.StartupPath 
-				+ "\\gfx\\wrench.png");
+				+ "/gfx/wrench.png");
 			images.Images.Add("wrench", options);
 			
 			Image attendance = Image.FromFile(Application.StartupPath 
-				+ "\\gfx\\script.png");
+				+ "/gfx/script.png");
 			images.Images.Add("attend", attendance);
 
 			Image lplans = Image.FromFile(Application.StartupPath 
-				+ "\\gfx\\lplan.png");
+				+ "/gfx/lplan.png");
 			images.Images.Add("lplan", lplans);
 			
 			Image feature = Image.FromFile(Application.StartupPath 
-				+ "\\gfx\\comment.png");
+				+ "/gfx/comment.png");
 			images.Images.Add("comment", feature);
 
 			Image student = Image.FromFile(Application.StartupPath 
-				+ "\\gfx\\student.png");
+				+ "/gfx/student.png");
 			images.Images.Add("student", student);
 
 			Image studentUpdate = Image.FromFile(Application.StartupPath 
-				+ "\\gfx\\studentupdate.png");
+				+ "/gfx/studentupdate.png");
 			images.Images.Add("studentupdate", studentUpdate);
 
 			Image updates = Image.FromFile(Application.StartupPath 
-				+ "\\gfx\\updates.png");
+				+ "/gfx/updates.png");
 			images.Images.Add("updates", updates);
 
 			Image cancel = Image.FromFile(Application.StartupPath 
-				+ "\\gfx\\cancel.png");
+				+ "/gfx/cancel.png");
 			images.Images.Add("cancel",cancel);
 
 			Image add_new = Image.FromFile(Application.StartupPath 
-				+ "\\gfx\\add_new.png");
+				+ "/gfx/add_new.png");
 			images.Images.Add("add_new",add_new);
 
 			Image remove = Image.FromFile(Application.StartupPath 
-				+ "\\gfx\\remove.png");
+				+ "/gfx/remove.png");
 			images.Images.Add("remove",remove);
 
 			Image import = Image.FromFile(Application.StartupPath 
-				+ "\\gfx\\import.png");
+				+ "/gfx/import.png");
 			images.Images.Add("import", import);
 
 			Image help = Image.FromFile(Application.StartupPath 
-				+ "\\gfx\\help.png");
+				+ "/gfx/help.png");
 			images.Images.Add("help",help);
 		}
 
@@ -1023,7 +1023,7 @@ namespace Elvezo
 		private void ExitVelvito(object sender, System.EventArgs e)
 		{
 			CloseClass();
-			Application.Exit();
+			Close();
 		}
 
 		private void CheckForUpdates(object sender, System.EventArgs e)
@@ -1155,7 +1155,7 @@ namespace Elvezo
 		/// current tick count plus BACKUP_EXTENSION. Tick counts grow over time, so the smallest
 		/// number is the oldest backup.
 		/// </summary>
-		private void PerformDatafileBackup()
+		internal void PerformDatafileBackup()
 		{
 			//Directory
 			DirectoryInfo di = new DirectoryInfo(Application.StartupPath);

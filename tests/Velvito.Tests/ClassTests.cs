@@ -1,0 +1,203 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using Elvezo.DataObjects;
+using Xunit;
+
+namespace Elvezo.Tests
+{
+	public class ClassTests
+	{
+		#region helpers
+		/// <summary>
+		/// The main window on a fresh class.data, built as at start-up (which runs the schema upgrade).
+		/// </summary>
+		internal static Velvito MainWindow()
+		{
+			TestDb.Fresh();
+			Velvito.SELECTED_CLASS = 0;
+			return new Velvito();
+		}
+
+		internal static void ReloadClasses()
+		{
+			typeof(Velvito).GetMethod("PopulateClassesDropdown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Velvito.mainApp, new object[] { 0 });
+		}
+
+		internal static void AddStudent(int classId, string first, string last)
+		{
+			StudentDO s = new StudentDO(classId);
+			s.FIRST_NAME = first;
+			s.LAST_NAME = last;
+			s.SaveStudent();
+		}
+
+		/// <summary>
+		/// Runs the action, answering every message box it shows with the given button; returns their captions.
+		/// </summary>
+		internal static List<string> Answer(DialogResult answer, Action action)
+		{
+			List<string> captions = new List<string>();
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach(Form f in Application.OpenForms)
+					if(f.Modal)
+					{
+						captions.Add(f.Text);
+						f.DialogResult = answer;
+						return;
+					}
+			};
+			timer.Start();
+			try { action(); }
+			finally { timer.Dispose(); }
+			return captions;
+		}
+
+		private static ClassTermSplitter Splitter(int oldClassId, string newName, bool copyGrades)
+		{
+			ClassTermSplitter splitter = new ClassTermSplitter();
+			splitter.CreateControl();
+			((ComboBox)StudentDialogTests.Get(splitter, "_comboAllExistingClasses")).SelectedValue = oldClassId;
+			StudentDialogTests.Enter(splitter, "_textNewClassName", newName);
+			((CheckBox)StudentDialogTests.Get(splitter, "checkBox1")).Checked = copyGrades;
+			return splitter;
+		}
+		#endregion
+
+		// File > New > Class, then File > Close Class, then File > Delete > Class.
+		[Fact]
+		public void ClassIsCreatedOpenedClosedAndDeleted()
+		{
+			Velvito main = MainWindow();
+			int other = DADB.AddNewClass("Chemistry");
+			AddStudent(other, "Ada", "Lovelace");
+			ReloadClasses();
+
+			AddNewClassDialog add = new AddNewClassDialog();
+			StudentDialogTests.Enter(add, "_textNewClassName", "  Biology ");
+			// The new class is opened at once; it has no students, so the program offers to add some.
+			Assert.Equal(new[] { "No Students In Class" }, Answer(DialogResult.No, () => StudentDialogTests.Click(add, "AddNewClass")));
+			int biology = Velvito.SELECTED_CLASS;
+			Assert.Equal("Biology", DADB.GetClassFromId(biology));
+			Assert.Equal(GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS, Velvito.GRADING_TYPE);
+			Assert.Equal(2, Velvito.ROUNDING_DIGITS);
+
+			main.CloseClass();
+			Assert.Equal(0, Velvito.SELECTED_CLASS);
+
+			DADB.AddNewAssignment(biology, "Quiz 1", 0);
+			AddStudent(biology, "Alan", "Turing");
+			DADB.AddStudentGrade(biology, "Alan", "Turing", "Quiz 1", "8/10");
+			DADB.SaveStudentAttendance("Alan", "Turing", biology, DateTime.Today, true, false, false, false, "");
+			DeleteClassDialog delete = new DeleteClassDialog();
+			((ComboBox)StudentDialogTests.Get(delete, "_comboClasses")).SelectedValue = biology;
+			Assert.Equal(new[] { "OK to Delete?" }, Answer(DialogResult.Yes, () => StudentDialogTests.Click(delete, "DeleteClicked")));
+
+			Assert.Equal(new[] { "-No Class Open-", "Chemistry" }, ClassNames());
+			Assert.Empty(DADB.GetStudentsInClass(biology).Tables[0].Rows);
+			Assert.Equal(0, DADB.GetNumberAbsenses("Alan", "Turing", biology, true));
+			Assert.Equal(1, DADB.GetStudentsInClass(other).Tables[0].Rows.Count);
+		}
+
+		private static List<string> ClassNames()
+		{
+			List<string> names = new List<string>();
+			foreach(ClassDO c in DADB.GetClasses())
+				names.Add(c.CLASS_NAME);
+			return names;
+		}
+
+		// File > New > Class Term: the students come along; the overall grades only when the box is checked.
+		[Fact]
+		public void ClassIsCopiedIntoANewTerm()
+		{
+			MainWindow();
+			int fall = DADB.AddNewClass("Math Fall");
+			DADB.AddSubject(fall, "Algebra");
+			AddStudent(fall, "Ada", "Lovelace");
+			DADB.AddNewAssignment(fall, "Quiz 1", 0);
+			DADB.AddNewAssignment(fall, "Quiz 2", 0);
+			DADB.AddStudentGrade(fall, "Ada", "Lovelace", "Quiz 1", "8/10");
+			DADB.AddStudentGrade(fall, "Ada", "Lovelace", "Quiz 2", "15/20");
+			ReloadClasses();
+			Velvito.GRADING_TYPE = GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS;
+
+			StudentDialogTests.Click(Splitter(fall, "Math Spring", false), "CopyPressed");
+			StudentDialogTests.Click(Splitter(fall, "Math Summer", true), "CopyPressed");
+
+			int spring = ((ClassDO)Velvito.ALL_CLASSES[2]).CLASS_ID;
+			int summer = ((ClassDO)Velvito.ALL_CLASSES[3]).CLASS_ID;
+			foreach(int copy in new[] { spring, summer })
+			{
+				Assert.Equal("Lovelace", DADB.GetStudentsInClass(copy).Tables["student_names"].Rows[0]["lname"]);
+				Assert.Equal(new[] { "Algebra" }, DADB.GetSubjectsInClass(copy));
+			}
+			Assert.Equal(new[] { "first name", "last name" }, DADB.GetGradebookHeaders(spring));
+			Assert.Equal(new[] { "first name", "last name", "[Final: Math Fall]" }, DADB.GetGradebookHeaders(summer));
+			DataRow final = DADB.GetStudentScoresByClass(summer, "Ada", "Lovelace").Tables["student_scores"].Rows[0];
+			Assert.Equal("76.667%", final["score"]);
+		}
+
+		// The Attendance tab saves a row of marks with the sheet's date and time; the day's sheet
+		// shows them at any other time of that day, and saving the row again replaces them.
+		[Fact]
+		public void AttendanceIsKeptForTheDay()
+		{
+			TestDb.Fresh();
+			int biology = DADB.AddNewClass("Biology");
+			AddStudent(biology, "Ada", "Lovelace");
+			AddStudent(biology, "Alan", "Turing");
+			DateTime morning = new DateTime(2024, 3, 4, 9, 5, 0);
+			Attendance sheet = new Attendance(biology, morning);
+			sheet.UpdateStudentAttendance("Ada", "Lovelace", false, true, true, false, morning, "bus");
+			sheet.UpdateStudentAttendance("Ada", "Lovelace", false, true, false, false, morning, "bus late");
+
+			DataTable afternoon = new Attendance(biology, morning.AddHours(6.5)).FullAttendance.Tables["attendance"];
+			Assert.Equal(new object[] { "Ada", "Lovelace", false, true, false, false, "bus late" }, afternoon.Rows[0].ItemArray);
+			Assert.Equal(DBNull.Value, afternoon.Rows[1]["absent - unexcused"]);
+			Assert.Equal(DBNull.Value, new Attendance(biology, morning.AddDays(1)).FullAttendance.Tables["attendance"].Rows[0]["absent - unexcused"]);
+			Assert.Equal(1, DADB.GetNumberAbsenses("Ada", "Lovelace", biology, false));
+			Assert.Equal(0, DADB.GetNumberTardies("Ada", "Lovelace", biology, true));
+		}
+
+		// The empty list, then the "no class" entry first and a new class last, which AddNewClassDialog opens.
+		[Fact]
+		public void ListsStartWithTheirPlaceholderEntry()
+		{
+			TestDb.Fresh();
+			Assert.Empty(DADB.GetClasses());
+			int biology = DADB.AddNewClass("Biology");
+			DADB.AddNewClass("Algebra");
+			Assert.Equal(new[] { "-No Class Open-", "Biology", "Algebra" }, ClassNames());
+			Assert.Equal(0, ((ClassDO)DADB.GetClasses()[0]).CLASS_ID);
+
+			DADB.AddSubject(biology, "Cells");
+			Assert.Equal(new[] { 0, 1 }, new[] { ((SubjectDO)DADB.GetSubjectsArrayList(biology, true)[0]).SUBJECT_ID, DADB.GetSubjectsArrayList(biology, false).Count });
+			Assert.Equal("All", ((SubjectDO)DADB.GetSubjectsArrayList(0, true)[0]).SUBJECT_NAME);
+			Assert.Equal("All", ((GradeLevelDO)DADB.GetAllGradeLevels()[0]).GRADE_LEVEL_NAME);
+			StudentDO select = (StudentDO)DADB.GetStudentNamesAndIDs(biology)[0];
+			Assert.Equal(0, select.ID);
+			Assert.Equal("-Select Student-", select.FIRST_NAME);
+			ArrayList assignments = DADB.GetAssignmentsInClass(0, "-Select Assignment-");
+			Assert.Equal("-Select Assignment-", ((Assignment)assignments[0]).Name);
+			Assert.Single(assignments);
+		}
+
+		// Class names are unique whatever their case, as Jet compared them.
+		[Fact]
+		public void ClassNamesCompareCaseInsensitively()
+		{
+			TestDb.Fresh();
+			DADB.AddNewClass("Biology");
+			Assert.True(DADB.ClassExists("BIOLOGY"));
+			Assert.False(DADB.ClassExists("Biology 2"));
+		}
+	}
+}

@@ -1,0 +1,186 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using Elvezo.DataObjects;
+using Xunit;
+
+namespace Elvezo.Tests
+{
+	public class GradebookTests
+	{
+		#region helpers
+		/// <summary>
+		/// Class "Math" in the main window: Ada Lovelace and Alan Turing; "Quiz 1" (Algebra, Quizzes 40%)
+		/// and "Test 1" (Geometry, Tests 60%), where Ada has 15/20. Not yet opened.
+		/// </summary>
+		private static int MathClass()
+		{
+			ClassTests.MainWindow();
+			int math = DADB.AddNewClass("Math");
+			DADB.AddSubject(math, "Algebra");
+			DADB.AddSubject(math, "Geometry");
+			DADB.AddGradeWeight(math, "Quizzes", 40);
+			DADB.AddGradeWeight(math, "Tests", 60);
+			ArrayList subjects = DADB.GetSubjectsArrayList(math, false);
+			ArrayList weights = DADB.GetWeightsForClass(math, false);
+			AddAssignment(math, "Quiz 1", ((SubjectDO)subjects[0]).SUBJECT_ID, ((GradeWeight)weights[0]).Id);
+			AddAssignment(math, "Test 1", ((SubjectDO)subjects[1]).SUBJECT_ID, ((GradeWeight)weights[1]).Id);
+			ClassTests.AddStudent(math, "Ada", "Lovelace");
+			ClassTests.AddStudent(math, "Alan", "Turing");
+			DADB.AddStudentGrade(math, "Ada", "Lovelace", "Test 1", "15/20");
+			ClassTests.ReloadClasses();
+			return math;
+		}
+
+		private static void AddAssignment(int classId, string name, int subjectId, int weightId)
+		{
+			Assignment a = new Assignment();
+			a.ClassId = classId;
+			a.Name = name;
+			a.SubjectId = subjectId;
+			a.WeightCategory = weightId;
+			a.Graded = true;
+			DADB.SaveNewAssignment(a);
+		}
+
+		/// <summary>
+		/// Opens the class from the class combo with the grade mode saved in its options.
+		/// </summary>
+		private static DataGridView Open(int classId, GRADE_DISPLAY_TYPE mode)
+		{
+			DADB.SaveVelvitoOptions(classId, 2, (int)mode);
+			Velvito.mainApp.CloseClass();
+			Velvito.mainApp._ComboGlobalOpenClass.ComboBox.SelectedValue = classId;
+			return (DataGridView)StudentDialogTests.Get(VelvitoGradebook.gradebook, "_dataGridViewGradebook");
+		}
+
+		/// <summary>
+		/// Types text into a cell of the grid as the user does: begin edit, new value, end edit.
+		/// </summary>
+		private static void Edit(DataGridView grid, int row, string column, string text)
+		{
+			int col = grid.Columns[column].Index;
+			Invoke("_dataGridViewGradebook_CellBeginEdit", new DataGridViewCellCancelEventArgs(col, row));
+			grid.Rows[row].Cells[col].Value = text.Length == 0 ? (object)DBNull.Value : text;
+			Invoke("_dataGridViewGradebook_CellEndEdit", new DataGridViewCellEventArgs(col, row));
+		}
+
+		private static void Invoke(string handler, EventArgs e)
+		{
+			typeof(VelvitoGradebook).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(VelvitoGradebook.gradebook, new object[] { null, e });
+		}
+
+		private static string Cell(int row, string column)
+		{
+			return StudentDialogTests.GradebookTable().Rows[row][column].ToString();
+		}
+		#endregion
+
+		// Ada's Quiz 1 is entered, changed and cleared in the grid; her overall grade follows in each mode.
+		[Theory]
+		[InlineData(GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS, "[overall grade]", "76.67% (23/30)", "80% (24/30)", "75% (15/20)")]
+		[InlineData(GRADE_DISPLAY_TYPE.OVERALL_BY_SUBJECTS, "[Algebra grade]", "80% (8/10)", "90% (9/10)", null)]
+		[InlineData(GRADE_DISPLAY_TYPE.OVERALL_BY_WEIGHT, "[overall grade]", "77%", "81%", "45%")]
+		[InlineData(GRADE_DISPLAY_TYPE.NODISPLAY, null, null, null, null)]
+		public void ScoreIsEnteredChangedAndCleared(GRADE_DISPLAY_TYPE mode, string overall, string entered, string changed, string cleared)
+		{
+			DataGridView grid = Open(MathClass(), mode);
+			Assert.Equal(mode != GRADE_DISPLAY_TYPE.NODISPLAY, StudentDialogTests.GradebookTable().Columns.Contains("[overall grade]") || StudentDialogTests.GradebookTable().Columns.Contains("[Algebra grade]"));
+			string[] expected = { entered, changed, cleared };
+			string[] scores = { "8/10", "9/10", "" };
+			for(int i = 0; i < scores.Length; i++)
+			{
+				Edit(grid, 0, "Quiz 1", scores[i]);
+				Assert.Equal(i < 2 ? 1 : 0, DADB.GetAllAssignmentsForStudent(Velvito.SELECTED_CLASS, "Ada", "Lovelace").Tables[0].Select("name = 'Quiz 1'").Length);
+				if(expected[i] != null)
+					Assert.Equal(expected[i], Cell(0, overall));
+			}
+			// Reopened, the whole-class calculation gives the same grade.
+			grid = Open(Velvito.SELECTED_CLASS, mode);
+			if(cleared != null)
+				Assert.Equal(cleared, Cell(0, overall));
+		}
+
+		// After a sort the grid row is no longer the table row: Alan's new grade must land in his row.
+		[Fact]
+		public void GradeLandsInTheEditedStudentsRowAfterASort()
+		{
+			DataGridView grid = Open(MathClass(), GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS);
+			grid.Sort(grid.Columns["first name"], ListSortDirection.Descending);
+			Assert.Equal("Alan", grid.Rows[0].Cells["first name"].Value);
+
+			Edit(grid, 0, "Quiz 1", "8/10");
+
+			Assert.Equal("Turing", Cell(1, "last name"));
+			Assert.Equal("80% (8/10)", Cell(1, "[overall grade]"));
+			Assert.Equal("75% (15/20)", Cell(0, "[overall grade]"));
+		}
+
+		// Reports divide every score they are given; the gradebook accepts "x1/2y" and shows
+		// the non-graded finals of a term copy, which no calculation may receive.
+		[Fact]
+		public void CalculationsGetOnlyNumberOverNumberScores()
+		{
+			int math = MathClass();
+			DADB.AddStudentGrade(math, "Ada", "Lovelace", "Quiz 1", "x8/10y");
+			int final = DADB.AddNewAssignment(math, "[Final: Math]", ((SubjectDO)DADB.GetSubjectsArrayList(math, false)[1]).SUBJECT_ID);
+			DADB.SaveNonGradedScore(math, "Ada", "Lovelace", "76.667%", final);
+			int quizzes = ((GradeWeight)DADB.GetWeightsForClass(math, false)[0]).Id;
+
+			List<DataTable> sets = new List<DataTable> {
+				DADB.GetAllAssignments(math).Tables["assignment_scores"],
+				DADB.GetAllAssignmentsForStudent(math, "Ada", "Lovelace").Tables["assignment_scores"],
+				DADB.GetOverallGradeByAssignmentForStudent("Ada", "Lovelace", math).Tables["student_scores"],
+				DADB.GetScoresByStudentAndSubject(math, "Geometry", "Ada", "Lovelace").Tables["student_scores"] };
+			foreach(DataTable set in sets)
+				Assert.Equal(new object[] { "15/20" }, Array.ConvertAll(set.Select(), r => r["score"]));
+			Assert.Empty(DADB.GetScoresByStudentAndGradeWeight(quizzes, "Ada", "Lovelace", math));
+			Assert.Equal(3, DADB.GetStudentScoresByClass(math, "Ada", "Lovelace").Tables["student_scores"].Rows.Count);
+
+			Gradebook book = new Gradebook(math, GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS);
+			book.CreateGradebookDataSet();
+			book.calculateGrades("Ada", "Lovelace", 0);
+			Assert.Equal("76.667%", book.FULL_CLASS_GRADEBOOK.Tables["gradebook"].Rows[0]["[Final: Math]"]);
+			Assert.Equal("75% (15/20)", book.FULL_CLASS_GRADEBOOK.Tables["gradebook"].Rows[0]["[overall grade]"]);
+		}
+
+		// Names are matched to students whatever their case, as Jet compared them.
+		[Fact]
+		public void StudentsAreFoundByNameWhateverItsCase()
+		{
+			int math = MathClass();
+			Velvito.SELECTED_CLASS = math;
+			DADB.AddStudentGrade(math, "ADA", "lovelace", "Quiz 1", "8/10");
+			Assert.True(DADB.DoesGradeExistForStudent("ada", "LOVELACE", "quiz 1"));
+			DADB.UpdateStudentGrade(math, "ada", "Lovelace", "QUIZ 1", "9/10");
+			Assert.Equal("9/10", DADB.GetStudentScoresByClass(math, "Ada", "Lovelace").Tables["student_scores"].Select("name = 'Quiz 1'")[0]["score"]);
+			Assert.True(DADB.IsStudentDuplicate(math, "ALAN", "turing"));
+			Assert.False(DADB.IsStudentDuplicate(math, "Alan", "Lovelace"));
+		}
+
+		// The reports cast these columns to int and bool: SQLite's own types would not cast.
+		[Fact]
+		public void ResultColumnsHaveTheTypesTheCallersCast()
+		{
+			int math = MathClass();
+			DADB.SaveStudentAttendance("Ada", "Lovelace", math, DateTime.Today, true, false, false, false, "");
+			DataRow assignment = DADB.GetAllAssignments(math).Tables["assignment_scores"].Rows[0];
+			DataRow forStudent = DADB.GetAllAssignmentsForStudent(math, "Ada", "Lovelace").Tables["assignment_scores"].Rows[0];
+			DataRow missing = DADB.GetMissingAssignments(math, "Ada", "Lovelace").Tables["missing_assignments"].Rows[0];
+			DataRow day = DADB.GetAttendanceForClassDay(math, DateTime.Now).Tables["attendance"].Rows[0];
+
+			Assert.IsType<int>(assignment["id"]);
+			Assert.IsType<int>(assignment["subject_id"]);
+			Assert.IsType<int>(forStudent["weightcategory"]);
+			Assert.Equal("Quiz 1", missing["name"]);
+			Assert.IsType<int>(missing["id"]);
+			Assert.True((bool)day["absent_excused"]);
+			Assert.False((bool)day["tardy_unexcused"]);
+			Assert.Equal("", day["notes"]);
+		}
+	}
+}

@@ -1,0 +1,131 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using Elvezo.DataObjects;
+using Xunit;
+
+namespace Elvezo.Tests
+{
+	public class ReportTests
+	{
+		/// <summary>
+		/// The first start adds the default reports once: the weighted grade report, which the
+		/// upgrade adds first, does not count as them, and a second start adds nothing.
+		/// </summary>
+		[Fact]
+		public void FirstStartAddsTheDefaultReportsOnce()
+		{
+			TestDb.Fresh();
+			Assert.Empty(DADB.GetReports(false));
+			TestApp.Start();
+			TestApp.Start();
+			Assert.True(DADB.HasVersion21Reports());
+			Assert.Equal(new[] { "Absence Notice", "Class Grade Summary", "Missing Assignments", "Student Progress Report", "Weighted Grade Report" }, ReportNames(false));
+
+			TestDb.Fresh();
+			TestApp.Upgrade();
+			Assert.Equal(new[] { "Weighted Grade Report" }, ReportNames(false));
+			Assert.False(DADB.HasVersion21Reports());
+		}
+
+		/// <summary>
+		/// Each default report made on the Reports tab for a class with a student, a weighted and
+		/// scored assignment, a missing one and an absence: its one page has every marker replaced.
+		/// </summary>
+		[Theory]
+		[InlineData("Student Progress Report", "<b>Overall Grade:</b> 75% (15/20)<BR>")]
+		[InlineData("Missing Assignments", "Ann Lee has not turned in:<br/>Homework")]
+		[InlineData("Absence Notice", "Ann Lee was absent from Math 7 on ")]
+		[InlineData("Class Grade Summary", "Quiz 1:&nbsp;&nbsp;</b>  75%")]
+		[InlineData("Weighted Grade Report", "<b>Weighted Grade:</b> 75%<br/><table><tr><td><b>Weight Name</b></td><td><b>Percentage of Grade</b></td></tr><tr><td>Tests</td><td>100%")]
+		public void DefaultReportReplacesItsMarkers(string report, string expected)
+		{
+			TestDb.Fresh();
+			TestApp.Start();
+			int classId = DADB.AddNewClass("Math 7");
+			TestApp.OpenClass(classId);
+			StudentDO ann = new StudentDO(classId);
+			ann.FIRST_NAME = "Ann";
+			ann.LAST_NAME = "Lee";
+			ann.SaveStudent();
+			DADB.AddSubject(classId, "Algebra");
+			DADB.AddGradeWeight(classId, "Tests", 100);
+			Assignment quiz = new Assignment();
+			quiz.ClassId = classId;
+			quiz.Name = "Quiz 1";
+			quiz.SubjectId = ((SubjectDO)DADB.GetSubjectsArrayList(classId, true)[1]).SUBJECT_ID;
+			quiz.WeightCategory = ((GradeWeight)DADB.GetWeightsForClass(classId, false)[0]).Id;
+			quiz.Graded = true;
+			DADB.SaveNewAssignment(quiz);
+			DADB.AddNewAssignment(classId, "Homework", quiz.SubjectId);
+			DADB.AddStudentGrade(classId, "Ann", "Lee", "Quiz 1", "15/20");
+			DADB.SaveStudentAttendance("Ann", "Lee", classId, DateTime.Now, true, false, false, false, "");
+			Velvito.REPORT_PATH = Path.Combine(Application.StartupPath, "reports") + Path.DirectorySeparatorChar;
+			Directory.CreateDirectory(Velvito.REPORT_PATH);
+
+			VelvitoReports tab = new VelvitoReports();
+			TestApp.Get<ComboBox>(tab, "_comboReports").SelectedIndex = Array.IndexOf(ReportNames(true), report);
+			// an absence notice first asks whether to write it for the day of the last absence
+			TestApp.Answering(DialogResult.Yes, () => TestApp.Call(tab, "MakeReports", null, EventArgs.Empty));
+			string page = File.ReadAllText(Path.Combine(Velvito.REPORT_PATH, "1.htm"));
+			Assert.Single(Directory.GetFiles(Velvito.REPORT_PATH));
+			Assert.DoesNotContain("<!--", page);
+			Assert.Contains(expected, page);
+		}
+
+		/// <summary>
+		/// In the report manager: a report saved under a new name, then loaded, changed and saved,
+		/// then deleted; the Reports tab lists each change. A name in use, in any case, is refused.
+		/// </summary>
+		[Fact]
+		public void ReportTemplateIsCreatedEditedAndDeleted()
+		{
+			TestDb.Fresh();
+			TestApp.Start();
+			// a bare main window holding its Reports tab, which the report manager refreshes
+			Velvito.mainApp = (Velvito)FormatterServices.GetUninitializedObject(typeof(Velvito));
+			GC.SuppressFinalize(Velvito.mainApp);
+			VelvitoReports tab = new VelvitoReports();
+			TestApp.Set(Velvito.mainApp, "velvitoReports1", tab);
+			ComboBox listed = TestApp.Get<ComboBox>(tab, "_comboReports");
+
+			NewReport create = new NewReport();
+			TestApp.Get<RadioButton>(create, "radioCreateNewReport").Checked = true;
+			TestApp.Get<TextBox>(create, "textReportName").Text = "Note home";
+			TestApp.Get<RichTextBox>(create, "textReportContent").Text = "Dear parent of <!--StudentName-->";
+			Assert.Equal(new[] { "Report Saved" }, TestApp.Answering(DialogResult.OK, () => TestApp.Call(create, "buttonSaveReport_Click", null, EventArgs.Empty)));
+			Assert.True(create.ReportAdded);
+			Assert.Contains("Note home", listed.Items.Cast<Report>().Select(r => r.Name));
+
+			NewReport again = new NewReport();
+			TestApp.Get<RadioButton>(again, "radioCreateNewReport").Checked = true;
+			TestApp.Get<TextBox>(again, "textReportName").Text = "NOTE HOME";
+			TestApp.Get<RichTextBox>(again, "textReportContent").Text = "Other";
+			Assert.Equal(new[] { "Duplicate Report Name" }, TestApp.Answering(DialogResult.OK, () => TestApp.Call(again, "buttonSaveReport_Click", null, EventArgs.Empty)));
+			Assert.False(again.ReportAdded);
+
+			NewReport edit = new NewReport();
+			TestApp.Get<ComboBox>(edit, "comboBoxExistingReports").SelectedIndex = Array.IndexOf(ReportNames(true), "Note home");
+			RichTextBox text = TestApp.Get<RichTextBox>(edit, "textReportContent");
+			Assert.Equal("Dear parent of <!--StudentName-->", text.Text);
+			text.Text += ",";
+			Assert.Equal(new[] { "Report Saved" }, TestApp.Answering(DialogResult.OK, () => TestApp.Call(edit, "buttonSaveReport_Click", null, EventArgs.Empty)));
+			Assert.Equal("Dear parent of <!--StudentName-->,", DADB.GetReportTemplate((int)TestApp.Get<ComboBox>(edit, "comboBoxExistingReports").SelectedValue));
+
+			NewReport delete = new NewReport();
+			TestApp.Get<ComboBox>(delete, "comboBoxExistingReports").SelectedIndex = Array.IndexOf(ReportNames(true), "Note home");
+			TestApp.Call(delete, "buttonDeleteReport_Click", null, EventArgs.Empty);
+			Assert.DoesNotContain("Note home", ReportNames(true));
+			Assert.DoesNotContain("Note home", listed.Items.Cast<Report>().Select(r => r.Name));
+			Assert.Equal(5, ReportNames(false).Length);
+		}
+
+		private static string[] ReportNames(bool addSelectEntry)
+		{
+			return DADB.GetReports(addSelectEntry).Cast<Report>().Select(r => r.Name).ToArray();
+		}
+	}
+}
