@@ -37,11 +37,11 @@ namespace Elvezo
 		}
 
 		/// <summary>
-		/// The assignments of a removed category are left with no category.
+		/// Ids are not reused, so the removed category's assignments count as having none, as with 0.
 		/// </summary>
 		public static void RemoveGradeWeight(int weightId)
 		{
-			ExecuteNonQuery("DELETE FROM gradeweight WHERE id = @p0; UPDATE assignments SET weightcategory = NULL WHERE weightcategory = @p0", weightId);
+			ExecuteNonQuery("DELETE FROM gradeweight WHERE id = @p0", weightId);
 		}
 		#endregion
 	}

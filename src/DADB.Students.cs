@@ -11,8 +11,7 @@ namespace Elvezo
 		/// </summary>
 		public static StudentDO GetStudent(int studentId)
 		{
-			object[] r = GetRows("SELECT class_id, fname, mname, lname, address1, address2, city, state, zipcode, country, " +
-				"phone, email, url, gwname, notes FROM students WHERE id = @p0", studentId)[0];
+			object[] r = GetRows("SELECT " + StudentColumns + " FROM students WHERE id = @p0", studentId)[0];
 			StudentDO s = new StudentDO(ToInt(r[0]));
 			s.ID = studentId;
 			s.FIRST_NAME = ToStr(r[1]);
@@ -37,28 +36,27 @@ namespace Elvezo
 		/// </summary>
 		public static ParentDO GetParent(int studentId)
 		{
-			List<object[]> rows = GetRows("SELECT id, class_id, fname, mname, lname, address1, address2, city, state, zipcode, country, " +
-				"phone, email, url, gwname, notes, relationship FROM parents WHERE student_id = @p0 ORDER BY id LIMIT 1", studentId);
+			List<object[]> rows = GetRows("SELECT id, " + ParentColumns + " FROM parents WHERE student_id = @p0 ORDER BY id LIMIT 1", studentId);
 			if(rows.Count == 0)
 				return null;
 			object[] r = rows[0];
 			ParentDO p = new ParentDO(ToInt(r[1]), studentId);
 			p.ID = ToInt(r[0]);
-			p.FIRST_NAME = ToStr(r[2]);
-			p.MIDDLE_NAME = ToStr(r[3]);
-			p.LAST_NAME = ToStr(r[4]);
-			p.ADDRESS_1 = ToStr(r[5]);
-			p.ADDRESS_2 = ToStr(r[6]);
-			p.CITY = ToStr(r[7]);
-			p.STATE = ToStr(r[8]);
-			p.ZIPCODE = ToStr(r[9]);
-			p.COUNTRY = ToStr(r[10]);
-			p.PHONE = ToStr(r[11]);
-			p.EMAIL = ToStr(r[12]);
-			p.URL = ToStr(r[13]);
-			p.VELVITO_NAME = ToStr(r[14]);
-			p.NOTES = ToStr(r[15]);
-			p.RELATIONSHIP = ToStr(r[16]);
+			p.FIRST_NAME = ToStr(r[3]);
+			p.MIDDLE_NAME = ToStr(r[4]);
+			p.LAST_NAME = ToStr(r[5]);
+			p.ADDRESS_1 = ToStr(r[6]);
+			p.ADDRESS_2 = ToStr(r[7]);
+			p.CITY = ToStr(r[8]);
+			p.STATE = ToStr(r[9]);
+			p.ZIPCODE = ToStr(r[10]);
+			p.COUNTRY = ToStr(r[11]);
+			p.PHONE = ToStr(r[12]);
+			p.EMAIL = ToStr(r[13]);
+			p.URL = ToStr(r[14]);
+			p.VELVITO_NAME = ToStr(r[15]);
+			p.NOTES = ToStr(r[16]);
+			p.RELATIONSHIP = ToStr(r[17]);
 			return p;
 		}
 

@@ -21,11 +21,19 @@ namespace Elvezo
 		public int Print(int charFrom, int charTo, PrintPageEventArgs e)
 		{
 			string text = Text.Substring(charFrom, Math.Min(charTo, TextLength) - charFrom);
+			Rectangle area = e.MarginBounds;
 			int fitted, lines;
+			// Mono's printer pages measure and place text in points whatever their unit, so the
+			// page is laid out on a bitmap of 300 pixels to the inch, in the font sized in those
+			// pixels, and drawn as one image, which every kind of page places alike.
+			using(Bitmap page = new Bitmap(area.Width * 3, area.Height * 3))
+			using(Graphics g = Graphics.FromImage(page))
+			using(Font font = new Font(Font.FontFamily, Font.SizeInPoints * 300 / 72, Font.Style, GraphicsUnit.Pixel))
 			using(StringFormat format = new StringFormat(StringFormatFlags.LineLimit))
 			{
-				e.Graphics.MeasureString(text, Font, e.MarginBounds.Size, format, out fitted, out lines);
-				e.Graphics.DrawString(text.Substring(0, fitted), Font, Brushes.Black, e.MarginBounds, format);
+				g.MeasureString(text, font, page.Size, format, out fitted, out lines);
+				g.DrawString(text.Substring(0, fitted), font, Brushes.Black, new RectangleF(0, 0, page.Width, page.Height), format);
+				e.Graphics.DrawImage(page, area);
 			}
 			return charFrom + fitted;
 		}

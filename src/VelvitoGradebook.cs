@@ -188,8 +188,8 @@ namespace Elvezo
             _grades.CreateGradebookDataSet();
             _grades.calculateGrades();
 
-            _dataGridViewGradebook.DataMember = "gradebook";
             _dataGridViewGradebook.DataSource = _grades.FULL_CLASS_GRADEBOOK;
+            _dataGridViewGradebook.DataMember = "gradebook";
         }
 
         #endregion

@@ -291,7 +291,7 @@ namespace Elvezo
 			this._groupSubjects.Controls.Add(this._buttonRenameSubject);
 			this._groupSubjects.Location = new System.Drawing.Point(8, 8);
 			this._groupSubjects.Name = "_groupSubjects";
-			this._groupSubjects.Size = new System.Drawing.Size(196, 248);
+			this._groupSubjects.Size = new System.Drawing.Size(274, 248);
 			this._groupSubjects.TabIndex = 0;
 			this._groupSubjects.TabStop = false;
 			this._groupSubjects.Text = "Subjects of the open class";
@@ -303,7 +303,7 @@ namespace Elvezo
 			this._listSubjects.FormattingEnabled = true;
 			this._listSubjects.Location = new System.Drawing.Point(8, 20);
 			this._listSubjects.Name = "_listSubjects";
-			this._listSubjects.Size = new System.Drawing.Size(180, 147);
+			this._listSubjects.Size = new System.Drawing.Size(258, 147);
 			this._listSubjects.TabIndex = 0;
 			this._listSubjects.SelectedIndexChanged += new System.EventHandler(this.SubjectSelected);
 			// 
@@ -311,7 +311,7 @@ namespace Elvezo
 			// 
 			this._textSubject.Location = new System.Drawing.Point(8, 180);
 			this._textSubject.Name = "_textSubject";
-			this._textSubject.Size = new System.Drawing.Size(180, 20);
+			this._textSubject.Size = new System.Drawing.Size(258, 20);
 			this._textSubject.TabIndex = 1;
 			// 
 			// _buttonAddSubject
@@ -326,7 +326,7 @@ namespace Elvezo
 			// 
 			// _buttonRenameSubject
 			// 
-			this._buttonRenameSubject.Location = new System.Drawing.Point(113, 210);
+			this._buttonRenameSubject.Location = new System.Drawing.Point(191, 210);
 			this._buttonRenameSubject.Name = "_buttonRenameSubject";
 			this._buttonRenameSubject.Size = new System.Drawing.Size(75, 23);
 			this._buttonRenameSubject.TabIndex = 3;
@@ -340,9 +340,9 @@ namespace Elvezo
 			this._groupGradeLevels.Controls.Add(this._textGradeLevel);
 			this._groupGradeLevels.Controls.Add(this._buttonAddGradeLevel);
 			this._groupGradeLevels.Controls.Add(this._buttonRenameGradeLevel);
-			this._groupGradeLevels.Location = new System.Drawing.Point(212, 8);
+			this._groupGradeLevels.Location = new System.Drawing.Point(290, 8);
 			this._groupGradeLevels.Name = "_groupGradeLevels";
-			this._groupGradeLevels.Size = new System.Drawing.Size(196, 248);
+			this._groupGradeLevels.Size = new System.Drawing.Size(274, 248);
 			this._groupGradeLevels.TabIndex = 1;
 			this._groupGradeLevels.TabStop = false;
 			this._groupGradeLevels.Text = "Grade levels";
@@ -354,7 +354,7 @@ namespace Elvezo
 			this._listGradeLevels.FormattingEnabled = true;
 			this._listGradeLevels.Location = new System.Drawing.Point(8, 20);
 			this._listGradeLevels.Name = "_listGradeLevels";
-			this._listGradeLevels.Size = new System.Drawing.Size(180, 147);
+			this._listGradeLevels.Size = new System.Drawing.Size(258, 147);
 			this._listGradeLevels.TabIndex = 0;
 			this._listGradeLevels.SelectedIndexChanged += new System.EventHandler(this.GradeLevelSelected);
 			// 
@@ -362,7 +362,7 @@ namespace Elvezo
 			// 
 			this._textGradeLevel.Location = new System.Drawing.Point(8, 180);
 			this._textGradeLevel.Name = "_textGradeLevel";
-			this._textGradeLevel.Size = new System.Drawing.Size(180, 20);
+			this._textGradeLevel.Size = new System.Drawing.Size(258, 20);
 			this._textGradeLevel.TabIndex = 1;
 			// 
 			// _buttonAddGradeLevel
@@ -377,7 +377,7 @@ namespace Elvezo
 			// 
 			// _buttonRenameGradeLevel
 			// 
-			this._buttonRenameGradeLevel.Location = new System.Drawing.Point(113, 210);
+			this._buttonRenameGradeLevel.Location = new System.Drawing.Point(191, 210);
 			this._buttonRenameGradeLevel.Name = "_buttonRenameGradeLevel";
 			this._buttonRenameGradeLevel.Size = new System.Drawing.Size(75, 23);
 			this._buttonRenameGradeLevel.TabIndex = 3;
@@ -536,7 +536,7 @@ namespace Elvezo
 			this._labelBackups.Name = "_labelBackups";
 			this._labelBackups.Size = new System.Drawing.Size(300, 13);
 			this._labelBackups.TabIndex = 0;
-			this._labelBackups.Text = "Backups of your classroom data, made when Velvito closes:";
+			this._labelBackups.Text = "Backups of your classroom data (Velvito makes one each time it closes):";
 			// 
 			// _listBackups
 			// 

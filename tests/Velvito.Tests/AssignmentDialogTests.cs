@@ -54,7 +54,7 @@ namespace Elvezo.Tests
 			{
 				AddNewAssignmentDialog dialog = new AddNewAssignmentDialog();
 				StudentDialogTests.Enter(dialog, "_textAssignmentName", name);
-				Assert.Equal(new[] { "Invalid Assignment Name" }, StudentDialogTests.Messages(() => StudentDialogTests.Click(dialog, "AddAssignmentClicked")));
+				Assert.Equal(new[] { "Invalid Assignment Name" }, StudentDialogTests.Messages(dialog, () => StudentDialogTests.Click(dialog, "AddAssignmentClicked")));
 			}
 			Assert.Equal(3, DADB.GetGradebookHeaders(classId).Length);
 		}
@@ -64,7 +64,8 @@ namespace Elvezo.Tests
 		{
 			StudentDialogTests.OpenNewClass();
 			Velvito.SELECTED_CLASS = 0;
-			Assert.Equal(new[] { "No Open Class" }, StudentDialogTests.Messages(() => new AddNewAssignmentDialog().ShowDialog()));
+			AddNewAssignmentDialog dialog = new AddNewAssignmentDialog();
+			Assert.Equal(new[] { "No Open Class" }, StudentDialogTests.Messages(dialog, () => dialog.ShowDialog()));
 		}
 	}
 }

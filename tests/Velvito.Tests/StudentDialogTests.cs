@@ -53,27 +53,35 @@ namespace Elvezo.Tests
 		}
 
 		/// <summary>
-		/// Runs the action while a timer closes every modal window it opens (message boxes) and
-		/// returns their captions, so a message does not block the test.
+		/// Runs the action on the dialog while a timer closes the topmost modal window (a message
+		/// box) whenever one is open, and returns their captions, so a message does not block the
+		/// test. The dialog is disposed afterwards: a message box it owns that is left to the
+		/// finalizer would lay the dialog out on the finalizer thread, which crashes Mono.
 		/// </summary>
-		internal static List<string> Messages(Action action)
+		internal static List<string> Messages(Form dialog, Action action)
 		{
 			List<string> captions = new List<string>();
 			Timer timer = new Timer();
 			timer.Interval = 100;
 			timer.Tick += delegate
 			{
+				Form top = null;
 				foreach(Form f in Application.OpenForms)
 					if(f.Modal)
-					{
-						captions.Add(f.Text);
-						f.Close();
-						return;
-					}
+						top = f;
+				if(top != null)
+				{
+					captions.Add(top.Text);
+					top.Close();
+				}
 			};
 			timer.Start();
 			try { action(); }
-			finally { timer.Dispose(); }
+			finally
+			{
+				timer.Dispose();
+				dialog.Dispose();
+			}
 			return captions;
 		}
 
@@ -175,17 +183,17 @@ namespace Elvezo.Tests
 			AddNewStudentDialog add = new AddNewStudentDialog();
 			Enter(add, "_textStudentFirstName", "ada");
 			Enter(add, "_textStudentLastName", "BYRON");
-			Assert.Equal(new[] { "Duplicate Student Detected" }, Messages(() => Click(add, "SaveClicked")));
+			Assert.Equal(new[] { "Duplicate Student Detected" }, Messages(add, () => Click(add, "SaveClicked")));
 
 			AddNewStudentDialog rename = new AddNewStudentDialog(ada);
 			Enter(rename, "_textStudentFirstName", "Alan");
 			Enter(rename, "_textStudentLastName", "Turing");
-			Assert.Equal(new[] { "Duplicate Student Detected" }, Messages(() => Click(rename, "SaveClicked")));
+			Assert.Equal(new[] { "Duplicate Student Detected" }, Messages(rename, () => Click(rename, "SaveClicked")));
 			Assert.Equal(3, DADB.GetStudentNamesAndIDs(classId).Count);
 
 			AddNewStudentDialog keep = new AddNewStudentDialog(ada);
 			Enter(keep, "_textStudentCity", "London");
-			Assert.Empty(Messages(() => Click(keep, "SaveClicked")));
+			Assert.Empty(Messages(keep, () => Click(keep, "SaveClicked")));
 			Assert.Equal("London", DADB.GetStudent(ada).CITY);
 		}
 
@@ -194,8 +202,8 @@ namespace Elvezo.Tests
 		{
 			TestDb.Fresh();
 			Velvito.SELECTED_CLASS = 0;
-			Assert.Equal(new[] { "No Open Class" }, Messages(() => new AddNewStudentDialog().ShowDialog()));
-			Assert.Equal(new[] { "No Open Class" }, Messages(() => new AddNewStudentDialog(0).ShowDialog()));
+			foreach(Form dialog in new Form[] { new AddNewStudentDialog(), new AddNewStudentDialog(0) })
+				Assert.Equal(new[] { "No Open Class" }, Messages(dialog, () => dialog.ShowDialog()));
 		}
 	}
 }
