@@ -322,9 +322,9 @@ namespace Elvezo
 			//
 			//_textStudentFirstName
 			//
-			this._textStudentFirstName.Location = new System.Drawing.Point(130, 6);
+			this._textStudentFirstName.Location = new System.Drawing.Point(140, 6);
 			this._textStudentFirstName.Name = "_textStudentFirstName";
-			this._textStudentFirstName.Size = new System.Drawing.Size(230, 20);
+			this._textStudentFirstName.Size = new System.Drawing.Size(220, 20);
 			this._textStudentFirstName.TabIndex = 1;
 			//
 			//_labelStudentMiddleName
@@ -337,9 +337,9 @@ namespace Elvezo
 			//
 			//_textStudentMiddleName
 			//
-			this._textStudentMiddleName.Location = new System.Drawing.Point(130, 32);
+			this._textStudentMiddleName.Location = new System.Drawing.Point(140, 32);
 			this._textStudentMiddleName.Name = "_textStudentMiddleName";
-			this._textStudentMiddleName.Size = new System.Drawing.Size(230, 20);
+			this._textStudentMiddleName.Size = new System.Drawing.Size(220, 20);
 			this._textStudentMiddleName.TabIndex = 3;
 			//
 			//_labelStudentLastName
@@ -352,9 +352,9 @@ namespace Elvezo
 			//
 			//_textStudentLastName
 			//
-			this._textStudentLastName.Location = new System.Drawing.Point(130, 58);
+			this._textStudentLastName.Location = new System.Drawing.Point(140, 58);
 			this._textStudentLastName.Name = "_textStudentLastName";
-			this._textStudentLastName.Size = new System.Drawing.Size(230, 20);
+			this._textStudentLastName.Size = new System.Drawing.Size(220, 20);
 			this._textStudentLastName.TabIndex = 5;
 			//
 			//_labelStudentAddress1
@@ -367,9 +367,9 @@ namespace Elvezo
 			//
 			//_textStudentAddress1
 			//
-			this._textStudentAddress1.Location = new System.Drawing.Point(130, 84);
+			this._textStudentAddress1.Location = new System.Drawing.Point(140, 84);
 			this._textStudentAddress1.Name = "_textStudentAddress1";
-			this._textStudentAddress1.Size = new System.Drawing.Size(230, 20);
+			this._textStudentAddress1.Size = new System.Drawing.Size(220, 20);
 			this._textStudentAddress1.TabIndex = 7;
 			//
 			//_labelStudentAddress2
@@ -382,9 +382,9 @@ namespace Elvezo
 			//
 			//_textStudentAddress2
 			//
-			this._textStudentAddress2.Location = new System.Drawing.Point(130, 110);
+			this._textStudentAddress2.Location = new System.Drawing.Point(140, 110);
 			this._textStudentAddress2.Name = "_textStudentAddress2";
-			this._textStudentAddress2.Size = new System.Drawing.Size(230, 20);
+			this._textStudentAddress2.Size = new System.Drawing.Size(220, 20);
 			this._textStudentAddress2.TabIndex = 9;
 			//
 			//_labelStudentCity
@@ -397,9 +397,9 @@ namespace Elvezo
 			//
 			//_textStudentCity
 			//
-			this._textStudentCity.Location = new System.Drawing.Point(130, 136);
+			this._textStudentCity.Location = new System.Drawing.Point(140, 136);
 			this._textStudentCity.Name = "_textStudentCity";
-			this._textStudentCity.Size = new System.Drawing.Size(230, 20);
+			this._textStudentCity.Size = new System.Drawing.Size(220, 20);
 			this._textStudentCity.TabIndex = 11;
 			//
 			//_labelStudentState
@@ -412,9 +412,9 @@ namespace Elvezo
 			//
 			//_textStudentState
 			//
-			this._textStudentState.Location = new System.Drawing.Point(130, 162);
+			this._textStudentState.Location = new System.Drawing.Point(140, 162);
 			this._textStudentState.Name = "_textStudentState";
-			this._textStudentState.Size = new System.Drawing.Size(230, 20);
+			this._textStudentState.Size = new System.Drawing.Size(220, 20);
 			this._textStudentState.TabIndex = 13;
 			//
 			//_labelStudentZipcode
@@ -427,9 +427,9 @@ namespace Elvezo
 			//
 			//_textStudentZipcode
 			//
-			this._textStudentZipcode.Location = new System.Drawing.Point(130, 188);
+			this._textStudentZipcode.Location = new System.Drawing.Point(140, 188);
 			this._textStudentZipcode.Name = "_textStudentZipcode";
-			this._textStudentZipcode.Size = new System.Drawing.Size(230, 20);
+			this._textStudentZipcode.Size = new System.Drawing.Size(220, 20);
 			this._textStudentZipcode.TabIndex = 15;
 			//
 			//_labelStudentCountry
@@ -442,9 +442,9 @@ namespace Elvezo
 			//
 			//_textStudentCountry
 			//
-			this._textStudentCountry.Location = new System.Drawing.Point(130, 214);
+			this._textStudentCountry.Location = new System.Drawing.Point(140, 214);
 			this._textStudentCountry.Name = "_textStudentCountry";
-			this._textStudentCountry.Size = new System.Drawing.Size(230, 20);
+			this._textStudentCountry.Size = new System.Drawing.Size(220, 20);
 			this._textStudentCountry.TabIndex = 17;
 			//
 			//_labelStudentPhone
@@ -457,9 +457,9 @@ namespace Elvezo
 			//
 			//_textStudentPhone
 			//
-			this._textStudentPhone.Location = new System.Drawing.Point(130, 240);
+			this._textStudentPhone.Location = new System.Drawing.Point(140, 240);
 			this._textStudentPhone.Name = "_textStudentPhone";
-			this._textStudentPhone.Size = new System.Drawing.Size(230, 20);
+			this._textStudentPhone.Size = new System.Drawing.Size(220, 20);
 			this._textStudentPhone.TabIndex = 19;
 			//
 			//_labelStudentEmail
@@ -472,9 +472,9 @@ namespace Elvezo
 			//
 			//_textStudentEmail
 			//
-			this._textStudentEmail.Location = new System.Drawing.Point(130, 266);
+			this._textStudentEmail.Location = new System.Drawing.Point(140, 266);
 			this._textStudentEmail.Name = "_textStudentEmail";
-			this._textStudentEmail.Size = new System.Drawing.Size(230, 20);
+			this._textStudentEmail.Size = new System.Drawing.Size(220, 20);
 			this._textStudentEmail.TabIndex = 21;
 			//
 			//_labelStudentURL
@@ -487,9 +487,9 @@ namespace Elvezo
 			//
 			//_textStudentURL
 			//
-			this._textStudentURL.Location = new System.Drawing.Point(130, 292);
+			this._textStudentURL.Location = new System.Drawing.Point(140, 292);
 			this._textStudentURL.Name = "_textStudentURL";
-			this._textStudentURL.Size = new System.Drawing.Size(230, 20);
+			this._textStudentURL.Size = new System.Drawing.Size(220, 20);
 			this._textStudentURL.TabIndex = 23;
 			//
 			//_labelStudentVelvitoName
@@ -502,9 +502,9 @@ namespace Elvezo
 			//
 			//_textStudentVelvitoName
 			//
-			this._textStudentVelvitoName.Location = new System.Drawing.Point(130, 318);
+			this._textStudentVelvitoName.Location = new System.Drawing.Point(140, 318);
 			this._textStudentVelvitoName.Name = "_textStudentVelvitoName";
-			this._textStudentVelvitoName.Size = new System.Drawing.Size(230, 20);
+			this._textStudentVelvitoName.Size = new System.Drawing.Size(220, 20);
 			this._textStudentVelvitoName.TabIndex = 25;
 			//
 			//_labelStudentNotes
@@ -517,11 +517,11 @@ namespace Elvezo
 			//
 			//_textStudentNotes
 			//
-			this._textStudentNotes.Location = new System.Drawing.Point(130, 344);
+			this._textStudentNotes.Location = new System.Drawing.Point(140, 344);
 			this._textStudentNotes.Multiline = true;
 			this._textStudentNotes.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 			this._textStudentNotes.Name = "_textStudentNotes";
-			this._textStudentNotes.Size = new System.Drawing.Size(230, 50);
+			this._textStudentNotes.Size = new System.Drawing.Size(220, 50);
 			this._textStudentNotes.TabIndex = 27;
 			//
 			//_labelParentRelationship
@@ -534,9 +534,9 @@ namespace Elvezo
 			//
 			//_textParentRelationship
 			//
-			this._textParentRelationship.Location = new System.Drawing.Point(130, 6);
+			this._textParentRelationship.Location = new System.Drawing.Point(140, 6);
 			this._textParentRelationship.Name = "_textParentRelationship";
-			this._textParentRelationship.Size = new System.Drawing.Size(230, 20);
+			this._textParentRelationship.Size = new System.Drawing.Size(220, 20);
 			this._textParentRelationship.TabIndex = 1;
 			//
 			//_labelParentFirstName
@@ -549,9 +549,9 @@ namespace Elvezo
 			//
 			//_textParentFirstName
 			//
-			this._textParentFirstName.Location = new System.Drawing.Point(130, 32);
+			this._textParentFirstName.Location = new System.Drawing.Point(140, 32);
 			this._textParentFirstName.Name = "_textParentFirstName";
-			this._textParentFirstName.Size = new System.Drawing.Size(230, 20);
+			this._textParentFirstName.Size = new System.Drawing.Size(220, 20);
 			this._textParentFirstName.TabIndex = 3;
 			//
 			//_labelParentMiddleName
@@ -564,9 +564,9 @@ namespace Elvezo
 			//
 			//_textParentMiddleName
 			//
-			this._textParentMiddleName.Location = new System.Drawing.Point(130, 58);
+			this._textParentMiddleName.Location = new System.Drawing.Point(140, 58);
 			this._textParentMiddleName.Name = "_textParentMiddleName";
-			this._textParentMiddleName.Size = new System.Drawing.Size(230, 20);
+			this._textParentMiddleName.Size = new System.Drawing.Size(220, 20);
 			this._textParentMiddleName.TabIndex = 5;
 			//
 			//_labelParentLastName
@@ -579,9 +579,9 @@ namespace Elvezo
 			//
 			//_textParentLastName
 			//
-			this._textParentLastName.Location = new System.Drawing.Point(130, 84);
+			this._textParentLastName.Location = new System.Drawing.Point(140, 84);
 			this._textParentLastName.Name = "_textParentLastName";
-			this._textParentLastName.Size = new System.Drawing.Size(230, 20);
+			this._textParentLastName.Size = new System.Drawing.Size(220, 20);
 			this._textParentLastName.TabIndex = 7;
 			//
 			//_labelParentAddress1
@@ -594,9 +594,9 @@ namespace Elvezo
 			//
 			//_textParentAddress1
 			//
-			this._textParentAddress1.Location = new System.Drawing.Point(130, 110);
+			this._textParentAddress1.Location = new System.Drawing.Point(140, 110);
 			this._textParentAddress1.Name = "_textParentAddress1";
-			this._textParentAddress1.Size = new System.Drawing.Size(230, 20);
+			this._textParentAddress1.Size = new System.Drawing.Size(220, 20);
 			this._textParentAddress1.TabIndex = 9;
 			//
 			//_labelParentAddress2
@@ -609,9 +609,9 @@ namespace Elvezo
 			//
 			//_textParentAddress2
 			//
-			this._textParentAddress2.Location = new System.Drawing.Point(130, 136);
+			this._textParentAddress2.Location = new System.Drawing.Point(140, 136);
 			this._textParentAddress2.Name = "_textParentAddress2";
-			this._textParentAddress2.Size = new System.Drawing.Size(230, 20);
+			this._textParentAddress2.Size = new System.Drawing.Size(220, 20);
 			this._textParentAddress2.TabIndex = 11;
 			//
 			//_labelParentCity
@@ -624,9 +624,9 @@ namespace Elvezo
 			//
 			//_textParentCity
 			//
-			this._textParentCity.Location = new System.Drawing.Point(130, 162);
+			this._textParentCity.Location = new System.Drawing.Point(140, 162);
 			this._textParentCity.Name = "_textParentCity";
-			this._textParentCity.Size = new System.Drawing.Size(230, 20);
+			this._textParentCity.Size = new System.Drawing.Size(220, 20);
 			this._textParentCity.TabIndex = 13;
 			//
 			//_labelParentState
@@ -639,9 +639,9 @@ namespace Elvezo
 			//
 			//_textParentState
 			//
-			this._textParentState.Location = new System.Drawing.Point(130, 188);
+			this._textParentState.Location = new System.Drawing.Point(140, 188);
 			this._textParentState.Name = "_textParentState";
-			this._textParentState.Size = new System.Drawing.Size(230, 20);
+			this._textParentState.Size = new System.Drawing.Size(220, 20);
 			this._textParentState.TabIndex = 15;
 			//
 			//_labelParentZipcode
@@ -654,9 +654,9 @@ namespace Elvezo
 			//
 			//_textParentZipcode
 			//
-			this._textParentZipcode.Location = new System.Drawing.Point(130, 214);
+			this._textParentZipcode.Location = new System.Drawing.Point(140, 214);
 			this._textParentZipcode.Name = "_textParentZipcode";
-			this._textParentZipcode.Size = new System.Drawing.Size(230, 20);
+			this._textParentZipcode.Size = new System.Drawing.Size(220, 20);
 			this._textParentZipcode.TabIndex = 17;
 			//
 			//_labelParentCountry
@@ -669,9 +669,9 @@ namespace Elvezo
 			//
 			//_textParentCountry
 			//
-			this._textParentCountry.Location = new System.Drawing.Point(130, 240);
+			this._textParentCountry.Location = new System.Drawing.Point(140, 240);
 			this._textParentCountry.Name = "_textParentCountry";
-			this._textParentCountry.Size = new System.Drawing.Size(230, 20);
+			this._textParentCountry.Size = new System.Drawing.Size(220, 20);
 			this._textParentCountry.TabIndex = 19;
 			//
 			//_labelParentPhone
@@ -684,9 +684,9 @@ namespace Elvezo
 			//
 			//_textParentPhone
 			//
-			this._textParentPhone.Location = new System.Drawing.Point(130, 266);
+			this._textParentPhone.Location = new System.Drawing.Point(140, 266);
 			this._textParentPhone.Name = "_textParentPhone";
-			this._textParentPhone.Size = new System.Drawing.Size(230, 20);
+			this._textParentPhone.Size = new System.Drawing.Size(220, 20);
 			this._textParentPhone.TabIndex = 21;
 			//
 			//_labelParentEmail
@@ -699,9 +699,9 @@ namespace Elvezo
 			//
 			//_textParentEmail
 			//
-			this._textParentEmail.Location = new System.Drawing.Point(130, 292);
+			this._textParentEmail.Location = new System.Drawing.Point(140, 292);
 			this._textParentEmail.Name = "_textParentEmail";
-			this._textParentEmail.Size = new System.Drawing.Size(230, 20);
+			this._textParentEmail.Size = new System.Drawing.Size(220, 20);
 			this._textParentEmail.TabIndex = 23;
 			//
 			//_labelParentURL
@@ -714,9 +714,9 @@ namespace Elvezo
 			//
 			//_textParentURL
 			//
-			this._textParentURL.Location = new System.Drawing.Point(130, 318);
+			this._textParentURL.Location = new System.Drawing.Point(140, 318);
 			this._textParentURL.Name = "_textParentURL";
-			this._textParentURL.Size = new System.Drawing.Size(230, 20);
+			this._textParentURL.Size = new System.Drawing.Size(220, 20);
 			this._textParentURL.TabIndex = 25;
 			//
 			//_labelParentVelvitoName
@@ -729,9 +729,9 @@ namespace Elvezo
 			//
 			//_textParentVelvitoName
 			//
-			this._textParentVelvitoName.Location = new System.Drawing.Point(130, 344);
+			this._textParentVelvitoName.Location = new System.Drawing.Point(140, 344);
 			this._textParentVelvitoName.Name = "_textParentVelvitoName";
-			this._textParentVelvitoName.Size = new System.Drawing.Size(230, 20);
+			this._textParentVelvitoName.Size = new System.Drawing.Size(220, 20);
 			this._textParentVelvitoName.TabIndex = 27;
 			//
 			//_labelParentNotes
@@ -744,11 +744,11 @@ namespace Elvezo
 			//
 			//_textParentNotes
 			//
-			this._textParentNotes.Location = new System.Drawing.Point(130, 370);
+			this._textParentNotes.Location = new System.Drawing.Point(140, 370);
 			this._textParentNotes.Multiline = true;
 			this._textParentNotes.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 			this._textParentNotes.Name = "_textParentNotes";
-			this._textParentNotes.Size = new System.Drawing.Size(230, 50);
+			this._textParentNotes.Size = new System.Drawing.Size(220, 50);
 			this._textParentNotes.TabIndex = 29;
 			this._toolTip.SetToolTip(this._textStudentVelvitoName, "The student's Markbook.example name, needed to send grades online.");
 			//

@@ -62,7 +62,6 @@ namespace Elvezo
 			this.Controls.Add(this.labelMessage);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.Name = "PleaseWaitDialog";
-			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.ResumeLayout(false);
 		}

@@ -24,9 +24,7 @@ namespace Elvezo.Tests
 			((ComboBox)StudentDialogTests.Get(dialog, "_comboWeight")).SelectedValue = weightId;
 			((DateTimePicker)StudentDialogTests.Get(dialog, "_dateDue")).Value = new DateTime(2024, 5, 17, 13, 30, 0);
 			((CheckBox)StudentDialogTests.Get(dialog, "_checkGraded")).Checked = false;
-			StudentDialogTests.Click(dialog, "AddAssignmentClicked");
-
-			Assert.True(dialog.IsDisposed);
+			Assert.Empty(StudentDialogTests.Click(dialog, "AddAssignmentClicked"));
 			Assert.True(StudentDialogTests.GradebookTable().Columns.Contains("Quiz 1"));
 			using(SqliteConnection conn = new SqliteConnection(DADB.strAccessConn))
 			{
@@ -54,7 +52,7 @@ namespace Elvezo.Tests
 			{
 				AddNewAssignmentDialog dialog = new AddNewAssignmentDialog();
 				StudentDialogTests.Enter(dialog, "_textAssignmentName", name);
-				Assert.Equal(new[] { "Invalid Assignment Name" }, StudentDialogTests.Messages(dialog, () => StudentDialogTests.Click(dialog, "AddAssignmentClicked")));
+				Assert.Equal(new[] { "Invalid Assignment Name" }, StudentDialogTests.Click(dialog, "AddAssignmentClicked"));
 			}
 			Assert.Equal(3, DADB.GetGradebookHeaders(classId).Length);
 		}

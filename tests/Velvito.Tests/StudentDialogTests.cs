@@ -47,11 +47,6 @@ namespace Elvezo.Tests
 			((TextBox)Get(dialog, textBox)).Text = text;
 		}
 
-		internal static void Click(Form dialog, string handler)
-		{
-			dialog.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
-		}
-
 		/// <summary>
 		/// Runs the action on the dialog while a timer closes the topmost modal window (a message
 		/// box) whenever one is open, and returns their captions, so a message does not block the
@@ -83,6 +78,16 @@ namespace Elvezo.Tests
 				dialog.Dispose();
 			}
 			return captions;
+		}
+
+		/// <summary>
+		/// Runs the dialog's private event handler as its button would, and returns the captions of
+		/// the messages it showed.
+		/// </summary>
+		internal static List<string> Click(Form dialog, string handler)
+		{
+			MethodInfo method = dialog.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
+			return Messages(dialog, () => method.Invoke(dialog, new object[] { dialog, EventArgs.Empty }));
 		}
 
 		internal static DataTable GradebookTable()
@@ -119,9 +124,7 @@ namespace Elvezo.Tests
 			Enter(dialog, "_textStudentVelvitoName", "ada.b");
 			Enter(dialog, "_textParentFirstName", "Anne");
 			Enter(dialog, "_textParentRelationship", "Mother");
-			Click(dialog, "SaveClicked");
-
-			Assert.True(dialog.IsDisposed);
+			Assert.Empty(Click(dialog, "SaveClicked"));
 			Assert.Equal("Ada", GradebookTable().Rows[0]["first name"]);
 			Attendance attendance = (Attendance)Get(VelvitoAttendance.attendance, "_attendance");
 			Assert.Equal("Byron", attendance.FullAttendance.Tables["attendance"].Rows[0]["last name"]);
@@ -150,7 +153,7 @@ namespace Elvezo.Tests
 			Assert.Equal("Mother", ((TextBox)Get(dialog, "_textParentRelationship")).Text);
 			Enter(dialog, "_textStudentLastName", "Lovelace");
 			Enter(dialog, "_textParentPhone", "555-0101");
-			Click(dialog, "SaveClicked");
+			Assert.Empty(Click(dialog, "SaveClicked"));
 
 			Assert.Equal("Lovelace", DADB.GetStudent(id).LAST_NAME);
 			ParentDO parent = DADB.GetParent(id);
@@ -166,7 +169,7 @@ namespace Elvezo.Tests
 			int id = SaveStudent(classId, "Ada", "Byron", null);
 			AddNewStudentDialog dialog = new AddNewStudentDialog(id);
 			Enter(dialog, "_textParentFirstName", "Anne");
-			Click(dialog, "SaveClicked");
+			Assert.Empty(Click(dialog, "SaveClicked"));
 
 			ParentDO parent = DADB.GetParent(id);
 			Assert.Equal("Anne", parent.FIRST_NAME);
@@ -183,17 +186,17 @@ namespace Elvezo.Tests
 			AddNewStudentDialog add = new AddNewStudentDialog();
 			Enter(add, "_textStudentFirstName", "ada");
 			Enter(add, "_textStudentLastName", "BYRON");
-			Assert.Equal(new[] { "Duplicate Student Detected" }, Messages(add, () => Click(add, "SaveClicked")));
+			Assert.Equal(new[] { "Duplicate Student Detected" }, Click(add, "SaveClicked"));
 
 			AddNewStudentDialog rename = new AddNewStudentDialog(ada);
 			Enter(rename, "_textStudentFirstName", "Alan");
 			Enter(rename, "_textStudentLastName", "Turing");
-			Assert.Equal(new[] { "Duplicate Student Detected" }, Messages(rename, () => Click(rename, "SaveClicked")));
+			Assert.Equal(new[] { "Duplicate Student Detected" }, Click(rename, "SaveClicked"));
 			Assert.Equal(3, DADB.GetStudentNamesAndIDs(classId).Count);
 
 			AddNewStudentDialog keep = new AddNewStudentDialog(ada);
 			Enter(keep, "_textStudentCity", "London");
-			Assert.Empty(Messages(keep, () => Click(keep, "SaveClicked")));
+			Assert.Empty(Click(keep, "SaveClicked"));
 			Assert.Equal("London", DADB.GetStudent(ada).CITY);
 		}
 
