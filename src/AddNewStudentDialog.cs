@@ -217,9 +217,9 @@ namespace Elvezo
 			//
 			this._comboStudents.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this._comboStudents.FormattingEnabled = true;
-			this._comboStudents.Location = new System.Drawing.Point(146, 12);
+			this._comboStudents.Location = new System.Drawing.Point(156, 12);
 			this._comboStudents.Name = "_comboStudents";
-			this._comboStudents.Size = new System.Drawing.Size(238, 21);
+			this._comboStudents.Size = new System.Drawing.Size(220, 21);
 			this._comboStudents.TabIndex = 1;
 			this._toolTip.SetToolTip(this._comboStudents, "Choose the student to view or update.");
 			this._comboStudents.SelectedIndexChanged += new System.EventHandler(this.StudentChanged);

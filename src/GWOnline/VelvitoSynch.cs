@@ -1,13 +1,13 @@
 using System;
 using System.Data;
+using System.Windows.Forms;
 
 namespace Elvezo.GWOnline
 {
 	/// <summary>
 	/// The program's calls to the lesson web service (LessonService, whose address is the
 	/// Elvezo_GWOnline_LessonService setting). A failed share or grades upload gives false, and a
-	/// plan that cannot be fetched comes back without a name, which the callers report. The update
-	/// check lets a failure through, since its caller has no result that means "unknown".
+	/// plan that cannot be fetched comes back without a name, which the callers report.
 	/// </summary>
 	public class VelvitoSynch
 	{
@@ -56,11 +56,22 @@ namespace Elvezo.GWOnline
 
 		#region updates
 		/// <summary>
-		/// The latest published version; details receives its release notes.
+		/// The latest published version; details receives its release notes. When the service
+		/// cannot be reached this says so and gives NaN, which matches none of the caller's three
+		/// comparisons (same, newer, older), so no other message follows.
 		/// </summary>
 		public double GetLatestVersion(ref string details, float currentVersion)
 		{
-			return new LessonService().GetLatestVersion(currentVersion, out details);
+			try
+			{
+				return new LessonService().GetLatestVersion(currentVersion, out details);
+			}
+			catch (Exception e)
+			{
+				MessageBox.Show("The update service could not be reached.  Please try again later.\n\n" + e.Message,
+					"Update Check Failed", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return double.NaN;
+			}
 		}
 		#endregion
 	}

@@ -157,11 +157,13 @@ namespace Elvezo.Tests
 		}
 
 		[Fact]
-		public void PublishGradesWithTheServiceDownFails()
+		public void WithTheServiceDownPublishingFailsAndTheUpdateCheckSaysSo()
 		{
-			OpenClassWithStudents();
 			// Nothing listens on this port.
 			Properties.Settings.Default["Elvezo_GWOnline_LessonService"] = "http://127.0.0.1:18190/LessonService.asmx";
+			Velvito main = ClassTests.MainWindow();
+			Assert.Equal(new string[] { "Update Check Failed" }, TestApp.Answering(DialogResult.OK, () => TestApp.Call(main, "CheckForUpdates", main, EventArgs.Empty)));
+			OpenClassWithStudents();
 			Assert.Equal("Synch Failed", PublishGrades("velvito")[1]);
 		}
 		#endregion
