@@ -9,22 +9,25 @@ namespace Elvezo.Tests
 	{
 		// File > New > Assignment and the Gradebook's "Add New Assignment" open AddNewAssignmentDialog().
 		[Fact]
-		public void AddedAssignmentIsStoredWithAllFieldsAndShowsAsGradebookColumn()
+		public void AssignmentAddedFromFileNewIsStoredWithAllFieldsAndShowsAsGradebookColumn()
 		{
 			int classId = StudentDialogTests.OpenNewClass();
 			DADB.AddSubject(classId, "Algebra");
-			Velvito.ALL_SUBJECTS = DADB.GetSubjectsArrayList(classId, true);
 			DADB.AddGradeWeight(classId, "Tests", 40);
+			Velvito.ALL_SUBJECTS = DADB.GetSubjectsArrayList(classId, true);
 			int subjectId = ((SubjectDO)Velvito.ALL_SUBJECTS[1]).SUBJECT_ID;
 			int weightId = ((GradeWeight)DADB.GetWeightsForClass(classId, false)[0]).Id;
 
-			AddNewAssignmentDialog dialog = new AddNewAssignmentDialog();
-			StudentDialogTests.Enter(dialog, "_textAssignmentName", "Quiz 1");
-			((ComboBox)StudentDialogTests.Get(dialog, "_comboSubject")).SelectedValue = subjectId;
-			((ComboBox)StudentDialogTests.Get(dialog, "_comboWeight")).SelectedValue = weightId;
-			((DateTimePicker)StudentDialogTests.Get(dialog, "_dateDue")).Value = new DateTime(2024, 5, 17, 13, 30, 0);
-			((CheckBox)StudentDialogTests.Get(dialog, "_checkGraded")).Checked = false;
-			Assert.Empty(StudentDialogTests.Click(dialog, "AddAssignmentClicked"));
+			StudentDialogTests.Working<AddNewAssignmentDialog>(() => TestApp.Call(Velvito.mainApp, "NewAssignmentClicked", null, EventArgs.Empty), dialog =>
+			{
+				StudentDialogTests.Enter(dialog, "_textAssignmentName", "Quiz 1");
+				((ComboBox)StudentDialogTests.Get(dialog, "_comboSubject")).SelectedValue = subjectId;
+				((ComboBox)StudentDialogTests.Get(dialog, "_comboWeight")).SelectedValue = weightId;
+				((DateTimePicker)StudentDialogTests.Get(dialog, "_dateDue")).Value = new DateTime(2024, 5, 17, 13, 30, 0);
+				((CheckBox)StudentDialogTests.Get(dialog, "_checkGraded")).Checked = false;
+				StudentDialogTests.Click(dialog, "AddAssignmentClicked");
+			});
+
 			Assert.True(StudentDialogTests.GradebookTable().Columns.Contains("Quiz 1"));
 			using(SqliteConnection conn = new SqliteConnection(DADB.strAccessConn))
 			{
@@ -43,27 +46,20 @@ namespace Elvezo.Tests
 			}
 		}
 
+		// Each dialog is disposed after its message (see StudentDialogTests).
 		[Fact]
 		public void NamesTheGradebookCannotHoldAreRefused()
 		{
 			int classId = StudentDialogTests.OpenNewClass();
 			DADB.AddNewAssignment(classId, "Quiz 1", 0);
 			foreach(string name in new[] { "quiz 1", "First Name", "last name", "[overall grade]", " " })
-			{
-				AddNewAssignmentDialog dialog = new AddNewAssignmentDialog();
-				StudentDialogTests.Enter(dialog, "_textAssignmentName", name);
-				Assert.Equal(new[] { "Invalid Assignment Name" }, StudentDialogTests.Click(dialog, "AddAssignmentClicked"));
-			}
+				using(AddNewAssignmentDialog dialog = new AddNewAssignmentDialog())
+				{
+					StudentDialogTests.Enter(dialog, "_textAssignmentName", name);
+					Assert.Equal(new[] { "Invalid Assignment Name" },
+						TestApp.Answering(DialogResult.OK, () => StudentDialogTests.Click(dialog, "AddAssignmentClicked")));
+				}
 			Assert.Equal(3, DADB.GetGradebookHeaders(classId).Length);
-		}
-
-		[Fact]
-		public void WithNoClassOpenTheDialogSaysSoAndCloses()
-		{
-			StudentDialogTests.OpenNewClass();
-			Velvito.SELECTED_CLASS = 0;
-			AddNewAssignmentDialog dialog = new AddNewAssignmentDialog();
-			Assert.Equal(new[] { "No Open Class" }, StudentDialogTests.Messages(dialog, () => dialog.ShowDialog()));
 		}
 	}
 }

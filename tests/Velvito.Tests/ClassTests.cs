@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Elvezo.DataObjects;
 using Xunit;
@@ -25,7 +23,7 @@ namespace Elvezo.Tests
 
 		internal static void ReloadClasses()
 		{
-			typeof(Velvito).GetMethod("PopulateClassesDropdown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Velvito.mainApp, new object[] { 0 });
+			TestApp.Call(Velvito.mainApp, "PopulateClassesDropdown", 0);
 		}
 
 		internal static void AddStudent(int classId, string first, string last)
@@ -37,7 +35,8 @@ namespace Elvezo.Tests
 		}
 
 		/// <summary>
-		/// Runs the action, answering every message box it shows with the given button; returns their captions.
+		/// Runs the action, answering every modal window it shows (message boxes, dialogs) with the
+		/// given button; returns their captions.
 		/// </summary>
 		internal static List<string> Answer(DialogResult answer, Action action)
 		{
@@ -64,9 +63,9 @@ namespace Elvezo.Tests
 		{
 			ClassTermSplitter splitter = new ClassTermSplitter();
 			splitter.CreateControl();
-			((ComboBox)StudentDialogTests.Get(splitter, "_comboAllExistingClasses")).SelectedValue = oldClassId;
-			StudentDialogTests.Enter(splitter, "_textNewClassName", newName);
-			((CheckBox)StudentDialogTests.Get(splitter, "checkBox1")).Checked = copyGrades;
+			TestApp.Get<ComboBox>(splitter, "_comboAllExistingClasses").SelectedValue = oldClassId;
+			TestApp.Get<TextBox>(splitter, "_textNewClassName").Text = newName;
+			TestApp.Get<CheckBox>(splitter, "checkBox1").Checked = copyGrades;
 			return splitter;
 		}
 		#endregion
@@ -81,9 +80,9 @@ namespace Elvezo.Tests
 			ReloadClasses();
 
 			AddNewClassDialog add = new AddNewClassDialog();
-			StudentDialogTests.Enter(add, "_textNewClassName", "  Biology ");
+			TestApp.Get<TextBox>(add, "_textNewClassName").Text = "  Biology ";
 			// The new class is opened at once; it has no students, so the program offers to add some.
-			Assert.Equal(new[] { "No Students In Class" }, Answer(DialogResult.No, () => StudentDialogTests.Click(add, "AddNewClass")));
+			Assert.Equal(new[] { "No Students In Class" }, Answer(DialogResult.No, () => TestApp.Call(add, "AddNewClass", add, EventArgs.Empty)));
 			int biology = Velvito.SELECTED_CLASS;
 			Assert.Equal("Biology", DADB.GetClassFromId(biology));
 			Assert.Equal(GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS, Velvito.GRADING_TYPE);
@@ -97,11 +96,12 @@ namespace Elvezo.Tests
 			DADB.AddStudentGrade(biology, "Alan", "Turing", "Quiz 1", "8/10");
 			DADB.SaveStudentAttendance("Alan", "Turing", biology, DateTime.Today, true, false, false, false, "");
 			DeleteClassDialog delete = new DeleteClassDialog();
-			((ComboBox)StudentDialogTests.Get(delete, "_comboClasses")).SelectedValue = biology;
-			Assert.Equal(new[] { "OK to Delete?" }, Answer(DialogResult.Yes, () => StudentDialogTests.Click(delete, "DeleteClicked")));
+			TestApp.Get<ComboBox>(delete, "_comboClasses").SelectedValue = biology;
+			Assert.Equal(new[] { "OK to Delete?" }, Answer(DialogResult.Yes, () => TestApp.Call(delete, "DeleteClicked", delete, EventArgs.Empty)));
 
 			Assert.Equal(new[] { "-No Class Open-", "Chemistry" }, ClassNames());
 			Assert.Empty(DADB.GetStudentsInClass(biology).Tables[0].Rows);
+			Assert.Equal(0, DADB.GetNumberOfAssignments(biology));
 			Assert.Equal(0, DADB.GetNumberAbsenses("Alan", "Turing", biology, true));
 			Assert.Equal(1, DADB.GetStudentsInClass(other).Tables[0].Rows.Count);
 		}
@@ -129,8 +129,8 @@ namespace Elvezo.Tests
 			ReloadClasses();
 			Velvito.GRADING_TYPE = GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS;
 
-			StudentDialogTests.Click(Splitter(fall, "Math Spring", false), "CopyPressed");
-			StudentDialogTests.Click(Splitter(fall, "Math Summer", true), "CopyPressed");
+			TestApp.Call(Splitter(fall, "Math Spring", false), "CopyPressed", null, EventArgs.Empty);
+			TestApp.Call(Splitter(fall, "Math Summer", true), "CopyPressed", null, EventArgs.Empty);
 
 			int spring = ((ClassDO)Velvito.ALL_CLASSES[2]).CLASS_ID;
 			int summer = ((ClassDO)Velvito.ALL_CLASSES[3]).CLASS_ID;
@@ -179,8 +179,9 @@ namespace Elvezo.Tests
 			Assert.Equal(0, ((ClassDO)DADB.GetClasses()[0]).CLASS_ID);
 
 			DADB.AddSubject(biology, "Cells");
-			Assert.Equal(new[] { 0, 1 }, new[] { ((SubjectDO)DADB.GetSubjectsArrayList(biology, true)[0]).SUBJECT_ID, DADB.GetSubjectsArrayList(biology, false).Count });
-			Assert.Equal("All", ((SubjectDO)DADB.GetSubjectsArrayList(0, true)[0]).SUBJECT_NAME);
+			SubjectDO all = (SubjectDO)DADB.GetSubjectsArrayList(biology, true)[0];
+			Assert.Equal(new object[] { 0, "All" }, new object[] { all.SUBJECT_ID, all.SUBJECT_NAME });
+			Assert.Single(DADB.GetSubjectsArrayList(biology, false));
 			Assert.Equal("All", ((GradeLevelDO)DADB.GetAllGradeLevels()[0]).GRADE_LEVEL_NAME);
 			StudentDO select = (StudentDO)DADB.GetStudentNamesAndIDs(biology)[0];
 			Assert.Equal(0, select.ID);
@@ -188,16 +189,6 @@ namespace Elvezo.Tests
 			ArrayList assignments = DADB.GetAssignmentsInClass(0, "-Select Assignment-");
 			Assert.Equal("-Select Assignment-", ((Assignment)assignments[0]).Name);
 			Assert.Single(assignments);
-		}
-
-		// Class names are unique whatever their case, as Jet compared them.
-		[Fact]
-		public void ClassNamesCompareCaseInsensitively()
-		{
-			TestDb.Fresh();
-			DADB.AddNewClass("Biology");
-			Assert.True(DADB.ClassExists("BIOLOGY"));
-			Assert.False(DADB.ClassExists("Biology 2"));
 		}
 	}
 }

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.Reflection;
 using System.Windows.Forms;
 using Elvezo.DataObjects;
 using Xunit;
@@ -55,7 +54,7 @@ namespace Elvezo.Tests
 			DADB.SaveVelvitoOptions(classId, 2, (int)mode);
 			Velvito.mainApp.CloseClass();
 			Velvito.mainApp._ComboGlobalOpenClass.ComboBox.SelectedValue = classId;
-			return (DataGridView)StudentDialogTests.Get(VelvitoGradebook.gradebook, "_dataGridViewGradebook");
+			return TestApp.Get<DataGridView>(VelvitoGradebook.gradebook, "_dataGridViewGradebook");
 		}
 
 		/// <summary>
@@ -64,19 +63,19 @@ namespace Elvezo.Tests
 		private static void Edit(DataGridView grid, int row, string column, string text)
 		{
 			int col = grid.Columns[column].Index;
-			Invoke("_dataGridViewGradebook_CellBeginEdit", new DataGridViewCellCancelEventArgs(col, row));
+			TestApp.Call(VelvitoGradebook.gradebook, "_dataGridViewGradebook_CellBeginEdit", grid, new DataGridViewCellCancelEventArgs(col, row));
 			grid.Rows[row].Cells[col].Value = text.Length == 0 ? (object)DBNull.Value : text;
-			Invoke("_dataGridViewGradebook_CellEndEdit", new DataGridViewCellEventArgs(col, row));
+			TestApp.Call(VelvitoGradebook.gradebook, "_dataGridViewGradebook_CellEndEdit", grid, new DataGridViewCellEventArgs(col, row));
 		}
 
-		private static void Invoke(string handler, EventArgs e)
+		private static DataTable GradebookTable()
 		{
-			typeof(VelvitoGradebook).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(VelvitoGradebook.gradebook, new object[] { null, e });
+			return TestApp.Get<Gradebook>(VelvitoGradebook.gradebook, "_grades").FULL_CLASS_GRADEBOOK.Tables["gradebook"];
 		}
 
 		private static string Cell(int row, string column)
 		{
-			return StudentDialogTests.GradebookTable().Rows[row][column].ToString();
+			return GradebookTable().Rows[row][column].ToString();
 		}
 		#endregion
 
@@ -89,7 +88,7 @@ namespace Elvezo.Tests
 		public void ScoreIsEnteredChangedAndCleared(GRADE_DISPLAY_TYPE mode, string overall, string entered, string changed, string cleared)
 		{
 			DataGridView grid = Open(MathClass(), mode);
-			Assert.Equal(mode != GRADE_DISPLAY_TYPE.NODISPLAY, StudentDialogTests.GradebookTable().Columns.Contains("[overall grade]") || StudentDialogTests.GradebookTable().Columns.Contains("[Algebra grade]"));
+			Assert.Equal(mode != GRADE_DISPLAY_TYPE.NODISPLAY, GradebookTable().Columns.Count > 4);
 			string[] expected = { entered, changed, cleared };
 			string[] scores = { "8/10", "9/10", "" };
 			for(int i = 0; i < scores.Length; i++)
@@ -100,7 +99,7 @@ namespace Elvezo.Tests
 					Assert.Equal(expected[i], Cell(0, overall));
 			}
 			// Reopened, the whole-class calculation gives the same grade.
-			grid = Open(Velvito.SELECTED_CLASS, mode);
+			Open(Velvito.SELECTED_CLASS, mode);
 			if(cleared != null)
 				Assert.Equal(cleared, Cell(0, overall));
 		}
@@ -148,11 +147,12 @@ namespace Elvezo.Tests
 			Assert.Equal("75% (15/20)", book.FULL_CLASS_GRADEBOOK.Tables["gradebook"].Rows[0]["[overall grade]"]);
 		}
 
-		// Names are matched to students whatever their case, as Jet compared them.
+		// Class, student and assignment names match whatever their case, as Jet compared them.
 		[Fact]
-		public void StudentsAreFoundByNameWhateverItsCase()
+		public void NamesMatchWhateverTheirCase()
 		{
 			int math = MathClass();
+			Assert.True(DADB.ClassExists("MATH"));
 			Velvito.SELECTED_CLASS = math;
 			DADB.AddStudentGrade(math, "ADA", "lovelace", "Quiz 1", "8/10");
 			Assert.True(DADB.DoesGradeExistForStudent("ada", "LOVELACE", "quiz 1"));

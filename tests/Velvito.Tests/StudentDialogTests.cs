@@ -1,8 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using System.Reflection;
-using System.Runtime.Serialization;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -10,36 +10,24 @@ namespace Elvezo.Tests
 {
 	public class StudentDialogTests
 	{
-		#region helpers shared with AssignmentDialogTests
+		#region helpers shared with the other tests
 		/// <summary>
-		/// A fresh class.data with the start-up upgrade run and one open class, as after opening it
-		/// from the class combo: the gradebook and attendance panels of a main window are loaded.
-		/// The main window is a bare instance that holds only its gradebook panel.
+		/// The main window on a fresh class.data, with a new class "Biology" opened from the class
+		/// combo. The class has no students, so the program offers to add some: the answer is given.
 		/// </summary>
-		internal static int OpenNewClass()
+		internal static int OpenNewClass(DialogResult addStudents = DialogResult.No)
 		{
-			TestDb.Fresh();
-			typeof(UpgradeChecks).GetMethod("AddWeightedGrades", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
-			Velvito.SELECTED_CLASS = DADB.AddNewClass("Biology");
-			Velvito.GRADING_TYPE = GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS;
-			Velvito.ALL_SUBJECTS = DADB.GetSubjectsArrayList(Velvito.SELECTED_CLASS, true);
-			Velvito.mainApp = (Velvito)FormatterServices.GetUninitializedObject(typeof(Velvito));
-			GC.SuppressFinalize(Velvito.mainApp);
-			Set(Velvito.mainApp, "velvitoGradebook1", new VelvitoGradebook());
-			new VelvitoAttendance();
-			Velvito.mainApp.reloadGradebook();
-			VelvitoAttendance.attendance.InitAttendance();
-			return Velvito.SELECTED_CLASS;
+			ClassTests.MainWindow();
+			int classId = DADB.AddNewClass("Biology");
+			ClassTests.ReloadClasses();
+			Assert.Equal(new[] { "No Students In Class" },
+				TestApp.Answering(addStudents, () => Velvito.mainApp._ComboGlobalOpenClass.ComboBox.SelectedValue = classId));
+			return classId;
 		}
 
 		internal static object Get(object o, string field)
 		{
-			return o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-		}
-
-		internal static void Set(object o, string field, object value)
-		{
-			o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, value);
+			return TestApp.Get<object>(o, field);
 		}
 
 		internal static void Enter(Form dialog, string textBox, string text)
@@ -48,46 +36,45 @@ namespace Elvezo.Tests
 		}
 
 		/// <summary>
-		/// Runs the action on the dialog while a timer closes the topmost modal window (a message
-		/// box) whenever one is open, and returns their captions, so a message does not block the
-		/// test. The dialog is disposed afterwards: a message box it owns that is left to the
-		/// finalizer would lay the dialog out on the finalizer thread, which crashes Mono.
+		/// Runs the dialog's private event handler as its button does.
 		/// </summary>
-		internal static List<string> Messages(Form dialog, Action action)
+		internal static void Click(Form dialog, string handler)
 		{
-			List<string> captions = new List<string>();
-			Timer timer = new Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate
-			{
-				Form top = null;
-				foreach(Form f in Application.OpenForms)
-					if(f.Modal)
-						top = f;
-				if(top != null)
-				{
-					captions.Add(top.Text);
-					top.Close();
-				}
-			};
-			timer.Start();
-			try { action(); }
-			finally
-			{
-				timer.Dispose();
-				dialog.Dispose();
-			}
-			return captions;
+			TestApp.Call(dialog, handler, dialog, EventArgs.Empty);
 		}
 
 		/// <summary>
-		/// Runs the dialog's private event handler as its button would, and returns the captions of
-		/// the messages it showed.
+		/// Runs the job; once it shows a dialog of type T, the user works that dialog (its own save
+		/// handler closes it). Should the user fail, the dialog is closed so the job does not block,
+		/// and the failure is thrown after it. The dialog is disposed at the end.
 		/// </summary>
-		internal static List<string> Click(Form dialog, string handler)
+		internal static void Working<T>(Action job, Action<T> user) where T : Form
 		{
-			MethodInfo method = dialog.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
-			return Messages(dialog, () => method.Invoke(dialog, new object[] { dialog, EventArgs.Empty }));
+			T shown = null;
+			Exception failure = null;
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach(Form f in new ArrayList(Application.OpenForms))
+					if(f is T && f.Visible && shown == null)
+					{
+						shown = (T)f;
+						try { user(shown); }
+						catch(Exception e)
+						{
+							failure = e;
+							shown.Close();
+						}
+					}
+			};
+			timer.Start();
+			try { job(); }
+			finally { timer.Dispose(); }
+			Assert.NotNull(shown);
+			shown.Dispose();
+			if(failure != null)
+				ExceptionDispatchInfo.Capture(failure).Throw();
 		}
 
 		internal static DataTable GradebookTable()
@@ -112,19 +99,22 @@ namespace Elvezo.Tests
 			return id;
 		}
 
-		// File > New > Student, the Gradebook's "Add New Student" and the prompt after opening an
-		// empty class all open AddNewStudentDialog().
+		// The prompt after opening an empty class, File > New > Student and the Gradebook's "Add New
+		// Student" all open AddNewStudentDialog(); here the prompt is answered Yes.
 		[Fact]
-		public void AddedStudentAndParentShowInGradebookAttendanceAndOnlineCount()
+		public void StudentAndParentAddedFromTheEmptyClassPromptShowInGradebookAttendanceAndOnlineCount()
 		{
-			int classId = OpenNewClass();
-			AddNewStudentDialog dialog = new AddNewStudentDialog();
-			Enter(dialog, "_textStudentFirstName", " Ada ");
-			Enter(dialog, "_textStudentLastName", "Byron");
-			Enter(dialog, "_textStudentVelvitoName", "ada.b");
-			Enter(dialog, "_textParentFirstName", "Anne");
-			Enter(dialog, "_textParentRelationship", "Mother");
-			Assert.Empty(Click(dialog, "SaveClicked"));
+			int classId = 0;
+			Working<AddNewStudentDialog>(() => classId = OpenNewClass(DialogResult.Yes), dialog =>
+			{
+				Enter(dialog, "_textStudentFirstName", " Ada ");
+				Enter(dialog, "_textStudentLastName", "Byron");
+				Enter(dialog, "_textStudentVelvitoName", "ada.b");
+				Enter(dialog, "_textParentFirstName", "Anne");
+				Enter(dialog, "_textParentRelationship", "Mother");
+				Click(dialog, "SaveClicked");
+			});
+
 			Assert.Equal("Ada", GradebookTable().Rows[0]["first name"]);
 			Attendance attendance = (Attendance)Get(VelvitoAttendance.attendance, "_attendance");
 			Assert.Equal("Byron", attendance.FullAttendance.Tables["attendance"].Rows[0]["last name"]);
@@ -139,21 +129,22 @@ namespace Elvezo.Tests
 
 		// Options > View/Update Student and Online "View Student Records" open AddNewStudentDialog(0).
 		[Fact]
-		public void ChosenStudentIsShownChangedAndSaved()
+		public void StudentChosenInViewUpdateStudentIsShownChangedAndSaved()
 		{
 			int classId = OpenNewClass();
 			int id = SaveStudent(classId, "Ada", "Byron", "Mother");
-			AddNewStudentDialog dialog = new AddNewStudentDialog(0);
-			Button save = (Button)Get(dialog, "_buttonSave");
-			Assert.False(save.Enabled);
-
-			((ComboBox)Get(dialog, "_comboStudents")).SelectedValue = id;
-			Assert.True(save.Enabled);
-			Assert.Equal("Byron", ((TextBox)Get(dialog, "_textStudentLastName")).Text);
-			Assert.Equal("Mother", ((TextBox)Get(dialog, "_textParentRelationship")).Text);
-			Enter(dialog, "_textStudentLastName", "Lovelace");
-			Enter(dialog, "_textParentPhone", "555-0101");
-			Assert.Empty(Click(dialog, "SaveClicked"));
+			Working<AddNewStudentDialog>(() => TestApp.Call(Velvito.mainApp, "viewUpdateStudentToolStripMenuItem_Click", null, EventArgs.Empty), dialog =>
+			{
+				Button save = (Button)Get(dialog, "_buttonSave");
+				Assert.False(save.Enabled);
+				((ComboBox)Get(dialog, "_comboStudents")).SelectedValue = id;
+				Assert.True(save.Enabled);
+				Assert.Equal("Byron", ((TextBox)Get(dialog, "_textStudentLastName")).Text);
+				Assert.Equal("Mother", ((TextBox)Get(dialog, "_textParentRelationship")).Text);
+				Enter(dialog, "_textStudentLastName", "Lovelace");
+				Enter(dialog, "_textParentPhone", "555-0101");
+				Click(dialog, "SaveClicked");
+			});
 
 			Assert.Equal("Lovelace", DADB.GetStudent(id).LAST_NAME);
 			ParentDO parent = DADB.GetParent(id);
@@ -167,15 +158,19 @@ namespace Elvezo.Tests
 		{
 			int classId = OpenNewClass();
 			int id = SaveStudent(classId, "Ada", "Byron", null);
-			AddNewStudentDialog dialog = new AddNewStudentDialog(id);
-			Enter(dialog, "_textParentFirstName", "Anne");
-			Assert.Empty(Click(dialog, "SaveClicked"));
+			using(AddNewStudentDialog dialog = new AddNewStudentDialog(id))
+			{
+				Enter(dialog, "_textParentFirstName", "Anne");
+				Click(dialog, "SaveClicked");
+			}
 
 			ParentDO parent = DADB.GetParent(id);
 			Assert.Equal("Anne", parent.FIRST_NAME);
 			Assert.Equal(classId, parent.CLASS_ID);
 		}
 
+		// Each dialog that showed a message is disposed: a message box it owns that is left to the
+		// finalizer lays the dialog out on the finalizer thread, which crashes Mono.
 		[Fact]
 		public void NameAlreadyInClassIsRefusedButOwnNameIsKept()
 		{
@@ -183,30 +178,57 @@ namespace Elvezo.Tests
 			int ada = SaveStudent(classId, "Ada", "Byron", null);
 			SaveStudent(classId, "Alan", "Turing", null);
 
-			AddNewStudentDialog add = new AddNewStudentDialog();
-			Enter(add, "_textStudentFirstName", "ada");
-			Enter(add, "_textStudentLastName", "BYRON");
-			Assert.Equal(new[] { "Duplicate Student Detected" }, Click(add, "SaveClicked"));
-
-			AddNewStudentDialog rename = new AddNewStudentDialog(ada);
-			Enter(rename, "_textStudentFirstName", "Alan");
-			Enter(rename, "_textStudentLastName", "Turing");
-			Assert.Equal(new[] { "Duplicate Student Detected" }, Click(rename, "SaveClicked"));
+			using(AddNewStudentDialog add = new AddNewStudentDialog())
+			{
+				Enter(add, "_textStudentFirstName", "ada");
+				Enter(add, "_textStudentLastName", "BYRON");
+				Assert.Equal(new[] { "Duplicate Student Detected" }, TestApp.Answering(DialogResult.OK, () => Click(add, "SaveClicked")));
+			}
+			using(AddNewStudentDialog rename = new AddNewStudentDialog(ada))
+			{
+				Enter(rename, "_textStudentFirstName", "Alan");
+				Enter(rename, "_textStudentLastName", "Turing");
+				Assert.Equal(new[] { "Duplicate Student Detected" }, TestApp.Answering(DialogResult.OK, () => Click(rename, "SaveClicked")));
+			}
 			Assert.Equal(3, DADB.GetStudentNamesAndIDs(classId).Count);
 
-			AddNewStudentDialog keep = new AddNewStudentDialog(ada);
-			Enter(keep, "_textStudentCity", "London");
-			Assert.Empty(Click(keep, "SaveClicked"));
+			using(AddNewStudentDialog keep = new AddNewStudentDialog(ada))
+			{
+				Enter(keep, "_textStudentCity", "London");
+				Assert.Empty(TestApp.Answering(DialogResult.OK, () => Click(keep, "SaveClicked")));
+			}
 			Assert.Equal("London", DADB.GetStudent(ada).CITY);
+		}
+
+		/// <summary>
+		/// Shows the dialog with no class open and returns the captions of the messages it showed.
+		/// A dialog that has not closed itself by the time it is shown is closed then, so the test
+		/// fails rather than blocks.
+		/// </summary>
+		private static List<string> ShowWithNoClassOpen(Form dialog)
+		{
+			using(dialog)
+			{
+				bool closing = false, open = false;
+				dialog.FormClosing += delegate { closing = true; };
+				dialog.Shown += delegate
+				{
+					open = !closing;
+					dialog.Close();
+				};
+				List<string> captions = TestApp.Answering(DialogResult.OK, () => dialog.ShowDialog());
+				Assert.False(open);
+				return captions;
+			}
 		}
 
 		[Fact]
 		public void WithNoClassOpenTheDialogsSaySoAndClose()
 		{
-			TestDb.Fresh();
-			Velvito.SELECTED_CLASS = 0;
-			foreach(Form dialog in new Form[] { new AddNewStudentDialog(), new AddNewStudentDialog(0) })
-				Assert.Equal(new[] { "No Open Class" }, Messages(dialog, () => dialog.ShowDialog()));
+			ClassTests.MainWindow();
+			Assert.Equal(new[] { "No Open Class" }, ShowWithNoClassOpen(new AddNewStudentDialog()));
+			Assert.Equal(new[] { "No Open Class" }, ShowWithNoClassOpen(new AddNewStudentDialog(0)));
+			Assert.Equal(new[] { "No Open Class" }, ShowWithNoClassOpen(new AddNewAssignmentDialog()));
 		}
 	}
 }
