@@ -69,10 +69,9 @@ namespace Elvezo
 				"WHERE id = @p1", oldClassId, newClassId);
 			foreach(object[] r in GetRows("SELECT id FROM students WHERE class_id = @p0 ORDER BY id", oldClassId))
 			{
-				int newId = Insert("INSERT INTO students (class_id, fname, mname, lname, address1, address2, city, state, zipcode, country, phone, email, url, gwname, notes) " +
-					"SELECT @p0, fname, mname, lname, address1, address2, city, state, zipcode, country, phone, email, url, gwname, notes FROM students WHERE id = @p1", newClassId, r[0]);
-				ExecuteNonQuery("INSERT INTO parents (class_id, student_id, fname, mname, lname, address1, address2, city, state, zipcode, country, phone, email, url, gwname, notes, relationship) " +
-					"SELECT @p0, @p1, fname, mname, lname, address1, address2, city, state, zipcode, country, phone, email, url, gwname, notes, relationship FROM parents WHERE student_id = @p2",
+				int newId = Insert("INSERT INTO students (" + StudentColumns + ") SELECT " + StudentColumns.Replace("class_id", "@p0") + " FROM students WHERE id = @p1",
+					newClassId, r[0]);
+				ExecuteNonQuery("INSERT INTO parents (" + ParentColumns + ") SELECT " + ParentColumns.Replace("class_id, student_id", "@p0, @p1") + " FROM parents WHERE student_id = @p2",
 					newClassId, newId, r[0]);
 			}
 		}
