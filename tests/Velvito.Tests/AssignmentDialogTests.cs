@@ -11,24 +11,24 @@ namespace Elvezo.Tests
 		[Fact]
 		public void AssignmentAddedFromFileNewIsStoredWithAllFieldsAndShowsAsGradebookColumn()
 		{
-			int classId = StudentDialogTests.OpenNewClass();
+			int classId = TestApp.OpenNewClass();
 			DADB.AddSubject(classId, "Algebra");
 			DADB.AddGradeWeight(classId, "Tests", 40);
 			Velvito.ALL_SUBJECTS = DADB.GetSubjectsArrayList(classId, true);
-			int subjectId = ((SubjectDO)Velvito.ALL_SUBJECTS[1]).SUBJECT_ID;
-			int weightId = ((GradeWeight)DADB.GetWeightsForClass(classId, false)[0]).Id;
+			int subjectId = TestApp.SubjectId(classId, 0);
+			int weightId = TestApp.WeightId(classId, 0);
 
-			StudentDialogTests.Working<AddNewAssignmentDialog>(() => TestApp.Call(Velvito.mainApp, "NewAssignmentClicked", null, EventArgs.Empty), dialog =>
+			TestApp.Working<AddNewAssignmentDialog>(() => TestApp.Click(Velvito.mainApp, "NewAssignmentClicked"), dialog =>
 			{
-				StudentDialogTests.Enter(dialog, "_textAssignmentName", "Quiz 1");
-				((ComboBox)StudentDialogTests.Get(dialog, "_comboSubject")).SelectedValue = subjectId;
-				((ComboBox)StudentDialogTests.Get(dialog, "_comboWeight")).SelectedValue = weightId;
-				((DateTimePicker)StudentDialogTests.Get(dialog, "_dateDue")).Value = new DateTime(2024, 5, 17, 13, 30, 0);
-				((CheckBox)StudentDialogTests.Get(dialog, "_checkGraded")).Checked = false;
-				StudentDialogTests.Click(dialog, "AddAssignmentClicked");
+				TestApp.Enter(dialog, "_textAssignmentName", "Quiz 1");
+				TestApp.Get<ComboBox>(dialog, "_comboSubject").SelectedValue = subjectId;
+				TestApp.Get<ComboBox>(dialog, "_comboWeight").SelectedValue = weightId;
+				TestApp.Get<DateTimePicker>(dialog, "_dateDue").Value = new DateTime(2024, 5, 17, 13, 30, 0);
+				TestApp.Get<CheckBox>(dialog, "_checkGraded").Checked = false;
+				TestApp.Click(dialog, "AddAssignmentClicked");
 			});
 
-			Assert.True(StudentDialogTests.GradebookTable().Columns.Contains("Quiz 1"));
+			Assert.True(TestApp.GradebookTable().Columns.Contains("Quiz 1"));
 			using(SqliteConnection conn = new SqliteConnection(DADB.strAccessConn))
 			{
 				conn.Open();
@@ -50,14 +50,14 @@ namespace Elvezo.Tests
 		[Fact]
 		public void NamesTheGradebookCannotHoldAreRefused()
 		{
-			int classId = StudentDialogTests.OpenNewClass();
+			int classId = TestApp.OpenNewClass();
 			DADB.AddNewAssignment(classId, "Quiz 1", 0);
 			foreach(string name in new[] { "quiz 1", "First Name", "last name", "[overall grade]", " " })
 				using(AddNewAssignmentDialog dialog = new AddNewAssignmentDialog())
 				{
-					StudentDialogTests.Enter(dialog, "_textAssignmentName", name);
+					TestApp.Enter(dialog, "_textAssignmentName", name);
 					Assert.Equal(new[] { "Invalid Assignment Name" },
-						TestApp.Answering(DialogResult.OK, () => StudentDialogTests.Click(dialog, "AddAssignmentClicked")));
+						TestApp.Answering(DialogResult.OK, () => TestApp.Click(dialog, "AddAssignmentClicked")));
 				}
 			Assert.Equal(3, DADB.GetGradebookHeaders(classId).Length);
 		}

@@ -11,60 +11,12 @@ namespace Elvezo.Tests
 	public class ClassTests
 	{
 		#region helpers
-		/// <summary>
-		/// The main window on a fresh class.data, built as at start-up (which runs the schema upgrade).
-		/// </summary>
-		internal static Velvito MainWindow()
-		{
-			TestDb.Fresh();
-			Velvito.SELECTED_CLASS = 0;
-			return new Velvito();
-		}
-
-		internal static void ReloadClasses()
-		{
-			TestApp.Call(Velvito.mainApp, "PopulateClassesDropdown", 0);
-		}
-
-		internal static void AddStudent(int classId, string first, string last)
-		{
-			StudentDO s = new StudentDO(classId);
-			s.FIRST_NAME = first;
-			s.LAST_NAME = last;
-			s.SaveStudent();
-		}
-
-		/// <summary>
-		/// Runs the action, answering every modal window it shows (message boxes, dialogs) with the
-		/// given button; returns their captions.
-		/// </summary>
-		internal static List<string> Answer(DialogResult answer, Action action)
-		{
-			List<string> captions = new List<string>();
-			Timer timer = new Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate
-			{
-				foreach(Form f in Application.OpenForms)
-					if(f.Modal)
-					{
-						captions.Add(f.Text);
-						f.DialogResult = answer;
-						return;
-					}
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Dispose(); }
-			return captions;
-		}
-
 		private static ClassTermSplitter Splitter(int oldClassId, string newName, bool copyGrades)
 		{
 			ClassTermSplitter splitter = new ClassTermSplitter();
 			splitter.CreateControl();
 			TestApp.Get<ComboBox>(splitter, "_comboAllExistingClasses").SelectedValue = oldClassId;
-			TestApp.Get<TextBox>(splitter, "_textNewClassName").Text = newName;
+			TestApp.Enter(splitter, "_textNewClassName", newName);
 			TestApp.Get<CheckBox>(splitter, "checkBox1").Checked = copyGrades;
 			return splitter;
 		}
@@ -74,15 +26,15 @@ namespace Elvezo.Tests
 		[Fact]
 		public void ClassIsCreatedOpenedClosedAndDeleted()
 		{
-			Velvito main = MainWindow();
+			Velvito main = TestApp.MainWindow();
 			int other = DADB.AddNewClass("Chemistry");
-			AddStudent(other, "Ada", "Lovelace");
-			ReloadClasses();
+			TestApp.AddStudent(other, "Ada", "Lovelace");
+			TestApp.ReloadClasses();
 
 			AddNewClassDialog add = new AddNewClassDialog();
-			TestApp.Get<TextBox>(add, "_textNewClassName").Text = "  Biology ";
+			TestApp.Enter(add, "_textNewClassName", "  Biology ");
 			// The new class is opened at once; it has no students, so the program offers to add some.
-			Assert.Equal(new[] { "No Students In Class" }, Answer(DialogResult.No, () => TestApp.Call(add, "AddNewClass", add, EventArgs.Empty)));
+			Assert.Equal(new[] { "No Students In Class" }, TestApp.Answering(DialogResult.No, () => TestApp.Click(add, "AddNewClass")));
 			int biology = Velvito.SELECTED_CLASS;
 			Assert.Equal("Biology", DADB.GetClassFromId(biology));
 			Assert.Equal(GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS, Velvito.GRADING_TYPE);
@@ -92,12 +44,12 @@ namespace Elvezo.Tests
 			Assert.Equal(0, Velvito.SELECTED_CLASS);
 
 			DADB.AddNewAssignment(biology, "Quiz 1", 0);
-			AddStudent(biology, "Alan", "Turing");
+			TestApp.AddStudent(biology, "Alan", "Turing");
 			DADB.AddStudentGrade(biology, "Alan", "Turing", "Quiz 1", "8/10");
 			DADB.SaveStudentAttendance("Alan", "Turing", biology, DateTime.Today, true, false, false, false, "");
 			DeleteClassDialog delete = new DeleteClassDialog();
 			TestApp.Get<ComboBox>(delete, "_comboClasses").SelectedValue = biology;
-			Assert.Equal(new[] { "OK to Delete?" }, Answer(DialogResult.Yes, () => TestApp.Call(delete, "DeleteClicked", delete, EventArgs.Empty)));
+			Assert.Equal(new[] { "OK to Delete?" }, TestApp.Answering(DialogResult.Yes, () => TestApp.Click(delete, "DeleteClicked")));
 
 			Assert.Equal(new[] { "-No Class Open-", "Chemistry" }, ClassNames());
 			Assert.Empty(DADB.GetStudentsInClass(biology).Tables[0].Rows);
@@ -118,19 +70,19 @@ namespace Elvezo.Tests
 		[Fact]
 		public void ClassIsCopiedIntoANewTerm()
 		{
-			MainWindow();
+			TestApp.MainWindow();
 			int fall = DADB.AddNewClass("Math Fall");
 			DADB.AddSubject(fall, "Algebra");
-			AddStudent(fall, "Ada", "Lovelace");
+			TestApp.AddStudent(fall, "Ada", "Lovelace");
 			DADB.AddNewAssignment(fall, "Quiz 1", 0);
 			DADB.AddNewAssignment(fall, "Quiz 2", 0);
 			DADB.AddStudentGrade(fall, "Ada", "Lovelace", "Quiz 1", "8/10");
 			DADB.AddStudentGrade(fall, "Ada", "Lovelace", "Quiz 2", "15/20");
-			ReloadClasses();
+			TestApp.ReloadClasses();
 			Velvito.GRADING_TYPE = GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS;
 
-			TestApp.Call(Splitter(fall, "Math Spring", false), "CopyPressed", null, EventArgs.Empty);
-			TestApp.Call(Splitter(fall, "Math Summer", true), "CopyPressed", null, EventArgs.Empty);
+			TestApp.Click(Splitter(fall, "Math Spring", false), "CopyPressed");
+			TestApp.Click(Splitter(fall, "Math Summer", true), "CopyPressed");
 
 			int spring = ((ClassDO)Velvito.ALL_CLASSES[2]).CLASS_ID;
 			int summer = ((ClassDO)Velvito.ALL_CLASSES[3]).CLASS_ID;
@@ -152,8 +104,8 @@ namespace Elvezo.Tests
 		{
 			TestDb.Fresh();
 			int biology = DADB.AddNewClass("Biology");
-			AddStudent(biology, "Ada", "Lovelace");
-			AddStudent(biology, "Alan", "Turing");
+			TestApp.AddStudent(biology, "Ada", "Lovelace");
+			TestApp.AddStudent(biology, "Alan", "Turing");
 			DateTime morning = new DateTime(2024, 3, 4, 9, 5, 0);
 			Attendance sheet = new Attendance(biology, morning);
 			sheet.UpdateStudentAttendance("Ada", "Lovelace", false, true, true, false, morning, "bus");

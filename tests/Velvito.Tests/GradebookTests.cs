@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -18,32 +17,19 @@ namespace Elvezo.Tests
 		/// </summary>
 		private static int MathClass()
 		{
-			ClassTests.MainWindow();
+			TestApp.MainWindow();
 			int math = DADB.AddNewClass("Math");
 			DADB.AddSubject(math, "Algebra");
 			DADB.AddSubject(math, "Geometry");
 			DADB.AddGradeWeight(math, "Quizzes", 40);
 			DADB.AddGradeWeight(math, "Tests", 60);
-			ArrayList subjects = DADB.GetSubjectsArrayList(math, false);
-			ArrayList weights = DADB.GetWeightsForClass(math, false);
-			AddAssignment(math, "Quiz 1", ((SubjectDO)subjects[0]).SUBJECT_ID, ((GradeWeight)weights[0]).Id);
-			AddAssignment(math, "Test 1", ((SubjectDO)subjects[1]).SUBJECT_ID, ((GradeWeight)weights[1]).Id);
-			ClassTests.AddStudent(math, "Ada", "Lovelace");
-			ClassTests.AddStudent(math, "Alan", "Turing");
+			TestApp.AddAssignment(math, "Quiz 1", TestApp.SubjectId(math, 0), TestApp.WeightId(math, 0));
+			TestApp.AddAssignment(math, "Test 1", TestApp.SubjectId(math, 1), TestApp.WeightId(math, 1));
+			TestApp.AddStudent(math, "Ada", "Lovelace");
+			TestApp.AddStudent(math, "Alan", "Turing");
 			DADB.AddStudentGrade(math, "Ada", "Lovelace", "Test 1", "15/20");
-			ClassTests.ReloadClasses();
+			TestApp.ReloadClasses();
 			return math;
-		}
-
-		private static void AddAssignment(int classId, string name, int subjectId, int weightId)
-		{
-			Assignment a = new Assignment();
-			a.ClassId = classId;
-			a.Name = name;
-			a.SubjectId = subjectId;
-			a.WeightCategory = weightId;
-			a.Graded = true;
-			DADB.SaveNewAssignment(a);
 		}
 
 		/// <summary>
@@ -68,14 +54,9 @@ namespace Elvezo.Tests
 			TestApp.Call(VelvitoGradebook.gradebook, "_dataGridViewGradebook_CellEndEdit", grid, new DataGridViewCellEventArgs(col, row));
 		}
 
-		private static DataTable GradebookTable()
-		{
-			return TestApp.Get<Gradebook>(VelvitoGradebook.gradebook, "_grades").FULL_CLASS_GRADEBOOK.Tables["gradebook"];
-		}
-
 		private static string Cell(int row, string column)
 		{
-			return GradebookTable().Rows[row][column].ToString();
+			return TestApp.GradebookTable().Rows[row][column].ToString();
 		}
 		#endregion
 
@@ -88,7 +69,7 @@ namespace Elvezo.Tests
 		public void ScoreIsEnteredChangedAndCleared(GRADE_DISPLAY_TYPE mode, string overall, string entered, string changed, string cleared)
 		{
 			DataGridView grid = Open(MathClass(), mode);
-			Assert.Equal(mode != GRADE_DISPLAY_TYPE.NODISPLAY, GradebookTable().Columns.Count > 4);
+			Assert.Equal(mode != GRADE_DISPLAY_TYPE.NODISPLAY, TestApp.GradebookTable().Columns.Count > 4);
 			string[] expected = { entered, changed, cleared };
 			string[] scores = { "8/10", "9/10", "" };
 			for(int i = 0; i < scores.Length; i++)
@@ -126,9 +107,9 @@ namespace Elvezo.Tests
 		{
 			int math = MathClass();
 			DADB.AddStudentGrade(math, "Ada", "Lovelace", "Quiz 1", "x8/10y");
-			int final = DADB.AddNewAssignment(math, "[Final: Math]", ((SubjectDO)DADB.GetSubjectsArrayList(math, false)[1]).SUBJECT_ID);
+			int final = DADB.AddNewAssignment(math, "[Final: Math]", TestApp.SubjectId(math, 1));
 			DADB.SaveNonGradedScore(math, "Ada", "Lovelace", "76.667%", final);
-			int quizzes = ((GradeWeight)DADB.GetWeightsForClass(math, false)[0]).Id;
+			int quizzes = TestApp.WeightId(math, 0);
 
 			List<DataTable> sets = new List<DataTable> {
 				DADB.GetAllAssignments(math).Tables["assignment_scores"],

@@ -15,38 +15,35 @@ namespace Elvezo.Tests
 		[Fact]
 		public void LessonPlanIsCreatedFoundEditedAndDeleted()
 		{
-			TestDb.Fresh();
-			TestApp.Start();
-			int math = DADB.AddNewClass("Math");
+			int math = TestApp.StartWith("Math")[0];
 			DADB.AddSubject(math, "Geometry");
-			TestApp.OpenClass(math);
-			int geometry = ((SubjectDO)DADB.GetSubjectsArrayList(math, true)[1]).SUBJECT_ID;
+			int geometry = TestApp.SubjectId(math, 0);
 			VelvitoToday today = new VelvitoToday();
 			VelvitoLessonPlans tab = new VelvitoLessonPlans();
 
 			LessonPlanEditWizard wizard = new LessonPlanEditWizard();
-			TestApp.Get<TextBox>(wizard, "_textNewPlanName").Text = "Angles";
+			TestApp.Enter(wizard, "_textNewPlanName", "Angles");
 			TestApp.Get<ComboBox>(wizard, "_comboNewPlanSubject").SelectedValue = geometry;
-			TestApp.Get<TextBox>(wizard, "_textNewPlanMinutesToComplete").Text = "40";
-			TestApp.Get<RichTextBox>(wizard, "_richTextBoxNewPlanDetails").Text = "Measure with a protractor";
+			TestApp.Enter(wizard, "_textNewPlanMinutesToComplete", "40");
+			TestApp.Enter(wizard, "_richTextBoxNewPlanDetails", "Measure with a protractor");
 			Assert.Equal(new[] { "Lesson Plan Added" }, Finish(wizard));
 
 			TestApp.Get<ComboBox>(tab, "_comboFindPlanSubject").SelectedValue = geometry;
-			TestApp.Get<TextBox>(tab, "_textFindPlanNameOrKeyword").Text = "PROTRACTOR";
-			TestApp.Call(tab, "FindSelectedPlans", null, EventArgs.Empty);
+			TestApp.Enter(tab, "_textFindPlanNameOrKeyword", "PROTRACTOR");
+			TestApp.Click(tab, "FindSelectedPlans");
 			ListBox found = TestApp.Get<ListBox>(tab, "_listFoundLessons");
 			Assert.Equal("Angles", ((LessonPlanDO)Assert.Single(found.Items)).LESSON_PLAN_NAME);
-			TestApp.Call(tab, "DisplayLessonPlanScheduler", null, EventArgs.Empty);
+			TestApp.Click(tab, "DisplayLessonPlanScheduler");
 			Assert.Contains("Lesson Subject:  Geometry", TestApp.Get<RichTextBox>(tab, "_richTextLessonPlan").Text);
 
 			LessonPlanEditWizard edit = new LessonPlanEditWizard(TestApp.Get<LessonPlanDO>(tab, "selectedPlan"));
-			TestApp.Get<TextBox>(edit, "_textNewPlanName").Text = "Angles and triangles";
+			TestApp.Enter(edit, "_textNewPlanName", "Angles and triangles");
 			Assert.Equal(new[] { "Lesson Plan Updated" }, Finish(edit));
 			LessonPlanDO plan = (LessonPlanDO)Assert.Single(found.Items);
 			Assert.Equal(new object[] { "Angles and triangles", geometry, 40, "Measure with a protractor" }, new object[] { plan.LESSON_PLAN_NAME, plan.SUBJECT_ID, plan.MINUTES_REQUIRED, plan.DETAILS });
 
 			DADB.AddNewLessonPlanReminder(plan.LESSON_PLAN_ID, 0, DateTime.Today);
-			TestApp.Answering(DialogResult.Yes, () => TestApp.Call(tab, "DeleteLessonPlan", null, EventArgs.Empty));
+			TestApp.Answering(DialogResult.Yes, () => TestApp.Click(tab, "DeleteLessonPlan"));
 			Assert.Empty(found.Items);
 			Assert.Empty(DADB.GetAllLessonPlans());
 			Assert.Empty(TestApp.Get<ListBox>(today, "_listLessonPlans").Items);
@@ -60,7 +57,7 @@ namespace Elvezo.Tests
 			return TestApp.Answering(DialogResult.OK, delegate
 			{
 				for(int page = 0; page < 3; page++)
-					TestApp.Call(wizard, "NextWizardPage", null, EventArgs.Empty);
+					TestApp.Click(wizard, "NextWizardPage");
 			}).ToArray();
 		}
 

@@ -48,14 +48,8 @@ namespace Elvezo.Tests
 			TestDb.Fresh();
 			int classId = DADB.AddNewClass("Biology");
 			TestApp.OpenClass(classId);
-			foreach(string[] name in new string[][] { new string[] { "Ann", "Lee", "ann.lee" }, new string[] { "Bob", "Ray", "" } })
-			{
-				StudentDO s = new StudentDO(classId);
-				s.FIRST_NAME = name[0];
-				s.LAST_NAME = name[1];
-				s.VELVITO_NAME = name[2];
-				s.SaveStudent();
-			}
+			TestApp.AddStudent(classId, "Ann", "Lee", "ann.lee");
+			TestApp.AddStudent(classId, "Bob", "Ray", "");
 			DADB.AddNewAssignment(classId, "Quiz 1", 0);
 			DADB.AddStudentGrade(classId, "Ann", "Lee", "Quiz 1", "45/50");
 			DADB.SaveStudentAttendance("Ann", "Lee", classId, DateTime.Today, true, false, false, false, "");
@@ -68,9 +62,9 @@ namespace Elvezo.Tests
 		private static string[] PublishGrades(string password)
 		{
 			VelvitoOnline online = new VelvitoOnline();
-			TestApp.Get<TextBox>(online, "_textUsername").Text = "teacher";
-			TestApp.Get<TextBox>(online, "_textPassword").Text = password;
-			return TestApp.Answering(DialogResult.Yes, () => TestApp.Call(online, "SubmitGrades", online, EventArgs.Empty)).ToArray();
+			TestApp.Enter(online, "_textUsername", "teacher");
+			TestApp.Enter(online, "_textPassword", password);
+			return TestApp.Answering(DialogResult.Yes, () => TestApp.Click(online, "SubmitGrades")).ToArray();
 		}
 
 		private static string[] KeptGradeUploads()
@@ -116,11 +110,11 @@ namespace Elvezo.Tests
 			DADB.AddNewLessonPlan("Leaves", 0, 0, 30, "paper", "collect", "know trees", "draw");
 			// As "Share This Lesson Plan!" opens it on the viewed plan: Leaves, second by name.
 			ShareLessonPlan share = new ShareLessonPlan(((LessonPlanDO)DADB.GetAllLessonPlans()[1]).LESSON_PLAN_ID);
-			Assert.Equal(new string[] { "Lesson Plan Shared" }, TestApp.Answering(DialogResult.OK, () => TestApp.Call(share, "buttonShareLessonPlan_Click", share, EventArgs.Empty)));
+			Assert.Equal(new string[] { "Lesson Plan Shared" }, TestApp.Answering(DialogResult.OK, () => TestApp.Click(share, "buttonShareLessonPlan_Click")));
 
 			// The stand-in keeps the first shared plan under id 1.
-			TestApp.Get<TextBox>(share, "textLessonPlanNumber").Text = "1";
-			Assert.Equal(new string[] { "Success" }, TestApp.Answering(DialogResult.OK, () => TestApp.Call(share, "buttonGetLessonPlan_Click", share, EventArgs.Empty)));
+			TestApp.Enter(share, "textLessonPlanNumber", "1");
+			Assert.Equal(new string[] { "Success" }, TestApp.Answering(DialogResult.OK, () => TestApp.Click(share, "buttonGetLessonPlan_Click")));
 			LessonPlanDO fetched = DADB.GetLessonPlan(3);
 			Assert.Equal(new object[] { "Leaves", 30, "paper", "collect", "know trees", "draw" }, new object[] { fetched.LESSON_PLAN_NAME,
 				fetched.MINUTES_REQUIRED, fetched.MATERIALS_REQUIRED, fetched.DETAILS, fetched.GOAL, fetched.SUGGESTIONS });
@@ -130,11 +124,11 @@ namespace Elvezo.Tests
 		public void CheckForUpdatesOffersANewerVersionAndSaysNewestForTheSame()
 		{
 			// Help > Check for Updates; the Updates Available dialog is a form of its own (not a message box).
-			Velvito main = ClassTests.MainWindow();
+			Velvito main = TestApp.MainWindow();
 			PublishVersion("2.3");
-			Assert.Equal(new string[] { "Velvito Updates Available" }, ClassTests.Answer(DialogResult.OK, () => TestApp.Call(main, "CheckForUpdates", main, EventArgs.Empty)));
+			Assert.Equal(new string[] { "Velvito Updates Available" }, TestApp.Answering(DialogResult.OK, () => TestApp.Click(main, "CheckForUpdates")));
 			PublishVersion("2.2");
-			Assert.Equal(new string[] { "No Updates Available" }, ClassTests.Answer(DialogResult.OK, () => TestApp.Call(main, "CheckForUpdates", main, EventArgs.Empty)));
+			Assert.Equal(new string[] { "No Updates Available" }, TestApp.Answering(DialogResult.OK, () => TestApp.Click(main, "CheckForUpdates")));
 		}
 
 		[Fact]
@@ -151,8 +145,8 @@ namespace Elvezo.Tests
 		{
 			TestDb.Fresh();
 			ShareLessonPlan share = new ShareLessonPlan();
-			TestApp.Get<TextBox>(share, "textLessonPlanNumber").Text = "7";
-			Assert.Equal(new string[] { "No Lesson Plan" }, TestApp.Answering(DialogResult.OK, () => TestApp.Call(share, "buttonGetLessonPlan_Click", share, EventArgs.Empty)));
+			TestApp.Enter(share, "textLessonPlanNumber", "7");
+			Assert.Equal(new string[] { "No Lesson Plan" }, TestApp.Answering(DialogResult.OK, () => TestApp.Click(share, "buttonGetLessonPlan_Click")));
 			Assert.Empty(DADB.GetAllLessonPlans());
 		}
 
@@ -161,8 +155,8 @@ namespace Elvezo.Tests
 		{
 			// Nothing listens on this port.
 			Properties.Settings.Default["Elvezo_GWOnline_LessonService"] = "http://127.0.0.1:18190/LessonService.asmx";
-			Velvito main = ClassTests.MainWindow();
-			Assert.Equal(new string[] { "Update Check Failed" }, TestApp.Answering(DialogResult.OK, () => TestApp.Call(main, "CheckForUpdates", main, EventArgs.Empty)));
+			Velvito main = TestApp.MainWindow();
+			Assert.Equal(new string[] { "Update Check Failed" }, TestApp.Answering(DialogResult.OK, () => TestApp.Click(main, "CheckForUpdates")));
 			OpenClassWithStudents();
 			Assert.Equal("Synch Failed", PublishGrades("velvito")[1]);
 		}

@@ -16,12 +16,12 @@ namespace Elvezo.Tests
 		/// </summary>
 		private static VelvitoOptions OpenOptions(int page)
 		{
-			ClassTests.MainWindow();
-			ClassTests.AddStudent(DADB.AddNewClass("Biology"), "Ann", "Lee");
-			ClassTests.ReloadClasses();
+			TestApp.MainWindow();
+			TestApp.AddStudent(DADB.AddNewClass("Biology"), "Ann", "Lee");
+			TestApp.ReloadClasses();
 			Velvito.mainApp.OpenClass(1);
 			VelvitoOptions options = new VelvitoOptions(page);
-			StudentDialogTests.Click(options, "VelvitoOptions_Load");
+			TestApp.Click(options, "VelvitoOptions_Load");
 			return options;
 		}
 
@@ -32,7 +32,7 @@ namespace Elvezo.Tests
 
 		private static void DeleteBackups()
 		{
-			foreach(string file in Directory.GetFiles(Application.StartupPath, "*" + VelvitoOptions.BACKUP_EXTENSION))
+			foreach(string file in TestDb.Backups())
 				File.Delete(file);
 		}
 		#endregion
@@ -44,30 +44,30 @@ namespace Elvezo.Tests
 			DADB.AddSubject(Velvito.SELECTED_CLASS, "Cells");
 			TestApp.Get<NumericUpDown>(options, "_numericRounding").Value = 3;
 			TestApp.Get<ComboBox>(options, "_comboGradeMode").SelectedIndex = (int)GRADE_DISPLAY_TYPE.OVERALL_BY_SUBJECTS;
-			StudentDialogTests.Click(options, "SaveGradingClicked");
+			TestApp.Click(options, "SaveGradingClicked");
 
 			OptionsValues saved = DADB.GetVelvitoOptions(Velvito.SELECTED_CLASS);
 			Assert.Equal(3, saved.RoundingDigits);
 			Assert.Equal((int)GRADE_DISPLAY_TYPE.OVERALL_BY_SUBJECTS, saved.GradeMode);
 			Assert.Equal(3, Velvito.ROUNDING_DIGITS);
 			Assert.Equal(GRADE_DISPLAY_TYPE.OVERALL_BY_SUBJECTS, Velvito.GRADING_TYPE);
-			Assert.True(StudentDialogTests.GradebookTable().Columns.Contains("[Cells grade]"));
+			Assert.True(TestApp.GradebookTable().Columns.Contains("[Cells grade]"));
 		}
 
 		[Fact]
 		public void SubjectsPageAddsAndRenamesSubjectsAndGradeLevelsAndReloadsTheLessonPlanLists()
 		{
 			VelvitoOptions options = OpenOptions(2);
-			StudentDialogTests.Enter(options, "_textSubject", "Cells");
-			StudentDialogTests.Click(options, "AddSubjectClicked");
-			StudentDialogTests.Enter(options, "_textSubject", "Genetics");
-			StudentDialogTests.Click(options, "RenameSubjectClicked");
-			StudentDialogTests.Enter(options, "_textSubject", "Ecology");
-			StudentDialogTests.Click(options, "AddSubjectClicked");
-			StudentDialogTests.Enter(options, "_textGradeLevel", "Grade 9");
-			StudentDialogTests.Click(options, "AddGradeLevelClicked");
-			StudentDialogTests.Enter(options, "_textGradeLevel", "Grade 10");
-			StudentDialogTests.Click(options, "RenameGradeLevelClicked");
+			TestApp.Enter(options, "_textSubject", "Cells");
+			TestApp.Click(options, "AddSubjectClicked");
+			TestApp.Enter(options, "_textSubject", "Genetics");
+			TestApp.Click(options, "RenameSubjectClicked");
+			TestApp.Enter(options, "_textSubject", "Ecology");
+			TestApp.Click(options, "AddSubjectClicked");
+			TestApp.Enter(options, "_textGradeLevel", "Grade 9");
+			TestApp.Click(options, "AddGradeLevelClicked");
+			TestApp.Enter(options, "_textGradeLevel", "Grade 10");
+			TestApp.Click(options, "RenameGradeLevelClicked");
 
 			Assert.Equal(new[] { "Genetics", "Ecology" }, DADB.GetSubjectsInClass(Velvito.SELECTED_CLASS));
 			Assert.Equal(3, Velvito.ALL_SUBJECTS.Count);
@@ -84,17 +84,17 @@ namespace Elvezo.Tests
 			VelvitoOptions options = OpenOptions(3);
 			NumericUpDown percent = TestApp.Get<NumericUpDown>(options, "_numericWeightPercent");
 			ListBox weights = TestApp.Get<ListBox>(options, "_listWeights");
-			StudentDialogTests.Enter(options, "_textWeightName", "Tests");
+			TestApp.Enter(options, "_textWeightName", "Tests");
 			percent.Value = 60;
-			StudentDialogTests.Click(options, "AddWeightClicked");
-			StudentDialogTests.Enter(options, "_textWeightName", "Homework");
+			TestApp.Click(options, "AddWeightClicked");
+			TestApp.Enter(options, "_textWeightName", "Homework");
 			percent.Value = 30;
-			StudentDialogTests.Click(options, "AddWeightClicked");
+			TestApp.Click(options, "AddWeightClicked");
 			weights.SelectedIndex = 1;
 			percent.Value = 40;
-			StudentDialogTests.Click(options, "ChangeWeightClicked");
+			TestApp.Click(options, "ChangeWeightClicked");
 			weights.SelectedIndex = 0;
-			StudentDialogTests.Click(options, "RemoveWeightClicked");
+			TestApp.Click(options, "RemoveWeightClicked");
 
 			GradeWeight left = (GradeWeight)Assert.Single(DADB.GetWeightsForClass(Velvito.SELECTED_CLASS, false));
 			Assert.Equal("Homework", left.GradeName);
@@ -105,7 +105,7 @@ namespace Elvezo.Tests
 		[Fact]
 		public void ColourChangesAreSavedAndAppliedToTheTabs()
 		{
-			ClassTests.MainWindow();
+			TestApp.MainWindow();
 			VelvitoOptions options = new VelvitoOptions();
 			Color today = Properties.Settings.Default.bg_today;
 			Color grid = Properties.Settings.Default.bg_grid;
@@ -133,12 +133,12 @@ namespace Elvezo.Tests
 		{
 			VelvitoOptions options = OpenOptions(5);
 			DeleteBackups();
-			StudentDialogTests.Click(options, "BackupNowClicked");
+			TestApp.Click(options, "BackupNowClicked");
 			Assert.Single(TestApp.Get<ListBox>(options, "_listBackups").Items);
 			DADB.AddNewClass("Chemistry");
-			ClassTests.ReloadClasses();
+			TestApp.ReloadClasses();
 
-			List<string> asked = TestApp.Answering(DialogResult.Yes, () => StudentDialogTests.Click(options, "RestoreClicked"));
+			List<string> asked = TestApp.Answering(DialogResult.Yes, () => TestApp.Click(options, "RestoreClicked"));
 
 			Assert.Equal(new[] { "Confirm Restore" }, asked);
 			Assert.False(DADB.ClassExists("Chemistry"));
@@ -154,7 +154,7 @@ namespace Elvezo.Tests
 			for(int i = 0; i < Velvito.MAX_BACKUPS; i++)
 				File.WriteAllText(BackupPath(first.AddDays(i)), "");
 
-			StudentDialogTests.Click(options, "BackupNowClicked");
+			TestApp.Click(options, "BackupNowClicked");
 
 			Assert.False(File.Exists(BackupPath(first)));
 			ListBox backups = TestApp.Get<ListBox>(options, "_listBackups");
@@ -165,27 +165,16 @@ namespace Elvezo.Tests
 		[Fact]
 		public void WizardLinkOpensTheSubjectsPageAndRebindsItsCombos()
 		{
-			ClassTests.MainWindow();
+			TestApp.MainWindow();
 			LessonPlanEditWizard wizard = new LessonPlanEditWizard();
 			int page = -1;
-			Timer timer = new Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate
+			TestApp.Working<VelvitoOptions>(() => TestApp.Call(wizard, "linkModifyGradeLevels_LinkClicked", wizard, null), options =>
 			{
-				foreach(Form f in Application.OpenForms)
-					if(f is VelvitoOptions)
-					{
-						timer.Stop();
-						page = TestApp.Get<TabControl>(f, "_tabOptions").SelectedIndex;
-						StudentDialogTests.Enter(f, "_textGradeLevel", "Grade 9");
-						StudentDialogTests.Click(f, "AddGradeLevelClicked");
-						f.Close();
-						return;
-					}
-			};
-			timer.Start();
-			try { TestApp.Call(wizard, "linkModifyGradeLevels_LinkClicked", wizard, null); }
-			finally { timer.Dispose(); }
+				page = TestApp.Get<TabControl>(options, "_tabOptions").SelectedIndex;
+				TestApp.Enter(options, "_textGradeLevel", "Grade 9");
+				TestApp.Click(options, "AddGradeLevelClicked");
+				options.Close();
+			});
 
 			Assert.Equal(2, page);
 			ComboBox levels = TestApp.Get<ComboBox>(wizard, "_comboNewPlanSkillLevel");
@@ -197,20 +186,20 @@ namespace Elvezo.Tests
 		{
 			VelvitoOptions options = OpenOptions(2);
 			int classId = Velvito.SELECTED_CLASS;
-			StudentDialogTests.Enter(options, "_textSubject", "Cells");
-			StudentDialogTests.Click(options, "AddSubjectClicked");
-			StudentDialogTests.Enter(options, "_textSubject", "cells");
+			TestApp.Enter(options, "_textSubject", "Cells");
+			TestApp.Click(options, "AddSubjectClicked");
+			TestApp.Enter(options, "_textSubject", "cells");
 			Assert.Equal(new[] { "Subject Exists" },
-				TestApp.Answering(DialogResult.OK, () => StudentDialogTests.Click(options, "AddSubjectClicked")));
+				TestApp.Answering(DialogResult.OK, () => TestApp.Click(options, "AddSubjectClicked")));
 
 			Velvito.mainApp.CloseClass();
-			StudentDialogTests.Enter(options, "_textSubject", "Ecology");
-			StudentDialogTests.Enter(options, "_textWeightName", "Tests");
+			TestApp.Enter(options, "_textSubject", "Ecology");
+			TestApp.Enter(options, "_textWeightName", "Tests");
 			List<string> shown = TestApp.Answering(DialogResult.OK, delegate
 			{
-				StudentDialogTests.Click(options, "SaveGradingClicked");
-				StudentDialogTests.Click(options, "AddSubjectClicked");
-				StudentDialogTests.Click(options, "AddWeightClicked");
+				TestApp.Click(options, "SaveGradingClicked");
+				TestApp.Click(options, "AddSubjectClicked");
+				TestApp.Click(options, "AddWeightClicked");
 			});
 
 			Assert.Equal(new[] { "No Open Class", "No Open Class", "No Open Class" }, shown);

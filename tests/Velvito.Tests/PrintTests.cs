@@ -24,8 +24,8 @@ namespace Elvezo.Tests
 			DADB.AddNewLessonPlan("Fractions", 0, 0, 45, "Paper", string.Join("\n", Steps(150)), "Add fractions", "Games");
 			VelvitoLessonPlans tab = new VelvitoLessonPlans();
 			TestApp.Get<ListBox>(tab, "_listFoundLessons").SelectedIndex = 0;
-			TestApp.Call(tab, "DisplayLessonPlanScheduler", null, EventArgs.Empty);
-			TestApp.Get<RichTextBox>(tab, "_richTextLessonPlan").Text = "Fractions";
+			TestApp.Click(tab, "DisplayLessonPlanScheduler");
+			TestApp.Enter(tab, "_richTextLessonPlan", "Fractions");
 			PrintsEveryCharacter(tab, "_buttonPrintLessonPlan_Click", TestApp.Get<RichTextBoxPrintCtrl>(tab, "textLessonPlanPreview"));
 		}
 
@@ -39,7 +39,7 @@ namespace Elvezo.Tests
 			DADB.AddNewLessonPlan("Fractions", 0, 0, 45, "Paper", string.Join("\n", Steps(150)), "Add fractions", "Games");
 			DADB.AddNewLessonPlanReminder(1, 0, DateTime.Today);
 			ViewLessonPlanReminder view = new ViewLessonPlanReminder(1);
-			TestApp.Get<RichTextBox>(view, "_textLessonPlan").Text = "Fractions";
+			TestApp.Enter(view, "_textLessonPlan", "Fractions");
 			PrintsEveryCharacter(view, "_buttonPrintLessonPlan_Click", TestApp.Get<RichTextBoxPrintCtrl>(view, "textLessonPlanPreview"));
 		}
 
@@ -91,7 +91,7 @@ namespace Elvezo.Tests
 			timer.Start();
 			try
 			{
-				TestApp.Call(form, printButton, null, EventArgs.Empty);
+				TestApp.Click(form, printButton);
 			}
 			finally
 			{

@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 using Xunit;
 
@@ -13,15 +12,9 @@ namespace Elvezo.Tests
 		[Fact]
 		public void StudentAndClassNotesAreSavedAndShownApart()
 		{
-			TestDb.Fresh();
-			TestApp.Start();
-			int art = DADB.AddNewClass("Art");
-			int math = DADB.AddNewClass("Math");
-			TestApp.OpenClass(math);
-			StudentDO ann = new StudentDO(math);
-			ann.FIRST_NAME = "Ann";
-			ann.LAST_NAME = "Lee";
-			int annId = ann.SaveStudent();
+			int[] classes = TestApp.StartWith("Art", "Math");
+			int art = classes[0], math = classes[1];
+			int annId = TestApp.AddStudent(math, "Ann", "Lee");
 			Assert.False(DADB.DoesTableExist("notes"));
 			DADB.CreateStudentClassNotesTable();
 			AddQuickNoteDialog dialog = new AddQuickNoteDialog();
@@ -30,14 +23,14 @@ namespace Elvezo.Tests
 
 			TestApp.Get<ComboBox>(dialog, "comboSelectStudent").SelectedValue = annId;
 			note.Text = "Left early";
-			TestApp.Call(dialog, "buttonSaveNewNote_Click", null, EventArgs.Empty);
+			TestApp.Click(dialog, "buttonSaveNewNote_Click");
 			Assert.EndsWith(" - Left early", shown.Text.Trim());
 			Assert.Equal("", note.Text);
 
 			TestApp.Get<RadioButton>(dialog, "radioClassNote").Checked = true;
 			Assert.Equal("", shown.Text);
 			note.Text = "Fire drill";
-			TestApp.Call(dialog, "buttonSaveNewNote_Click", null, EventArgs.Empty);
+			TestApp.Click(dialog, "buttonSaveNewNote_Click");
 			Assert.EndsWith(" - Fire drill", shown.Text.Trim());
 			Assert.DoesNotContain("Left early", shown.Text);
 

@@ -20,11 +20,11 @@ namespace Elvezo.Tests
 			DateTimePicker date = TestApp.Get<DateTimePicker>(dialog, "_dateShowReminderOn");
 
 			date.Value = DateTime.Today.AddDays(-1);
-			Assert.Equal(new[] { "Invalid Reminder Date" }, TestApp.Answering(DialogResult.OK, () => TestApp.Call(dialog, "SaveReminderChanges", null, EventArgs.Empty)));
+			Assert.Equal(new[] { "Invalid Reminder Date" }, TestApp.Answering(DialogResult.OK, () => TestApp.Click(dialog, "SaveReminderChanges")));
 			Assert.Equal(DateTime.Today.AddDays(3), DADB.GetReminder(1).REMINDER_DATE);
 
 			date.Value = DateTime.Today;
-			Assert.Empty(TestApp.Answering(DialogResult.OK, () => TestApp.Call(dialog, "SaveReminderChanges", null, EventArgs.Empty)));
+			Assert.Empty(TestApp.Answering(DialogResult.OK, () => TestApp.Click(dialog, "SaveReminderChanges")));
 			Assert.Equal(DateTime.Today, DADB.GetReminder(1).REMINDER_DATE);
 		}
 	}

@@ -14,20 +14,17 @@ namespace Elvezo.Tests
 		[Fact]
 		public void ReminderIsAddedChangedAndDismissed()
 		{
-			TestDb.Fresh();
-			TestApp.Start();
-			int art = DADB.AddNewClass("Art");
-			int math = DADB.AddNewClass("Math");
-			TestApp.OpenClass(math);
+			int[] classes = TestApp.StartWith("Art", "Math");
+			int art = classes[0], math = classes[1];
 			VelvitoToday today = new VelvitoToday();
 			ListBox shown = TestApp.Get<ListBox>(today, "_listReminders");
 
 			// the date picker starts at the time the dialog opened
 			AddNewReminderDialog add = new AddNewReminderDialog();
-			TestApp.Get<TextBox>(add, "_textReminderName").Text = "Field trip";
+			TestApp.Enter(add, "_textReminderName", "Field trip");
 			TestApp.Get<RadioButton>(add, "_radioSpecificClass").Checked = true;
-			TestApp.Get<TextBox>(add, "_TextReminderMessage").Text = "Bring the forms";
-			TestApp.Call(add, "AddNewReminder", null, EventArgs.Empty);
+			TestApp.Enter(add, "_TextReminderMessage", "Bring the forms");
+			TestApp.Click(add, "AddNewReminder");
 			ReminderDO reminder = (ReminderDO)Assert.Single(shown.Items);
 			Assert.Equal("Field trip", reminder.REMINDER_NAME);
 			TestApp.OpenClass(art);
@@ -38,10 +35,10 @@ namespace Elvezo.Tests
 			Assert.Equal("Bring the forms", TestApp.Get<TextBox>(view, "_TextReminderMessage").Text);
 			Assert.Equal(math, TestApp.Get<ComboBox>(view, "_comboSpecificClass").SelectedValue);
 			TestApp.Get<RadioButton>(view, "_radioNotSpecificClass").Checked = true;
-			TestApp.Call(view, "SaveReminderChanges", null, EventArgs.Empty);
+			TestApp.Click(view, "SaveReminderChanges");
 			Assert.Equal("Field trip", ((ReminderDO)Assert.Single(shown.Items)).REMINDER_NAME);
 
-			TestApp.Call(new ViewReminderDialog(reminder.ID), "DismissReminder", null, EventArgs.Empty);
+			TestApp.Click(new ViewReminderDialog(reminder.ID), "DismissReminder");
 			Assert.Empty(shown.Items);
 		}
 
@@ -68,18 +65,15 @@ namespace Elvezo.Tests
 		[Fact]
 		public void LessonPlanReminderIsScheduledViewedAndRemoved()
 		{
-			TestDb.Fresh();
-			TestApp.Start();
-			int art = DADB.AddNewClass("Art");
-			int math = DADB.AddNewClass("Math");
-			TestApp.OpenClass(math);
+			int[] classes = TestApp.StartWith("Art", "Math");
+			int art = classes[0], math = classes[1];
 			DADB.AddNewLessonPlan("Fractions", 0, 0, 45, "Pie charts", "Halves and quarters", "Add fractions", " ");
 			VelvitoToday today = new VelvitoToday();
 			ListBox plans = TestApp.Get<ListBox>(today, "_listLessonPlans");
 
 			LessonPlanScheduler scheduler = new LessonPlanScheduler(((LessonPlanDO)DADB.GetAllLessonPlans()[0]).LESSON_PLAN_ID);
 			TestApp.Get<CheckBox>(scheduler, "_checkOnlyShowForSpecificClass").Checked = true;
-			Assert.Equal(new[] { "Reminder Scheduled" }, TestApp.Answering(DialogResult.OK, () => TestApp.Call(scheduler, "SavePlanReminder", null, EventArgs.Empty)));
+			Assert.Equal(new[] { "Reminder Scheduled" }, TestApp.Answering(DialogResult.OK, () => TestApp.Click(scheduler, "SavePlanReminder")));
 			ReminderLPDO reminder = (ReminderLPDO)Assert.Single(plans.Items);
 			Assert.Equal("Fractions", reminder.LP_NAME);
 			Assert.Empty(TestApp.Get<ListBox>(today, "_listReminders").Items);
@@ -91,7 +85,7 @@ namespace Elvezo.Tests
 
 			ViewLessonPlanReminder view = new ViewLessonPlanReminder(reminder.ID);
 			Assert.Contains("Halves and quarters", TestApp.Get<RichTextBox>(view, "_textLessonPlan").Text);
-			TestApp.Call(view, "RemoveLPReminder", null, EventArgs.Empty);
+			TestApp.Click(view, "RemoveLPReminder");
 			Assert.Empty(plans.Items);
 			Assert.Single(DADB.GetAllLessonPlans());
 		}

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
-using Elvezo.DataObjects;
 using Xunit;
 
 namespace Elvezo.Tests
@@ -42,24 +41,13 @@ namespace Elvezo.Tests
 		[InlineData("Weighted Grade Report", "<b>Weighted Grade:</b> 75%<br/><table><tr><td><b>Weight Name</b></td><td><b>Percentage of Grade</b></td></tr><tr><td>Tests</td><td>100%")]
 		public void DefaultReportReplacesItsMarkers(string report, string expected)
 		{
-			TestDb.Fresh();
-			TestApp.Start();
-			int classId = DADB.AddNewClass("Math 7");
-			TestApp.OpenClass(classId);
-			StudentDO ann = new StudentDO(classId);
-			ann.FIRST_NAME = "Ann";
-			ann.LAST_NAME = "Lee";
-			ann.SaveStudent();
+			int classId = TestApp.StartWith("Math 7")[0];
+			TestApp.AddStudent(classId, "Ann", "Lee");
 			DADB.AddSubject(classId, "Algebra");
 			DADB.AddGradeWeight(classId, "Tests", 100);
-			Assignment quiz = new Assignment();
-			quiz.ClassId = classId;
-			quiz.Name = "Quiz 1";
-			quiz.SubjectId = ((SubjectDO)DADB.GetSubjectsArrayList(classId, true)[1]).SUBJECT_ID;
-			quiz.WeightCategory = ((GradeWeight)DADB.GetWeightsForClass(classId, false)[0]).Id;
-			quiz.Graded = true;
-			DADB.SaveNewAssignment(quiz);
-			DADB.AddNewAssignment(classId, "Homework", quiz.SubjectId);
+			int algebra = TestApp.SubjectId(classId, 0);
+			TestApp.AddAssignment(classId, "Quiz 1", algebra, TestApp.WeightId(classId, 0));
+			DADB.AddNewAssignment(classId, "Homework", algebra);
 			DADB.AddStudentGrade(classId, "Ann", "Lee", "Quiz 1", "15/20");
 			DADB.SaveStudentAttendance("Ann", "Lee", classId, DateTime.Now, true, false, false, false, "");
 			Velvito.REPORT_PATH = Path.Combine(Application.StartupPath, "reports") + Path.DirectorySeparatorChar;
@@ -68,7 +56,7 @@ namespace Elvezo.Tests
 			VelvitoReports tab = new VelvitoReports();
 			TestApp.Get<ComboBox>(tab, "_comboReports").SelectedIndex = Array.IndexOf(ReportNames(true), report);
 			// an absence notice first asks whether to write it for the day of the last absence
-			TestApp.Answering(DialogResult.Yes, () => TestApp.Call(tab, "MakeReports", null, EventArgs.Empty));
+			TestApp.Answering(DialogResult.Yes, () => TestApp.Click(tab, "MakeReports"));
 			string page = File.ReadAllText(Path.Combine(Velvito.REPORT_PATH, "1.htm"));
 			Assert.Single(Directory.GetFiles(Velvito.REPORT_PATH));
 			Assert.DoesNotContain("<!--", page);
@@ -93,17 +81,17 @@ namespace Elvezo.Tests
 
 			NewReport create = new NewReport();
 			TestApp.Get<RadioButton>(create, "radioCreateNewReport").Checked = true;
-			TestApp.Get<TextBox>(create, "textReportName").Text = "Note home";
-			TestApp.Get<RichTextBox>(create, "textReportContent").Text = "Dear parent of <!--StudentName-->";
-			Assert.Equal(new[] { "Report Saved" }, TestApp.Answering(DialogResult.OK, () => TestApp.Call(create, "buttonSaveReport_Click", null, EventArgs.Empty)));
+			TestApp.Enter(create, "textReportName", "Note home");
+			TestApp.Enter(create, "textReportContent", "Dear parent of <!--StudentName-->");
+			Assert.Equal(new[] { "Report Saved" }, TestApp.Answering(DialogResult.OK, () => TestApp.Click(create, "buttonSaveReport_Click")));
 			Assert.True(create.ReportAdded);
 			Assert.Contains("Note home", listed.Items.Cast<Report>().Select(r => r.Name));
 
 			NewReport again = new NewReport();
 			TestApp.Get<RadioButton>(again, "radioCreateNewReport").Checked = true;
-			TestApp.Get<TextBox>(again, "textReportName").Text = "NOTE HOME";
-			TestApp.Get<RichTextBox>(again, "textReportContent").Text = "Other";
-			Assert.Equal(new[] { "Duplicate Report Name" }, TestApp.Answering(DialogResult.OK, () => TestApp.Call(again, "buttonSaveReport_Click", null, EventArgs.Empty)));
+			TestApp.Enter(again, "textReportName", "NOTE HOME");
+			TestApp.Enter(again, "textReportContent", "Other");
+			Assert.Equal(new[] { "Duplicate Report Name" }, TestApp.Answering(DialogResult.OK, () => TestApp.Click(again, "buttonSaveReport_Click")));
 			Assert.False(again.ReportAdded);
 
 			NewReport edit = new NewReport();
@@ -111,12 +99,12 @@ namespace Elvezo.Tests
 			RichTextBox text = TestApp.Get<RichTextBox>(edit, "textReportContent");
 			Assert.Equal("Dear parent of <!--StudentName-->", text.Text);
 			text.Text += ",";
-			Assert.Equal(new[] { "Report Saved" }, TestApp.Answering(DialogResult.OK, () => TestApp.Call(edit, "buttonSaveReport_Click", null, EventArgs.Empty)));
+			Assert.Equal(new[] { "Report Saved" }, TestApp.Answering(DialogResult.OK, () => TestApp.Click(edit, "buttonSaveReport_Click")));
 			Assert.Equal("Dear parent of <!--StudentName-->,", DADB.GetReportTemplate((int)TestApp.Get<ComboBox>(edit, "comboBoxExistingReports").SelectedValue));
 
 			NewReport delete = new NewReport();
 			TestApp.Get<ComboBox>(delete, "comboBoxExistingReports").SelectedIndex = Array.IndexOf(ReportNames(true), "Note home");
-			TestApp.Call(delete, "buttonDeleteReport_Click", null, EventArgs.Empty);
+			TestApp.Click(delete, "buttonDeleteReport_Click");
 			Assert.DoesNotContain("Note home", ReportNames(true));
 			Assert.DoesNotContain("Note home", listed.Items.Cast<Report>().Select(r => r.Name));
 			Assert.Equal(5, ReportNames(false).Length);

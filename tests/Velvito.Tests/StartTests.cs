@@ -1,6 +1,4 @@
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -8,11 +6,6 @@ namespace Elvezo.Tests
 {
 	public class StartTests
 	{
-		static object Field(object form, string name)
-		{
-			return form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-		}
-
 		/// <summary>
 		/// The start as Main runs it, on a new class.data: the main window with its six tabs, the
 		/// File/Options/Help menus and the class combo, the tab images from gfx/ and the embedded
@@ -22,22 +15,22 @@ namespace Elvezo.Tests
 		public void StartsOnFreshDataAndExitLeavesBackup()
 		{
 			TestDb.Fresh();
-			string[] before = Directory.GetFiles(Application.StartupPath, "*" + VelvitoOptions.BACKUP_EXTENSION);
+			string[] before = TestDb.Backups();
 
 			Velvito form = new Velvito();
 			Assert.False(form.exitNow);
-			TabControl tabs = (TabControl)Field(form, "_tabMainControl");
+			TabControl tabs = TestApp.Get<TabControl>(form, "_tabMainControl");
 			Assert.Equal(6, tabs.TabPages.Count);
 			Assert.Equal(17, tabs.ImageList.Images.Count);
 			Assert.Equal(16, form.Icon.Width);
-			MenuStrip menu = (MenuStrip)Field(form, "menuMainMenu");
+			MenuStrip menu = TestApp.Get<MenuStrip>(form, "menuMainMenu");
 			Assert.Equal(new[] { "&File", "&Options", "&Help" }, menu.Items.OfType<ToolStripMenuItem>().Select(i => i.Text));
 			Assert.Contains(form._ComboGlobalOpenClass, menu.Items.Cast<ToolStripItem>());
 
 			form.Show();
-			((ToolStripMenuItem)Field(form, "exitToolStripMenuItem")).PerformClick();
+			TestApp.Get<ToolStripMenuItem>(form, "exitToolStripMenuItem").PerformClick();
 			Assert.True(form.IsDisposed);
-			string[] after = Directory.GetFiles(Application.StartupPath, "*" + VelvitoOptions.BACKUP_EXTENSION);
+			string[] after = TestDb.Backups();
 			Assert.NotEmpty(after.Except(before));
 		}
 	}

@@ -1,8 +1,5 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Data;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -10,86 +7,9 @@ namespace Elvezo.Tests
 {
 	public class StudentDialogTests
 	{
-		#region helpers shared with the other tests
-		/// <summary>
-		/// The main window on a fresh class.data, with a new class "Biology" opened from the class
-		/// combo. The class has no students, so the program offers to add some: the answer is given.
-		/// </summary>
-		internal static int OpenNewClass(DialogResult addStudents = DialogResult.No)
-		{
-			ClassTests.MainWindow();
-			int classId = DADB.AddNewClass("Biology");
-			ClassTests.ReloadClasses();
-			Assert.Equal(new[] { "No Students In Class" },
-				TestApp.Answering(addStudents, () => Velvito.mainApp._ComboGlobalOpenClass.ComboBox.SelectedValue = classId));
-			return classId;
-		}
-
-		internal static object Get(object o, string field)
-		{
-			return TestApp.Get<object>(o, field);
-		}
-
-		internal static void Enter(Form dialog, string textBox, string text)
-		{
-			((TextBox)Get(dialog, textBox)).Text = text;
-		}
-
-		/// <summary>
-		/// Runs the dialog's private event handler as its button does.
-		/// </summary>
-		internal static void Click(Form dialog, string handler)
-		{
-			TestApp.Call(dialog, handler, dialog, EventArgs.Empty);
-		}
-
-		/// <summary>
-		/// Runs the job; once it shows a dialog of type T, the user works that dialog (its own save
-		/// handler closes it). Should the user fail, the dialog is closed so the job does not block,
-		/// and the failure is thrown after it. The dialog is disposed at the end.
-		/// </summary>
-		internal static void Working<T>(Action job, Action<T> user) where T : Form
-		{
-			T shown = null;
-			Exception failure = null;
-			Timer timer = new Timer();
-			timer.Interval = 50;
-			timer.Tick += delegate
-			{
-				foreach(Form f in new ArrayList(Application.OpenForms))
-					if(f is T && f.Visible && shown == null)
-					{
-						shown = (T)f;
-						try { user(shown); }
-						catch(Exception e)
-						{
-							failure = e;
-							shown.Close();
-						}
-					}
-			};
-			timer.Start();
-			try { job(); }
-			finally { timer.Dispose(); }
-			Assert.NotNull(shown);
-			shown.Dispose();
-			if(failure != null)
-				ExceptionDispatchInfo.Capture(failure).Throw();
-		}
-
-		internal static DataTable GradebookTable()
-		{
-			DataObjects.Gradebook grades = (DataObjects.Gradebook)Get(VelvitoGradebook.gradebook, "_grades");
-			return grades.FULL_CLASS_GRADEBOOK.Tables["gradebook"];
-		}
-		#endregion
-
 		private static int SaveStudent(int classId, string first, string last, string relationship)
 		{
-			StudentDO s = new StudentDO(classId);
-			s.FIRST_NAME = first;
-			s.LAST_NAME = last;
-			int id = s.SaveStudent();
+			int id = TestApp.AddStudent(classId, first, last);
 			if(relationship != null)
 			{
 				ParentDO p = new ParentDO(classId, id);
@@ -105,18 +25,18 @@ namespace Elvezo.Tests
 		public void StudentAndParentAddedFromTheEmptyClassPromptShowInGradebookAttendanceAndOnlineCount()
 		{
 			int classId = 0;
-			Working<AddNewStudentDialog>(() => classId = OpenNewClass(DialogResult.Yes), dialog =>
+			TestApp.Working<AddNewStudentDialog>(() => classId = TestApp.OpenNewClass(DialogResult.Yes), dialog =>
 			{
-				Enter(dialog, "_textStudentFirstName", " Ada ");
-				Enter(dialog, "_textStudentLastName", "Byron");
-				Enter(dialog, "_textStudentVelvitoName", "ada.b");
-				Enter(dialog, "_textParentFirstName", "Anne");
-				Enter(dialog, "_textParentRelationship", "Mother");
-				Click(dialog, "SaveClicked");
+				TestApp.Enter(dialog, "_textStudentFirstName", " Ada ");
+				TestApp.Enter(dialog, "_textStudentLastName", "Byron");
+				TestApp.Enter(dialog, "_textStudentVelvitoName", "ada.b");
+				TestApp.Enter(dialog, "_textParentFirstName", "Anne");
+				TestApp.Enter(dialog, "_textParentRelationship", "Mother");
+				TestApp.Click(dialog, "SaveClicked");
 			});
 
-			Assert.Equal("Ada", GradebookTable().Rows[0]["first name"]);
-			Attendance attendance = (Attendance)Get(VelvitoAttendance.attendance, "_attendance");
+			Assert.Equal("Ada", TestApp.GradebookTable().Rows[0]["first name"]);
+			Attendance attendance = TestApp.Get<Attendance>(VelvitoAttendance.attendance, "_attendance");
 			Assert.Equal("Byron", attendance.FullAttendance.Tables["attendance"].Rows[0]["last name"]);
 			StudentDO saved = (StudentDO)DADB.GetStudentNamesAndIDs(classId)[1];
 			ParentDO parent = DADB.GetParent(saved.ID);
@@ -131,37 +51,37 @@ namespace Elvezo.Tests
 		[Fact]
 		public void StudentChosenInViewUpdateStudentIsShownChangedAndSaved()
 		{
-			int classId = OpenNewClass();
+			int classId = TestApp.OpenNewClass();
 			int id = SaveStudent(classId, "Ada", "Byron", "Mother");
-			Working<AddNewStudentDialog>(() => TestApp.Call(Velvito.mainApp, "viewUpdateStudentToolStripMenuItem_Click", null, EventArgs.Empty), dialog =>
+			TestApp.Working<AddNewStudentDialog>(() => TestApp.Click(Velvito.mainApp, "viewUpdateStudentToolStripMenuItem_Click"), dialog =>
 			{
-				Button save = (Button)Get(dialog, "_buttonSave");
+				Button save = TestApp.Get<Button>(dialog, "_buttonSave");
 				Assert.False(save.Enabled);
-				((ComboBox)Get(dialog, "_comboStudents")).SelectedValue = id;
+				TestApp.Get<ComboBox>(dialog, "_comboStudents").SelectedValue = id;
 				Assert.True(save.Enabled);
-				Assert.Equal("Byron", ((TextBox)Get(dialog, "_textStudentLastName")).Text);
-				Assert.Equal("Mother", ((TextBox)Get(dialog, "_textParentRelationship")).Text);
-				Enter(dialog, "_textStudentLastName", "Lovelace");
-				Enter(dialog, "_textParentPhone", "555-0101");
-				Click(dialog, "SaveClicked");
+				Assert.Equal("Byron", TestApp.Get<TextBox>(dialog, "_textStudentLastName").Text);
+				Assert.Equal("Mother", TestApp.Get<TextBox>(dialog, "_textParentRelationship").Text);
+				TestApp.Enter(dialog, "_textStudentLastName", "Lovelace");
+				TestApp.Enter(dialog, "_textParentPhone", "555-0101");
+				TestApp.Click(dialog, "SaveClicked");
 			});
 
 			Assert.Equal("Lovelace", DADB.GetStudent(id).LAST_NAME);
 			ParentDO parent = DADB.GetParent(id);
 			Assert.Equal("555-0101", parent.PHONE);
 			Assert.Equal("Mother", parent.RELATIONSHIP);
-			Assert.Equal("Lovelace", GradebookTable().Rows[0]["last name"]);
+			Assert.Equal("Lovelace", TestApp.GradebookTable().Rows[0]["last name"]);
 		}
 
 		[Fact]
 		public void UpdatingStudentWithoutParentAddsOne()
 		{
-			int classId = OpenNewClass();
+			int classId = TestApp.OpenNewClass();
 			int id = SaveStudent(classId, "Ada", "Byron", null);
 			using(AddNewStudentDialog dialog = new AddNewStudentDialog(id))
 			{
-				Enter(dialog, "_textParentFirstName", "Anne");
-				Click(dialog, "SaveClicked");
+				TestApp.Enter(dialog, "_textParentFirstName", "Anne");
+				TestApp.Click(dialog, "SaveClicked");
 			}
 
 			ParentDO parent = DADB.GetParent(id);
@@ -174,28 +94,28 @@ namespace Elvezo.Tests
 		[Fact]
 		public void NameAlreadyInClassIsRefusedButOwnNameIsKept()
 		{
-			int classId = OpenNewClass();
+			int classId = TestApp.OpenNewClass();
 			int ada = SaveStudent(classId, "Ada", "Byron", null);
 			SaveStudent(classId, "Alan", "Turing", null);
 
 			using(AddNewStudentDialog add = new AddNewStudentDialog())
 			{
-				Enter(add, "_textStudentFirstName", "ada");
-				Enter(add, "_textStudentLastName", "BYRON");
-				Assert.Equal(new[] { "Duplicate Student Detected" }, TestApp.Answering(DialogResult.OK, () => Click(add, "SaveClicked")));
+				TestApp.Enter(add, "_textStudentFirstName", "ada");
+				TestApp.Enter(add, "_textStudentLastName", "BYRON");
+				Assert.Equal(new[] { "Duplicate Student Detected" }, TestApp.Answering(DialogResult.OK, () => TestApp.Click(add, "SaveClicked")));
 			}
 			using(AddNewStudentDialog rename = new AddNewStudentDialog(ada))
 			{
-				Enter(rename, "_textStudentFirstName", "Alan");
-				Enter(rename, "_textStudentLastName", "Turing");
-				Assert.Equal(new[] { "Duplicate Student Detected" }, TestApp.Answering(DialogResult.OK, () => Click(rename, "SaveClicked")));
+				TestApp.Enter(rename, "_textStudentFirstName", "Alan");
+				TestApp.Enter(rename, "_textStudentLastName", "Turing");
+				Assert.Equal(new[] { "Duplicate Student Detected" }, TestApp.Answering(DialogResult.OK, () => TestApp.Click(rename, "SaveClicked")));
 			}
 			Assert.Equal(3, DADB.GetStudentNamesAndIDs(classId).Count);
 
 			using(AddNewStudentDialog keep = new AddNewStudentDialog(ada))
 			{
-				Enter(keep, "_textStudentCity", "London");
-				Assert.Empty(TestApp.Answering(DialogResult.OK, () => Click(keep, "SaveClicked")));
+				TestApp.Enter(keep, "_textStudentCity", "London");
+				Assert.Empty(TestApp.Answering(DialogResult.OK, () => TestApp.Click(keep, "SaveClicked")));
 			}
 			Assert.Equal("London", DADB.GetStudent(ada).CITY);
 		}
@@ -225,7 +145,7 @@ namespace Elvezo.Tests
 		[Fact]
 		public void WithNoClassOpenTheDialogsSaySoAndClose()
 		{
-			ClassTests.MainWindow();
+			TestApp.MainWindow();
 			Assert.Equal(new[] { "No Open Class" }, ShowWithNoClassOpen(new AddNewStudentDialog()));
 			Assert.Equal(new[] { "No Open Class" }, ShowWithNoClassOpen(new AddNewStudentDialog(0)));
 			Assert.Equal(new[] { "No Open Class" }, ShowWithNoClassOpen(new AddNewAssignmentDialog()));

@@ -8,7 +8,8 @@ using Xunit;
 namespace Elvezo.Tests
 {
 	/// <summary>
-	/// A new class.data beside the tests, made from the shipped schema as a new installation has it.
+	/// A new class.data beside the tests, made from the shipped schema as a new installation has it,
+	/// and the backups of it beside it.
 	/// </summary>
 	public static class TestDb
 	{
@@ -26,6 +27,11 @@ namespace Elvezo.Tests
 					cmd.ExecuteNonQuery();
 				}
 			}
+		}
+
+		public static string[] Backups()
+		{
+			return Directory.GetFiles(Application.StartupPath, "*" + VelvitoOptions.BACKUP_EXTENSION);
 		}
 	}
 }
