@@ -108,6 +108,9 @@ namespace Elvezo.Tests
 			Assert.DoesNotContain("Note home", ReportNames(true));
 			Assert.DoesNotContain("Note home", listed.Items.Cast<Report>().Select(r => r.Name));
 			Assert.Equal(5, ReportNames(false).Length);
+			// disposed here: Mono fails disposing a form from the finalizer thread at exit
+			foreach(Form form in new Form[] { create, again, edit, delete })
+				form.Dispose();
 		}
 
 		private static string[] ReportNames(bool addSelectEntry)
