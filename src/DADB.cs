@@ -175,12 +175,13 @@ namespace Elvezo
 		}
 
 		/// <summary>
-		/// Copies the options, the students and their parents of one class into another.
+		/// Copies the options, the students and their parents of one class into another; from a class
+		/// that does not exist (such as 0, no class) nothing is copied.
 		/// </summary>
 		public static void CopyClassDetails(int oldClassId, int newClassId)
 		{
 			ExecuteNonQuery("UPDATE classes SET (rounding_digits, grade_mode) = (SELECT rounding_digits, grade_mode FROM classes WHERE id = @p0) " +
-				"WHERE id = @p1", oldClassId, newClassId);
+				"WHERE id = @p1 AND EXISTS (SELECT 1 FROM classes WHERE id = @p0)", oldClassId, newClassId);
 			foreach(object[] r in GetRows("SELECT id FROM students WHERE class_id = @p0 ORDER BY id", oldClassId))
 			{
 				int newId = Insert("INSERT INTO students (" + StudentColumns + ") SELECT " + StudentColumns.Replace("class_id", "@p0") + " FROM students WHERE id = @p1",

@@ -289,6 +289,8 @@ namespace Elvezo.DataObjects
             DataSet dataSet = DADB.GetOverallGradeByAssignmentForStudent(fName, lName, CLASS_ID);
             if (dataSet.Tables["student_scores"].Rows.Count <= 0)
             {
+                // No scores left: the cell is emptied, as it is when the class is opened.
+                _fullGradebook.Tables["gradebook"].Rows[rowIndex]["[overall grade]"] = DBNull.Value;
             }
             else
             {
@@ -402,6 +404,11 @@ namespace Elvezo.DataObjects
                     double totalGrade = Math.Round(yourPoints / totalPoints * 100, Velvito.ROUNDING_DIGITS);
                     _fullGradebook.Tables["gradebook"].Rows[rowIndex]
                         ["[" + subjects[j] + " grade]"] = string.Empty + totalGrade + "% (" + yourPoints + "/" + totalPoints + ")";
+                }
+                else
+                {
+                    // No scores left in this subject: its cell is emptied, as when the class is opened.
+                    _fullGradebook.Tables["gradebook"].Rows[rowIndex]["[" + subjects[j] + " grade]"] = DBNull.Value;
                 }
             }
         }

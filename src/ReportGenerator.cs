@@ -120,13 +120,13 @@ namespace Elvezo
                 DataSet studentScores;
                 firstName = (string)row1["fname"];
                 lastName = (string)row1["lname"];
-                studentScores = DADB.GetStudentScoresByClass(this._classId, firstName, lastName);
+                // Only the calculable "number/number" scores, as for the student's overall grade;
+                // non-graded ones such as the finals copied into a new term are left out.
+                studentScores = DADB.GetOverallGradeByAssignmentForStudent(firstName, lastName, this._classId);
                 double numerator = 0.0;
                 double denominator = 0.0;
                 foreach (DataRow scoreRow in studentScores.Tables["student_scores"].Rows)
                 {
-                    // Every score row must be in "number/number" form, because a null, or text
-                    // without a '/', throws here.
                     string[] split = ((string)scoreRow["score"]).Split(new char[] { '/' });
                     numerator += double.Parse(split[0]);
                     denominator += double.Parse(split[1]);
@@ -144,8 +144,8 @@ namespace Elvezo
                     temp.firstName = "";
                     temp.lastName = "";
                 }
-                // Setting both totals to zero still gives 0/0 = NaN. The bar for a student with no
-                // scores will therefore show NaN, and at that width int conversion is unspecified.
+                // Setting both totals to zero still gives 0/0 = NaN, which marks a student with no
+                // graded scores: such a student gets the text notice instead of a bar.
                 if (denominator == 0.0)
                 {
                     denominator = 0.0;
@@ -173,7 +173,14 @@ namespace Elvezo
             for (int z = 0; z < studentsWithGrades.Count; z++)
             {
                 StudentWithGrade student = (StudentWithGrade) studentsWithGrades[z];
-                this.reportContents = this.reportContents + this.GetHTMLTable(student.overallGrade, student.firstName + " " + student.lastName);
+                if (student.overallGrade.Equals(double.NaN))
+                {
+                    this.reportContents = this.reportContents + "<b>" + student.firstName + " " + student.lastName + "</b>&nbsp;&nbsp;[No graded assignments!]<BR>";
+                }
+                else
+                {
+                    this.reportContents = this.reportContents + this.GetHTMLTable(student.overallGrade, student.firstName + " " + student.lastName);
+                }
             }
             this.reportTemplate = this.reportTemplate.Replace("<!--TITLE-->", this.reportTitle);
             this.reportTemplate = this.reportTemplate.Replace("<!--BODY-->", this.reportContents);
@@ -804,7 +811,7 @@ namespace Elvezo
                 DataSet studentScores;
                 firstName = (string)row1["fname"];
                 lastName = (string)row1["lname"];
-                studentScores = DADB.GetStudentScoresByClass(Velvito.SELECTED_CLASS, firstName, lastName);
+                studentScores = DADB.GetOverallGradeByAssignmentForStudent(firstName, lastName, Velvito.SELECTED_CLASS);
                 double numerator = 0.0;
                 double denominator = 0.0;
                 foreach (DataRow scoreRow in studentScores.Tables["student_scores"].Rows)
@@ -841,7 +848,14 @@ namespace Elvezo
             for (int z = 0; z < studentsWithGrades.Count; z++)
             {
                 StudentWithGrade student = (StudentWithGrade) studentsWithGrades[z];
-                builder2.Append(this.GetHTMLTable(student.overallGrade, student.firstName + " " + student.lastName));
+                if (student.overallGrade.Equals(double.NaN))
+                {
+                    builder2.Append("<b>" + student.firstName + " " + student.lastName + "</b>&nbsp;&nbsp;[No graded assignments!]<BR>");
+                }
+                else
+                {
+                    builder2.Append(this.GetHTMLTable(student.overallGrade, student.firstName + " " + student.lastName));
+                }
             }
             // This changes reportTemplate as a side effect. It does not affect the returned
             // string.

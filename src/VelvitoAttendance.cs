@@ -47,9 +47,11 @@ namespace Elvezo
                 // names used below come from that table.
                 _dataGridViewAttendance.DataMember = "attendance";
                 // Freezing both name columns keeps each student identifiable while the other
-                // columns scroll sideways.
+                // columns scroll sideways; they are read-only, as the row is saved under them.
                 _dataGridViewAttendance.Columns["first name"].Frozen = true;
                 _dataGridViewAttendance.Columns["last name"].Frozen = true;
+                _dataGridViewAttendance.Columns["first name"].ReadOnly = true;
+                _dataGridViewAttendance.Columns["last name"].ReadOnly = true;
             }
         }
 

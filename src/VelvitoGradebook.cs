@@ -188,6 +188,9 @@ namespace Elvezo
             _grades.CreateGradebookDataSet();
             _grades.calculateGrades();
 
+            // Mono's grid keeps the index of its first scrolled column when its columns are
+            // replaced, and paints from it, which throws once there are fewer; it goes back to 0.
+            typeof(DataGridView).GetField("first_col_index", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(_dataGridViewGradebook, 0);
             _dataGridViewGradebook.DataSource = _grades.FULL_CLASS_GRADEBOOK;
             _dataGridViewGradebook.DataMember = "gradebook";
         }
@@ -350,6 +353,8 @@ namespace Elvezo
             // Replaces the data object with an empty one so later calls do not touch the closed
             // class.
             _grades = new DataObjects.Gradebook();
+            // Mono's grid goes back to its first column, as in bindGradebookToDataGridView.
+            typeof(DataGridView).GetField("first_col_index", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(_dataGridViewGradebook, 0);
             _dataGridViewGradebook.DataSource = null;
             _dataGridViewGradebook.Refresh();
         }

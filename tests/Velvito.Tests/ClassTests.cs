@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using Elvezo.DataObjects;
 using Xunit;
@@ -10,18 +11,6 @@ namespace Elvezo.Tests
 {
 	public class ClassTests
 	{
-		#region helpers
-		private static ClassTermSplitter Splitter(int oldClassId, string newName, bool copyGrades)
-		{
-			ClassTermSplitter splitter = new ClassTermSplitter();
-			splitter.CreateControl();
-			TestApp.Get<ComboBox>(splitter, "_comboAllExistingClasses").SelectedValue = oldClassId;
-			TestApp.Enter(splitter, "_textNewClassName", newName);
-			TestApp.Get<CheckBox>(splitter, "checkBox1").Checked = copyGrades;
-			return splitter;
-		}
-		#endregion
-
 		// File > New > Class, then File > Close Class, then File > Delete > Class.
 		[Fact]
 		public void ClassIsCreatedOpenedClosedAndDeleted()
@@ -81,8 +70,8 @@ namespace Elvezo.Tests
 			TestApp.ReloadClasses();
 			Velvito.GRADING_TYPE = GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS;
 
-			TestApp.Click(Splitter(fall, "Math Spring", false), "CopyPressed");
-			TestApp.Click(Splitter(fall, "Math Summer", true), "CopyPressed");
+			TestApp.Click(TestApp.Splitter(fall, "Math Spring", false), "CopyPressed");
+			TestApp.Click(TestApp.Splitter(fall, "Math Summer", true), "CopyPressed");
 
 			int spring = ((ClassDO)Velvito.ALL_CLASSES[2]).CLASS_ID;
 			int summer = ((ClassDO)Velvito.ALL_CLASSES[3]).CLASS_ID;
@@ -95,6 +84,53 @@ namespace Elvezo.Tests
 			Assert.Equal(new[] { "first name", "last name", "[Final: Math Fall]" }, DADB.GetGradebookHeaders(summer));
 			DataRow final = DADB.GetStudentScoresByClass(summer, "Ada", "Lovelace").Tables["student_scores"].Rows[0];
 			Assert.Equal("76.667%", final["score"]);
+		}
+
+		// File > New > Class Term with the source left at "-No Class Open-", as the dialog comes up:
+		// the new class is made, with nothing copied into it.
+		[Fact]
+		public void ClassTermFromNoClassIsEmpty()
+		{
+			TestApp.MainWindow();
+			int fall = DADB.AddNewClass("Math Fall");
+			DADB.AddSubject(fall, "Algebra");
+			TestApp.AddStudent(fall, "Ada", "Lovelace");
+			TestApp.ReloadClasses();
+
+			TestApp.Click(TestApp.Splitter(0, "Math Spring", false), "CopyPressed");
+
+			int spring = ((ClassDO)Velvito.ALL_CLASSES[2]).CLASS_ID;
+			Assert.Equal("Math Spring", DADB.GetClassFromId(spring));
+			Assert.Empty(DADB.GetStudentsInClass(spring).Tables["student_names"].Rows);
+			Assert.Empty(DADB.GetSubjectsInClass(spring));
+			Assert.Equal(2, DADB.GetVelvitoOptions(spring).RoundingDigits);
+		}
+
+		// On the Attendance tab of an opened class the name cells can't be edited; a tick made in the
+		// grid is saved for that student and day.
+		[Fact]
+		public void AttendanceGridKeepsNamesAndSavesTicks()
+		{
+			TestApp.MainWindow();
+			int biology = DADB.AddNewClass("Biology");
+			TestApp.AddStudent(biology, "Ada", "Lovelace");
+			TestApp.ReloadClasses();
+			Velvito.mainApp._ComboGlobalOpenClass.ComboBox.SelectedValue = biology;
+			DataGridView grid = TestApp.Get<DataGridView>(VelvitoAttendance.attendance, "_dataGridViewAttendance");
+
+			foreach(string name in new[] { "first name", "last name" })
+			{
+				grid.CurrentCell = grid.Rows[0].Cells[name];
+				Assert.False(grid.BeginEdit(false));
+			}
+			grid.CurrentCell = grid.Rows[0].Cells["absent - excused"];
+			Assert.True(grid.BeginEdit(false));
+			// what a click on the tick box does to its cell
+			((IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = true;
+			grid.EndEdit();
+
+			DateTime day = TestApp.Get<DateTimePicker>(VelvitoAttendance.attendance, "_dateTimePickerAttendanceSheet").Value;
+			Assert.Equal(new object[] { "Ada", "Lovelace", true, false }, new Attendance(biology, day).FullAttendance.Tables["attendance"].Rows[0].ItemArray.Take(4));
 		}
 
 		// The Attendance tab saves a row of marks with the sheet's date and time; the day's sheet

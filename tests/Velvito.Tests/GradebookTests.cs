@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 using Elvezo.DataObjects;
 using Xunit;
@@ -83,6 +84,45 @@ namespace Elvezo.Tests
 			Open(Velvito.SELECTED_CLASS, mode);
 			if(cleared != null)
 				Assert.Equal(cleared, Cell(0, overall));
+		}
+
+		// Alan's only score (in Algebra) is entered and cleared: his grade cell goes empty, as when
+		// the class is opened.
+		[Theory]
+		[InlineData(GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS, "[overall grade]")]
+		[InlineData(GRADE_DISPLAY_TYPE.OVERALL_BY_SUBJECTS, "[Algebra grade]")]
+		public void ClearingTheLastScoreEmptiesTheGrade(GRADE_DISPLAY_TYPE mode, string grade)
+		{
+			DataGridView grid = Open(MathClass(), mode);
+			Edit(grid, 1, "Quiz 1", "8/10");
+			Assert.Equal("80% (8/10)", Cell(1, grade));
+			Edit(grid, 1, "Quiz 1", "");
+			Assert.Equal("", Cell(1, grade));
+		}
+
+		// Scrolled to its last column (as the arrow keys do), the grid of a class with more
+		// assignments is closed, and bound again to a class with no students and no assignments;
+		// it paints each time.
+		[Fact]
+		public void ScrolledGridIsClosedAndBoundToASmallerClass()
+		{
+			int math = MathClass();
+			for(int i = 2; i <= 5; i++)
+				TestApp.AddAssignment(math, "Quiz " + i, TestApp.SubjectId(math, 0), TestApp.WeightId(math, 0));
+			int empty = DADB.AddNewClass("Empty");
+			TestApp.ReloadClasses();
+			Action<Action> scrolledThen = job =>
+			{
+				DataGridView grid = Open(math, GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS);
+				grid.CurrentCell = grid[grid.Columns.Count - 1, 0];
+				Assert.NotEqual(0, grid.HorizontalScrollingOffset);
+				job();
+				grid.DrawToBitmap(new Bitmap(grid.Width, grid.Height), new Rectangle(Point.Empty, grid.Size));
+			};
+
+			scrolledThen(Velvito.mainApp.CloseClass);
+			scrolledThen(() => TestApp.Answering(DialogResult.No, () => Velvito.mainApp._ComboGlobalOpenClass.ComboBox.SelectedValue = empty));
+			Assert.Equal(3, TestApp.GradebookTable().Columns.Count);
 		}
 
 		// After a sort the grid row is no longer the table row: Alan's new grade must land in his row.

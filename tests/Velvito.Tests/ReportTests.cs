@@ -50,6 +50,39 @@ namespace Elvezo.Tests
 			DADB.AddNewAssignment(classId, "Homework", algebra);
 			DADB.AddStudentGrade(classId, "Ann", "Lee", "Quiz 1", "15/20");
 			DADB.SaveStudentAttendance("Ann", "Lee", classId, DateTime.Now, true, false, false, false, "");
+
+			Assert.Contains(expected, MakeReport(report));
+		}
+
+		/// <summary>
+		/// The Class Grade Summary of a class that File > New > Class Term made with the overall
+		/// grades copied: its student, who has only the copied non-graded final, is shown as having
+		/// no graded assignments.
+		/// </summary>
+		[Fact]
+		public void ClassGradeSummaryOfACopiedTerm()
+		{
+			TestApp.MainWindow();
+			int fall = DADB.AddNewClass("Math Fall");
+			TestApp.AddStudent(fall, "Ann", "Lee");
+			DADB.AddNewAssignment(fall, "Quiz 1", 0);
+			DADB.AddStudentGrade(fall, "Ann", "Lee", "Quiz 1", "15/20");
+			TestApp.ReloadClasses();
+			Velvito.GRADING_TYPE = GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS;
+			TestApp.Click(TestApp.Splitter(fall, "Math Spring", true), "CopyPressed");
+			TestApp.OpenClass(((ClassDO)Velvito.ALL_CLASSES[2]).CLASS_ID);
+
+			string page = MakeReport("Class Grade Summary");
+			Assert.Contains("<b>Student Grades</b><br/><b> </b>&nbsp;&nbsp;[No graded assignments!]<BR><br/>", page);
+			Assert.DoesNotContain("NaN", page);
+		}
+
+		/// <summary>
+		/// Makes the report for the open class on the Reports tab; returns its one page, which has
+		/// every marker replaced.
+		/// </summary>
+		private static string MakeReport(string report)
+		{
 			Velvito.REPORT_PATH = Path.Combine(Application.StartupPath, "reports") + Path.DirectorySeparatorChar;
 			Directory.CreateDirectory(Velvito.REPORT_PATH);
 
@@ -60,7 +93,7 @@ namespace Elvezo.Tests
 			string page = File.ReadAllText(Path.Combine(Velvito.REPORT_PATH, "1.htm"));
 			Assert.Single(Directory.GetFiles(Velvito.REPORT_PATH));
 			Assert.DoesNotContain("<!--", page);
-			Assert.Contains(expected, page);
+			return page;
 		}
 
 		/// <summary>

@@ -141,6 +141,20 @@ namespace Elvezo.Tests
 		}
 
 		/// <summary>
+		/// File > New > Class Term's dialog with the source class chosen, the new name typed and the
+		/// box to copy the overall grades set.
+		/// </summary>
+		public static ClassTermSplitter Splitter(int oldClassId, string newName, bool copyGrades)
+		{
+			ClassTermSplitter splitter = new ClassTermSplitter();
+			splitter.CreateControl();
+			Get<ComboBox>(splitter, "_comboAllExistingClasses").SelectedValue = oldClassId;
+			Enter(splitter, "_textNewClassName", newName);
+			Get<CheckBox>(splitter, "checkBox1").Checked = copyGrades;
+			return splitter;
+		}
+
+		/// <summary>
 		/// The table behind the Gradebook tab's grid.
 		/// </summary>
 		public static DataTable GradebookTable()
