@@ -42,16 +42,19 @@ namespace Elvezo
             {
                 DateTime attendDate = _dateTimePickerAttendanceSheet.Value;
                 _attendance = new Attendance(Velvito.SELECTED_CLASS, attendDate);
+                // The name columns are read-only in the data, as the row is saved under these
+                // names; so the grid's columns are, after every binding (Mono binds the grid again
+                // when the tab is first shown, which drops settings made on the grid's columns).
+                _attendance.FullAttendance.Tables["attendance"].Columns["first name"].ReadOnly = true;
+                _attendance.FullAttendance.Tables["attendance"].Columns["last name"].ReadOnly = true;
                 _dataGridViewAttendance.DataSource = _attendance.FullAttendance;
                 // The grid binds to the "attendance" table inside FullAttendance, and the column
                 // names used below come from that table.
                 _dataGridViewAttendance.DataMember = "attendance";
                 // Freezing both name columns keeps each student identifiable while the other
-                // columns scroll sideways; they are read-only, as the row is saved under them.
+                // columns scroll sideways.
                 _dataGridViewAttendance.Columns["first name"].Frozen = true;
                 _dataGridViewAttendance.Columns["last name"].Frozen = true;
-                _dataGridViewAttendance.Columns["first name"].ReadOnly = true;
-                _dataGridViewAttendance.Columns["last name"].ReadOnly = true;
             }
         }
 

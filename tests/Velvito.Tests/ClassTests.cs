@@ -106,16 +106,19 @@ namespace Elvezo.Tests
 			Assert.Equal(2, DADB.GetVelvitoOptions(spring).RoundingDigits);
 		}
 
-		// On the Attendance tab of an opened class the name cells can't be edited; a tick made in the
-		// grid is saved for that student and day.
+		// A class opened at start (on the Today tab), then the Attendance tab shown: the name cells
+		// can't be edited; a tick made in the grid is saved for that student and day.
 		[Fact]
 		public void AttendanceGridKeepsNamesAndSavesTicks()
 		{
-			TestApp.MainWindow();
+			Velvito main = TestApp.MainWindow();
+			main.Show();
 			int biology = DADB.AddNewClass("Biology");
 			TestApp.AddStudent(biology, "Ada", "Lovelace");
 			TestApp.ReloadClasses();
-			Velvito.mainApp._ComboGlobalOpenClass.ComboBox.SelectedValue = biology;
+			main._ComboGlobalOpenClass.ComboBox.SelectedValue = biology;
+			TestApp.Get<TabControl>(main, "_tabMainControl").SelectedIndex = 2;
+			Application.DoEvents();
 			DataGridView grid = TestApp.Get<DataGridView>(VelvitoAttendance.attendance, "_dataGridViewAttendance");
 
 			foreach(string name in new[] { "first name", "last name" })
@@ -131,6 +134,7 @@ namespace Elvezo.Tests
 
 			DateTime day = TestApp.Get<DateTimePicker>(VelvitoAttendance.attendance, "_dateTimePickerAttendanceSheet").Value;
 			Assert.Equal(new object[] { "Ada", "Lovelace", true, false }, new Attendance(biology, day).FullAttendance.Tables["attendance"].Rows[0].ItemArray.Take(4));
+			main.Dispose();
 		}
 
 		// The Attendance tab saves a row of marks with the sheet's date and time; the day's sheet
