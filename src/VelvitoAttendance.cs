@@ -51,6 +51,18 @@ namespace Elvezo
                 // The grid binds to the "attendance" table inside FullAttendance, and the column
                 // names used below come from that table.
                 _dataGridViewAttendance.DataMember = "attendance";
+            }
+        }
+
+        /// <summary>
+        /// Every binding makes new columns, so they are frozen each time a binding completes.
+        /// </summary>
+        private void FreezeNameColumns(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            // Until the "attendance" table is bound, or once the class is closed, there are no
+            // name columns.
+            if (_dataGridViewAttendance.Columns.Contains("first name"))
+            {
                 // Freezing both name columns keeps each student identifiable while the other
                 // columns scroll sideways.
                 _dataGridViewAttendance.Columns["first name"].Frozen = true;
@@ -177,6 +189,7 @@ namespace Elvezo
             this._dataGridViewAttendance.Size = new System.Drawing.Size(665, 357);
             this._dataGridViewAttendance.TabIndex = 2;
             this._dataGridViewAttendance.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.UpdateStudentAttendance);
+            this._dataGridViewAttendance.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.FreezeNameColumns);
             // 
             // _labelAttendance
             // 

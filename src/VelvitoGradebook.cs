@@ -104,6 +104,7 @@ namespace Elvezo
             this._dataGridViewGradebook.TabIndex = 6;
             this._dataGridViewGradebook.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this._dataGridViewGradebook_CellBeginEdit);
             this._dataGridViewGradebook.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this._dataGridViewGradebook_CellEndEdit);
+            this._dataGridViewGradebook.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this._dataGridViewGradebook_DataBindingComplete);
             // 
             // buttonAddNewNote
             // 
@@ -144,27 +145,6 @@ namespace Elvezo
 
                 _dataGridViewGradebook.AllowUserToAddRows = false;
 
-                // Columns named "... name" or wrapped in brackets hold names and calculated
-                // values, so only assignment columns stay editable.
-                for (int i = 0; i < _dataGridViewGradebook.Columns.Count; i++)
-                {
-                    if (_dataGridViewGradebook.Columns[i].Name.EndsWith(" name"))
-                    {
-                        _dataGridViewGradebook.Columns[i].ReadOnly = true;
-                    }
-                    if (_dataGridViewGradebook.Columns[i].Name.StartsWith("["))
-                    {
-                        if (_dataGridViewGradebook.Columns[i].Name.EndsWith("]"))
-                        {
-                            _dataGridViewGradebook.Columns[i].ReadOnly = true;
-                        }
-                    }
-                }
-
-                // Both name columns must exist in the "gradebook" table, or this indexer throws.
-                _dataGridViewGradebook.Columns["first name"].Frozen = true;
-                _dataGridViewGradebook.Columns["last name"].Frozen = true;
-
                 _dataGridViewGradebook.Refresh();
             }
         }
@@ -193,6 +173,38 @@ namespace Elvezo
             typeof(DataGridView).GetField("first_col_index", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(_dataGridViewGradebook, 0);
             _dataGridViewGradebook.DataSource = _grades.FULL_CLASS_GRADEBOOK;
             _dataGridViewGradebook.DataMember = "gradebook";
+        }
+
+        /// <summary>
+        /// Every binding makes new columns (Mono binds the grid again when its tab is first shown),
+        /// so their settings are made each time a binding completes.
+        /// </summary>
+        private void _dataGridViewGradebook_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            // Until the "gradebook" table is bound, or once the class is closed, there are no
+            // name columns to set.
+            if (_dataGridViewGradebook.Columns.Contains("first name"))
+            {
+                // Columns named "... name" or wrapped in brackets hold names and calculated
+                // values, so only assignment columns stay editable.
+                for (int i = 0; i < _dataGridViewGradebook.Columns.Count; i++)
+                {
+                    if (_dataGridViewGradebook.Columns[i].Name.EndsWith(" name"))
+                    {
+                        _dataGridViewGradebook.Columns[i].ReadOnly = true;
+                    }
+                    if (_dataGridViewGradebook.Columns[i].Name.StartsWith("["))
+                    {
+                        if (_dataGridViewGradebook.Columns[i].Name.EndsWith("]"))
+                        {
+                            _dataGridViewGradebook.Columns[i].ReadOnly = true;
+                        }
+                    }
+                }
+
+                _dataGridViewGradebook.Columns["first name"].Frozen = true;
+                _dataGridViewGradebook.Columns["last name"].Frozen = true;
+            }
         }
 
         #endregion

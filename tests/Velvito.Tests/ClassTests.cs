@@ -107,7 +107,7 @@ namespace Elvezo.Tests
 		}
 
 		// A class opened at start (on the Today tab), then the Attendance tab shown: the name cells
-		// can't be edited; a tick made in the grid is saved for that student and day.
+		// can't be edited and are frozen; a tick made in the grid is saved for that student and day.
 		[Fact]
 		public void AttendanceGridKeepsNamesAndSavesTicks()
 		{
@@ -125,6 +125,7 @@ namespace Elvezo.Tests
 			{
 				grid.CurrentCell = grid.Rows[0].Cells[name];
 				Assert.False(grid.BeginEdit(false));
+				Assert.True(grid.Columns[name].Frozen, name);
 			}
 			grid.CurrentCell = grid.Rows[0].Cells["absent - excused"];
 			Assert.True(grid.BeginEdit(false));

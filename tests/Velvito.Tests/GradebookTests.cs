@@ -125,6 +125,31 @@ namespace Elvezo.Tests
 			Assert.Equal(3, TestApp.GradebookTable().Columns.Count);
 		}
 
+		// A class opened at start (on the Today tab), then the Gradebook tab shown: the name and
+		// bracketed columns can't be edited and the names are frozen; a typed score is saved.
+		[Fact]
+		public void GradebookOpenedFromAnotherTabKeepsItsColumns()
+		{
+			int math = MathClass();
+			Velvito main = Velvito.mainApp;
+			main.Show();
+			DADB.SaveVelvitoOptions(math, 2, (int)GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS);
+			main._ComboGlobalOpenClass.ComboBox.SelectedValue = math;
+			TestApp.Get<TabControl>(main, "_tabMainControl").SelectedIndex = 1;
+			Application.DoEvents();
+			DataGridView grid = TestApp.Get<DataGridView>(VelvitoGradebook.gradebook, "_dataGridViewGradebook");
+
+			foreach(string name in new[] { "first name", "last name", "[overall grade]" })
+				Assert.True(grid.Columns[name].ReadOnly, name);
+			Assert.True(grid.Columns["last name"].Frozen);
+			grid.CurrentCell = grid.Rows[1].Cells["Quiz 1"];
+			Assert.True(grid.BeginEdit(false));
+			grid.EditingControl.Text = "8/10";
+			grid.EndEdit();
+			Assert.Equal("80% (8/10)", Cell(1, "[overall grade]"));
+			main.Dispose();
+		}
+
 		// After a sort the grid row is no longer the table row: Alan's new grade must land in his row.
 		[Fact]
 		public void GradeLandsInTheEditedStudentsRowAfterASort()
