@@ -342,7 +342,7 @@ namespace Elvezo
 
                 // Save the QuickNote for whatever student was selected, but first
                 // check whether it is for the entire class
-                int studentId = (int)comboSelectStudent.SelectedValue;
+                int studentId = (int)(comboSelectStudent.SelectedValue ?? 0);
 
                 // Student id 0 stands for the entire class. A class note is therefore saved under
                 // 0 whatever the combo shows.

@@ -91,9 +91,9 @@ namespace Elvezo
 				// 6.  By subjects -- Copy values from subject grades to assignment
 				///////////////////////////////////////////////////////////////////////
 				int nNewClass = DADB.AddNewClass(sNewClassName);
-				// SelectedValue is the CLASS_ID of the chosen row, unboxed straight to int; the
-				// copy proceeds only after the new class row has already been added.
-				int nOldClass = (int) _comboAllExistingClasses.SelectedValue;
+				// SelectedValue is the CLASS_ID of the chosen row. With no classes at all the list
+				// is empty and nothing is chosen: the new class is made from no class (0), empty.
+				int nOldClass = (int) (_comboAllExistingClasses.SelectedValue ?? 0);
 				DADB.CopyClassDetails(nOldClass, nNewClass);
 
 				//////////////////////////////////////////////////
@@ -184,8 +184,12 @@ namespace Elvezo
 					}//if..
 				}//for..
 				// Percent of summed points, rounded to three places. Example: 23 / 30 * 100 =
-				// 76.667. If no score contained a slash the denominator stays 0 and the result is
-				// NaN.
+				// 76.667. If no score contained a slash the denominator stays 0: the student then
+				// gets no entry, as with no scores at all.
+				if (denominator == 0)
+				{
+					continue;
+				}
 				double grade = Math.Round(((numerator / denominator) * 100.0), 3);
 
 				// CREATE/SET THE NEW GRADE IN THE NEW CLASS
@@ -210,12 +214,22 @@ namespace Elvezo
 					double numer = 0.0;
 					foreach(DataRow scoreRow in scores.Tables["student_scores"].Rows)
 					{
-						// Every score row here is cast to string and split on '/', so each is
-						// expected to hold "earned/possible" text.
-						string[] parts = ((string)scoreRow["score"]).Split('/');
+						// As in SavePreviousTermGrade, only "earned/possible" text is counted; a
+						// null score or one without a slash is left out.
+						string score = scoreRow["score"].ToString();
+						if (score.IndexOf('/') < 1)
+						{
+							continue;
+						}
+						string[] parts = score.Split('/');
 						numer += Double.Parse(parts[0]);
 						denom += Double.Parse(parts[1]);
 					}//foreach..
+					// No possible points (no counted score, or only 0/0): no entry, as with no scores.
+					if (denom == 0)
+					{
+						continue;
+					}
 
 					///////////////////
 					// SAVE SCORE

@@ -50,9 +50,14 @@ namespace Elvezo
 
           private void DeleteAssignmentClick(object sender, EventArgs e)
           {
-              // Pressing Delete with the placeholder entry still chosen passes that entry's id
-              // straight to DeleteAssignment.
+              // The placeholder entry (id 0) names no assignment: the dialog stays open for a
+              // choice.
               int assignmentId = (int) _comboAssignments.SelectedValue;
+              if (assignmentId == 0)
+              {
+                  MessageBox.Show(this, "Please select the assignment to delete.", "No Assignment Selected");
+                  return;
+              }
               DADB.DeleteAssignment(assignmentId);
               this.Close();
           }

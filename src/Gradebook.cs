@@ -145,8 +145,8 @@ namespace Elvezo.DataObjects
                 foreach (DataRow r in scoresDataSet.Tables["student_scores"].Rows)
                 {
                     // Each score goes into the column named after its assignment; a name not among
-                    // the headers throws here.
-                    gradebook.Rows[i2][(string)r["name"]] = (string)r["score"];
+                    // the headers throws here. A null score leaves the cell empty.
+                    gradebook.Rows[i2][(string)r["name"]] = r["score"];
                 }
             }
 
@@ -224,10 +224,11 @@ namespace Elvezo.DataObjects
                             string[] points = s.ScoredGrade.Split('/');
                             try
                             {
-                                // If the numerator parses but the denominator fails, the numerator
-                                // is already added, so that score counts with no matching total.
-                                yourPoints += Double.Parse(points[0]);
+                                // The numerator is added only once the denominator has parsed
+                                // too, so an invalid score adds to neither sum.
+                                double earned = Double.Parse(points[0]);
                                 totalPoints += Double.Parse(points[1]);
+                                yourPoints += earned;
                             }
                             catch
                             {
@@ -263,8 +264,9 @@ namespace Elvezo.DataObjects
                         string[] points = s.ScoredGrade.Split('/');
                         try
                         {
-                            yourPoints += Double.Parse(points[0]);
+                            double earned = Double.Parse(points[0]);
                             totalPoints += Double.Parse(points[1]);
+                            yourPoints += earned;
                         }
                         catch
                         {
@@ -308,10 +310,18 @@ namespace Elvezo.DataObjects
                         if (score.IndexOf('/') >= 1)
                         {
                             string[] grade = score.Split('/');
-                            // Unlike the whole-class version, a non-numeric part here is not
-                            // caught, so Double.Parse throws out of this method.
-                            yourPoints += Double.Parse(grade[0]);
-                            totalPoints += Double.Parse(grade[1]);
+                            // As in the whole-class version, a non-numeric part is reported and
+                            // adds to neither sum.
+                            try
+                            {
+                                double earned = Double.Parse(grade[0]);
+                                totalPoints += Double.Parse(grade[1]);
+                                yourPoints += earned;
+                            }
+                            catch
+                            {
+                                ErrorMessage += "Student " + fName + " " + lName + " has an invalid grade!";
+                            }
                         }
                     }
                 }
@@ -356,8 +366,9 @@ namespace Elvezo.DataObjects
                                 string[] grade = score.Split('/');
                                 try
                                 {
-                                    yourPoints += Double.Parse(grade[0]);
+                                    double earned = Double.Parse(grade[0]);
                                     totalPoints += Double.Parse(grade[1]);
+                                    yourPoints += earned;
                                 }
                                 catch
                                 {
@@ -386,13 +397,14 @@ namespace Elvezo.DataObjects
                     double yourPoints = 0;
                     foreach (DataRow studentScore in studentScoresInSubject.Tables["student_scores"].Rows)
                     {
-                        // A DBNull score would fail this cast before the try block, so it is not
-                        // reported through ErrorMessage.
-                        string[] result = ((string)studentScore["score"]).Split('/');
+                        // A DBNull score becomes empty text, which fails to parse in the try block
+                        // and is reported through ErrorMessage.
+                        string[] result = studentScore["score"].ToString().Split('/');
                         try
                         {
-                            yourPoints += Double.Parse(result[0]);
+                            double earned = Double.Parse(result[0]);
                             totalPoints += Double.Parse(result[1]);
+                            yourPoints += earned;
                         }
                         catch
                         {
@@ -429,11 +441,12 @@ namespace Elvezo.DataObjects
                         double yourPoints = 0;
                         foreach (DataRow studentScore in studentScoresInSubject.Tables["student_scores"].Rows)
                         {
-                            string[] result = ((string)studentScore["score"]).Split('/');
+                            string[] result = studentScore["score"].ToString().Split('/');
                             try
                             {
-                                yourPoints += Double.Parse(result[0]);
+                                double earned = Double.Parse(result[0]);
                                 totalPoints += Double.Parse(result[1]);
+                                yourPoints += earned;
                             }
                             catch
                             {

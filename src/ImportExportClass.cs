@@ -18,8 +18,8 @@ namespace Elvezo {
 		#region Global Declarations
 
 		/// <summary>
-		/// Both paths are set only by BrowseClicked; the export and import handlers read them as
-		/// they stand and add the data file name.
+		/// Both paths are set only by BrowseClicked, when a folder is chosen; the export and
+		/// import handlers add the data file name, and refuse to go on while theirs is unset.
 		/// </summary>
 		string ImportPath;
 		string ExportPath;
@@ -77,8 +77,9 @@ namespace Elvezo {
 		/// <param name="sender">The object that sent the event.</param>
 		/// <param name="e">The information about the event.</param>
 		private void BrowseClicked(object sender, System.EventArgs e) {
-			// A fresh dialog is built on every click, replacing the one created in
-			// InitializeComponent.
+			// A fresh dialog is built on every click, replacing (and disposing) the one before;
+			// the last is disposed with the window.
+			_folderBrowser.Dispose();
 			_folderBrowser = new FolderBrowserDialog();
 			// Only the export Browse button counts as export; any other sender is handled as the
 			// import Browse button.
@@ -90,7 +91,10 @@ namespace Elvezo {
 				_folderBrowser.ShowNewFolderButton = false;
 				_folderBrowser.Description = "Select folder where you exported your classroom data.";
 			}
-			_folderBrowser.ShowDialog(this);
+			// Cancel keeps the folder chosen before.
+			if (_folderBrowser.ShowDialog(this) != DialogResult.OK) {
+				return;
+			}
 			if (sender.Equals(_buttonBrowseExport)) {
 				ExportPath = _folderBrowser.SelectedPath;
 				_textExportLocation.Text = ExportPath;
@@ -106,6 +110,10 @@ namespace Elvezo {
 		/// <param name="sender">The object that sent the event.</param>
 		/// <param name="e">The information about the event.</param>
 		private void ExportData(object sender, System.EventArgs e) {
+			if (ExportPath == null) {
+				MessageBox.Show(this, "Please select the folder to save your classroom data in.", "No Folder Selected");
+				return;
+			}
 			// The data file lives beside the executable, under the same name that the export and
 			// import copies use.
 			FileInfo file = new FileInfo(Application.StartupPath + "\\" +  Velvito.DB_NAME);
@@ -142,9 +150,9 @@ namespace Elvezo {
 
 			// Verify exported file exists.
 			FileInfo file = new FileInfo(ImportPath + "\\" + Velvito.DB_NAME);
-			// Checked before copying so a wrong folder gets its own message; the copy below can
-			// still fail for other reasons.
-			if (!(file.Exists)) {
+			// Checked before copying so a wrong or unchosen folder gets its own message; the
+			// copy below can still fail for other reasons.
+			if (ImportPath == null || !(file.Exists)) {
 				message = "The Velvito exported clasroom data does not exist at the location specified.";
 				message += "\n\nPlease select another directory and try again.";
 				MessageBox.Show(this, message, "Exported Data Not Found");
@@ -181,6 +189,9 @@ namespace Elvezo {
 		protected override void Dispose(bool disposing) {
 			if (disposing && (components != null)) {
 				components.Dispose();
+			}
+			if (disposing) {
+				_folderBrowser.Dispose();
 			}
 			base.Dispose(disposing);
 		}

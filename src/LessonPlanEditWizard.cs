@@ -197,10 +197,15 @@ namespace Elvezo
 					MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				_textNewPlanName.Focus();
 				return false;
+			} else if ((_comboNewPlanSkillLevel.SelectedValue == null) || (_comboNewPlanSubject.SelectedValue == null)) {
+				// Text typed into the grade level box that names no item selects nothing.
+				MessageBox.Show(this, "Please select the subject and the grade/skill level from their lists.", "No Grade Level Selected",
+					MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				_comboNewPlanSkillLevel.Focus();
+				return false;
 			} else {
 				_name		= name;
-				// Both combos need a selected item whose value unboxes to int. If nothing is
-				// selected, SelectedValue is null and the cast throws.
+				// Both combos have a selected item here, whose value unboxes to int.
 				_gradeId	= (int)_comboNewPlanSkillLevel.SelectedValue;
 				_subjectId	= (int)_comboNewPlanSubject.SelectedValue;
 				return true;

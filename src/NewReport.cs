@@ -880,14 +880,14 @@ namespace Elvezo
                 return;
             }
 
-            // Check if the report name already exists.  If so,
+            // Check if the report name of a new report already exists.  If so,
             // ask the user to correct it (otherwise, let the user
             // save the report as new, or modify existing)
-            if (!DADB.ReportNameExists(reportName))
+            if (!modifyExisting || !DADB.ReportNameExists(reportName))
             {
                 // True here means a new record is inserted under reportName. False means the
-                // selected report's text is replaced by its ID. The name check above runs in both
-                // cases.
+                // selected report's text is replaced by its ID; the hidden name box is not read
+                // then.
                 if (modifyExisting)
                 {
                     // Save as new report

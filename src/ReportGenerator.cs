@@ -440,8 +440,6 @@ namespace Elvezo
                 int tardiesUnExcused = DADB.GetNumberTardies(firstName, lastName, this._classId, false);
                 int absencesExcused = DADB.GetNumberAbsenses(firstName, lastName, this._classId, true);
                 int absencesUnExcused = DADB.GetNumberAbsenses(firstName, lastName, this._classId, false);
-                FileStream fs = new FileStream(Velvito.REPORT_PATH + count + ".htm", FileMode.Create, FileAccess.Write);
-                StreamWriter write = new StreamWriter(fs);
                 this.reportTitle = "<b>Velvito Report</b><br>" + DateTime.Now.ToShortDateString();
                 studentInformation = "<BR><BR>";
                 objArray1 = new object[6];
@@ -540,6 +538,10 @@ namespace Elvezo
                 {
                     this.reportTemplate = this.reportTemplate.Replace("<!--SIGNATURE-->", DADB.GetReportTemplate(this.SIGNATURE_FIELD));
                 }
+                // The file is opened only once the report is built, so a failure while building
+                // it leaves no file open.
+                FileStream fs = new FileStream(Velvito.REPORT_PATH + count + ".htm", FileMode.Create, FileAccess.Write);
+                StreamWriter write = new StreamWriter(fs);
                 write.WriteLine(this.reportTemplate);
                 write.Flush();
                 write.Close();
@@ -1120,8 +1122,8 @@ namespace Elvezo
         internal string GetStudentName(int studentId)
         {
             StudentDO tempDO = DADB.GetStudentName(studentId);
-            // The names are joined without a separator.
-            return (tempDO.FIRST_NAME + tempDO.LAST_NAME);
+            // The names are joined with a space.
+            return (tempDO.FIRST_NAME + " " + tempDO.LAST_NAME);
         }
 
         /// <summary>

@@ -285,8 +285,9 @@ namespace Elvezo
         }
 
         /// <summary>
-        /// Empty counts as valid so a cleared cell is accepted; the check is length at most 32 plus
-        /// a digit, slash, digit anywhere, so "85/100" and "x1/2y" both pass.
+        /// Empty counts as valid so a cleared cell is accepted; otherwise at most 32 characters,
+        /// all of them points earned, a slash and points possible, so "85/100" and "8.5/10" pass
+        /// and "x1/2y" does not.
         /// </summary>
         private bool validGradeEntered(string grade)
         {
@@ -301,7 +302,7 @@ namespace Elvezo
                     return false;
                 }
 
-                System.Text.RegularExpressions.Regex validationPattern = new System.Text.RegularExpressions.Regex(@"\d/\d");
+                System.Text.RegularExpressions.Regex validationPattern = new System.Text.RegularExpressions.Regex(@"^\d+(\.\d+)?/\d+(\.\d+)?$");
                 if (validationPattern.IsMatch(grade))
                 {
                     return true;
@@ -338,6 +339,7 @@ namespace Elvezo
             AddNewAssignmentDialog AddNewAssignment = new AddNewAssignmentDialog();
 
             AddNewAssignment.ShowDialog(this);
+            AddNewAssignment.Dispose();
         }
 
         /// <summary>
@@ -350,6 +352,7 @@ namespace Elvezo
             AddNewStudentDialog AddNewStudent = new AddNewStudentDialog();
 
             AddNewStudent.ShowDialog(this);
+            AddNewStudent.Dispose();
         }
 
         public void ApplySettings()
@@ -386,6 +389,7 @@ namespace Elvezo
                 }
                 AddQuickNoteDialog AddNote = new AddQuickNoteDialog();
                 AddNote.ShowDialog(this);
+                AddNote.Dispose();
             }
         }
     }

@@ -352,11 +352,11 @@ namespace Elvezo
                 DisplaySearchedPlans();
             }
 
-            // remove Lesson Plan object from memory
-            if (selectedPlan != null)
+            // remove Lesson Plan object from memory, once it is deleted
+            if (result == DialogResult.Yes && selectedPlan != null)
             {
                 // The held plan is cleared only when it is the one with this id. That keeps Edit
-                // and Schedule from opening a plan whose id was just passed to the delete.
+                // and Schedule from opening a plan that was just deleted.
                 if (selectedPlan.LESSON_PLAN_ID == lpId)
                 {
                     selectedPlan = null;
@@ -490,10 +490,10 @@ namespace Elvezo
 
             // Lesson Plan Title
             textLessonPlanPreview.Select(0, 13);
-            // padding holds the start of the next heading. It adds the current heading width,
-            // nextPad for the line breaks and the value length. For a 5-character lesson name it
-            // becomes 14 + 2 + 5 = 21.
-            padding += 14 + nextPad + lessonNameLength;
+            // padding holds the start of the next heading. It adds the current heading width
+            // with its two spaces, nextPad for the line breaks and the value length. For a
+            // 5-character lesson name it becomes 15 + 2 + 5 = 22.
+            padding += 15 + nextPad + lessonNameLength;
             // Each heading gets a bold copy of the preview's existing font family at 11 pt. Only
             // the selected range changes.
             textLessonPlanPreview.SelectionFont = new Font(old.FontFamily, fontSize, titles);
@@ -522,13 +522,15 @@ namespace Elvezo
             
             // Title of Lesson Detail
             textLessonPlanPreview.Select(padding, 15);
-            // The extra 2 again matches the "\n\n" in front of the "Lesson Plan Goals" heading.
-            padding += 15 + nextPad + detailsLength + 2;
+            // One line break follows this heading where nextPad counts two, and "\n\n" comes in
+            // front of the "Lesson Plan Goals" heading: one extra in all.
+            padding += 15 + nextPad + detailsLength + 1;
             textLessonPlanPreview.SelectionFont = new Font(old.FontFamily, fontSize, titles);
 
             // Title for Plan Goals
             textLessonPlanPreview.Select(padding, 18);
-            padding += 18 + nextPad + goalsLength;
+            // As for the details: one extra for the "\n\n" in front of "Other Activities".
+            padding += 18 + nextPad + goalsLength + 1;
             textLessonPlanPreview.SelectionFont = new Font(old.FontFamily, fontSize, titles);
 
             // Title for Other Activities

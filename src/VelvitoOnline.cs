@@ -378,6 +378,7 @@ namespace Elvezo
 		{
 			AddNewStudentDialog dlg = new AddNewStudentDialog(0);
 			dlg.ShowDialog(this);
+			dlg.Dispose();
 		}
 
 		private void _linkToVelvito_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)

@@ -564,7 +564,8 @@ namespace Elvezo
             try
             {
                 // Both originals are read before the dialog so they can be restored. If a value
-                // was absent or could not be read, null comes back.
+                // was absent, null comes back; if the page setup can't be written, the message
+                // below is shown.
                 object header = setPrintingRegistry("header");
                 object footer = setPrintingRegistry("footer");
                 _webBrowserReports.ShowPrintDialog();
@@ -588,9 +589,8 @@ namespace Elvezo
         }
 
         /// <summary>
-        /// Returns the previous value of the named page-setup entry after setting it to an empty
-        /// string. Any failure gives null, so callers cannot tell "no prior value" from "could not
-        /// write".
+        /// Returns the previous value of the named page-setup entry (null if there was none)
+        /// after setting it to an empty string. A failure is thrown to the caller.
         /// </summary>
         private object setPrintingRegistry(string keyName)
         {
@@ -600,21 +600,22 @@ namespace Elvezo
                 string subKey = "Software\\Microsoft\\Internet Explorer\\PageSetup\\";
                 bool subKeyIsWritable = true;
                 // Returns null when the key does not exist; the next line then throws, and the
-                // catch returns null.
+                // catch passes that on.
                 RegistryKey rkSubKey = rk.OpenSubKey(subKey, subKeyIsWritable);
                 object oReturn = rkSubKey.GetValue(keyName);
                 rkSubKey.SetValue(keyName, "");
+                rkSubKey.Close();
                 return oReturn;
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
 
         /// <summary>
-        /// Writes back the saved value. Errors are swallowed, so a failed restore leaves the
-        /// setting blank with no notice to the user.
+        /// Writes back the saved value, or removes the entry when there was none before. Errors
+        /// are swallowed, so a failed restore leaves the setting blank with no notice to the user.
         /// </summary>
         private void restorePrintingRegistry(object restoreVal, string keyName)
         {
@@ -624,7 +625,10 @@ namespace Elvezo
                 string subKey = "Software\\Microsoft\\Internet Explorer\\PageSetup\\";
                 bool subKeyIsWritable = true;
                 RegistryKey rkSubKey = rk.OpenSubKey(subKey, subKeyIsWritable);
-                rkSubKey.SetValue(keyName, restoreVal);
+                if (restoreVal == null)
+                    rkSubKey.DeleteValue(keyName, false);
+                else
+                    rkSubKey.SetValue(keyName, restoreVal);
                 rkSubKey.Close();
                 rk.Close();
             }

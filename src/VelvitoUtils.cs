@@ -36,23 +36,29 @@ namespace Elvezo
 		{
 			object jro = Activator.CreateInstance( 
 				Type.GetTypeFromProgID( "JRO.JetEngine" ) );
-			object[] args = new object[]{	DADB.strAccessConn, 
-											"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" 
-								 			+ Velvito.STARTUP_PATH + "\\" + Velvito.DB_NAME + "_c;"
-								 			+ "Jet OLEDB:Engine Type=5" };
-			jro.GetType().InvokeMember( 
-				"CompactDatabase", 
-				BindingFlags.InvokeMethod,  
-				null, 
-				jro, 
-				args );
-			// Overwrite is true, so the original file is replaced by the compacted copy.
-			File.Copy( Velvito.STARTUP_PATH + "\\" + Velvito.DB_NAME + "_c", 
-				Velvito.STARTUP_PATH + "\\" + Velvito.DB_NAME, true );
-			File.Delete( Velvito.STARTUP_PATH + "\\" + Velvito.DB_NAME + "_c" );
-
-			Marshal.ReleaseComObject( jro );
-			jro = null;
+			// The engine is released whether or not the compact, copy and delete succeed.
+			try
+			{
+				object[] args = new object[]{	DADB.strAccessConn, 
+												"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" 
+									 			+ Velvito.STARTUP_PATH + "\\" + Velvito.DB_NAME + "_c;"
+									 			+ "Jet OLEDB:Engine Type=5" };
+				jro.GetType().InvokeMember( 
+					"CompactDatabase", 
+					BindingFlags.InvokeMethod,  
+					null, 
+					jro, 
+					args );
+				// Overwrite is true, so the original file is replaced by the compacted copy.
+				File.Copy( Velvito.STARTUP_PATH + "\\" + Velvito.DB_NAME + "_c", 
+					Velvito.STARTUP_PATH + "\\" + Velvito.DB_NAME, true );
+				File.Delete( Velvito.STARTUP_PATH + "\\" + Velvito.DB_NAME + "_c" );
+			}
+			finally
+			{
+				Marshal.ReleaseComObject( jro );
+				jro = null;
+			}
 		}
 
 		/// <summary>

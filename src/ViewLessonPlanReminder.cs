@@ -35,6 +35,8 @@ namespace Elvezo
             // The preview must exist before LoadLessonPlan runs, because createRTFPlan writes into
             // it.
             textLessonPlanPreview = new RichTextBoxPrintCtrl();
+            // Not among the form's controls, so it is disposed with the form's components.
+            components.Add(textLessonPlanPreview);
 
             LoadLessonPlan();
             
@@ -180,7 +182,7 @@ namespace Elvezo
             // The running offset moves past a heading, the buffer and that value's length to reach
             // the next heading. The order of these steps must follow the order the pieces were
             // appended above.
-            styleStart = 0 + "Lesson Title: ".Length + buffer + lenTitle;
+            styleStart = 0 + "Lesson Title:  ".Length + buffer + lenTitle;
             textLessonPlanPreview.SelectionFont = new Font(fontType.FontFamily, textSize, fontStyle);
 
             //style the rest
@@ -203,12 +205,14 @@ namespace Elvezo
             textLessonPlanPreview.SelectionFont = new Font(fontType.FontFamily, textSize, fontStyle);
 
             textLessonPlanPreview.Select(styleStart, "Lesson Details:".Length);
-            // Two more characters again for the blank line before "Lesson Plan Goals:".
-            styleStart += "Lesson Details:".Length + buffer + lenDetails + 2;
+            // One line break follows this heading where the buffer counts two, and a blank line
+            // (two more) precedes "Lesson Plan Goals:".
+            styleStart += "Lesson Details:".Length + buffer + lenDetails + 1;
             textLessonPlanPreview.SelectionFont = new Font(fontType.FontFamily, textSize, fontStyle);
 
             textLessonPlanPreview.Select(styleStart, "Lesson Plan Goals:".Length);
-            styleStart += "Lesson Plan Goals:".Length + buffer + lenGoals;
+            // As for the details: one more for the blank line before "Other Activities:".
+            styleStart += "Lesson Plan Goals:".Length + buffer + lenGoals + 1;
             textLessonPlanPreview.SelectionFont = new Font(fontType.FontFamily, textSize, fontStyle);
 
             textLessonPlanPreview.Select(styleStart, "Other Activities:".Length);

@@ -846,6 +846,7 @@ namespace Elvezo
 		{
 			AddNewClassDialog dlog = new AddNewClassDialog();
 			dlog.ShowDialog(this);
+			dlog.Dispose();
 		}
 
 		/// <summary>
@@ -903,6 +904,7 @@ namespace Elvezo
 					{
 						AddNewStudentDialog ansd = new AddNewStudentDialog();
 						ansd.ShowDialog(this);
+						ansd.Dispose();
 					}
 				}
 			}
@@ -921,24 +923,28 @@ namespace Elvezo
 		{
 			AddNewStudentDialog function = new AddNewStudentDialog();
 			function.ShowDialog(this);
+			function.Dispose();
 		}
 
 		private void ViewStudentInfo(object sender, System.EventArgs e)
 		{
 			AddNewStudentDialog anew = new AddNewStudentDialog(0);
 			anew.ShowDialog(this);
+			anew.Dispose();
 		}
 
 		private void DisplayVelvitoOptions(object sender, System.EventArgs e)
 		{
 			VelvitoOptions go = new VelvitoOptions();
 			go.ShowDialog(this);
+			go.Dispose();
 		}
 
 		private void ImportExportClassFile(object sender, System.EventArgs e)
 		{
 			ImportExportClass ie = new ImportExportClass();
 			ie.ShowDialog(this);
+			ie.Dispose();
 		}
 
 		private void CloseClass(object sender, EventArgs e)
@@ -988,6 +994,7 @@ namespace Elvezo
 		{
 			ClassTermSplitter cts = new ClassTermSplitter();
 			cts.ShowDialog(this);
+			cts.Dispose();
 		}
 		private void openToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
@@ -1001,6 +1008,7 @@ namespace Elvezo
 				{
 					AddNewClassDialog dlog = new AddNewClassDialog();
 					dlog.ShowDialog(this);
+					dlog.Dispose();
 				}
 			}
 			else
@@ -1067,6 +1075,7 @@ namespace Elvezo
 				{
 					UpdatesAvailableDialog update = new UpdatesAvailableDialog(download_url);
 					update.ShowDialog(this);
+					update.Dispose();
 				}
 				else if (webVersion < VERSION)
 				{
@@ -1089,6 +1098,7 @@ namespace Elvezo
 		{
 			DeleteClassDialog deleter = new DeleteClassDialog();
 			deleter.ShowDialog(this);
+			deleter.Dispose();
 
 			ALL_CLASSES = DADB.GetClasses();
 			_ComboGlobalOpenClass.ComboBox.DisplayMember="CLASS_NAME";
@@ -1105,6 +1115,7 @@ namespace Elvezo
 		{
 			DeleteAssignmentDialog delete = new DeleteAssignmentDialog();
 			DialogResult result = delete.ShowDialog(this);
+			delete.Dispose();
 
 			// The gradebook is rebuilt only when the dialog reports OK.
 			if(result == DialogResult.OK)
@@ -1117,18 +1128,21 @@ namespace Elvezo
 		{
 			AddNewAssignmentDialog add = new AddNewAssignmentDialog();
 			add.ShowDialog(this);
+			add.Dispose();
 		}
 
 		private void NewLessonPlan(object sender, System.EventArgs e)
 		{
 			LessonPlanEditWizard lpe = new LessonPlanEditWizard();
 			lpe.ShowDialog(this);
+			lpe.Dispose();
 		}
 
 		private void menuOptions_Click(object sender, System.EventArgs e)
 		{
 			VelvitoOptions options = new VelvitoOptions();
 			options.ShowDialog(this);
+			options.Dispose();
 		}
 		
 		public void reloadGradeLevelsAndSubjects()
@@ -1140,6 +1154,7 @@ namespace Elvezo
 		{
 			AddNewStudentDialog aniew = new AddNewStudentDialog(0);
 			aniew.ShowDialog(this);
+			aniew.Dispose();
 		}
 
 
@@ -1169,18 +1184,19 @@ namespace Elvezo
 				{
 					// The name minus its last six characters is parsed as the tick number. For
 					// example, "638000000000000000" followed by a six-character extension parses
-					// to 638000000000000000. A name that does not parse leaves 0 in its slot.
+					// to 638000000000000000.
 					backupNumbers[i] = long.Parse(backups[i].Name.Substring(0,file.Length-6));
 				}
 				catch
-				{}
+				{
+					// A name that does not parse is never taken for the oldest backup.
+					backupNumbers[i] = long.MaxValue;
+				}
 			}
 			// Only one backup is removed per close, so with twelve backups present the count drops
 			// to eleven and then a new one is added.
 			if(backups.Length >= MAX_BACKUPS)
 			{
-				// A slot left at 0 by an unparsable name is the smallest value, so the path built
-				// below then names a "0" backup file rather than a real one.
 				long oldest = backupNumbers[0];
 				for(int i = 0; i < backupNumbers.Length; i++)
 				{
@@ -1213,6 +1229,7 @@ namespace Elvezo
 			// menu item.
 			VelvitoOptions go = new VelvitoOptions(5);
 			go.ShowDialog(this);
+			go.Dispose();
 		}
 		private void visitVelvitocomToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
@@ -1222,6 +1239,7 @@ namespace Elvezo
 		{
 			AboutVelvito ag = new AboutVelvito();
 			ag.ShowDialog(this);
+			ag.Dispose();
 		}
 		private void helpTopicsToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
@@ -1252,12 +1270,14 @@ namespace Elvezo
 		{
 			ShareLessonPlan slp = new ShareLessonPlan();
 			slp.ShowDialog(this);
+			slp.Dispose();
 		}
 
 		private void reportManagerToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			NewReport nw = new NewReport();
 			nw.ShowDialog(this);
+			nw.Dispose();
 		}
 
 		private void addViewQuickNotesToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -1270,6 +1290,7 @@ namespace Elvezo
 			}
 			AddQuickNoteDialog dialog = new AddQuickNoteDialog();
 			dialog.ShowDialog(this);
+			dialog.Dispose();
 		}
 		#endregion
 

@@ -23,6 +23,14 @@ namespace Elvezo.Tests
 
 			LessonPlanEditWizard wizard = new LessonPlanEditWizard();
 			TestApp.Enter(wizard, "_textNewPlanName", "Angles");
+			// A grade level typed that names none in the list (which leaves none selected) is
+			// refused, and the wizard stays.
+			ComboBox level = TestApp.Get<ComboBox>(wizard, "_comboNewPlanSkillLevel");
+			level.SelectedIndex = -1;
+			level.Text = "Grade 9";
+			Assert.Equal(new[] { "No Grade Level Selected" }, TestApp.Answering(DialogResult.OK, () => TestApp.Click(wizard, "NextWizardPage")));
+			Assert.Equal(0, TestApp.Get<TabControl>(wizard, "_tabWizard").SelectedIndex);
+			level.SelectedIndex = 0;
 			TestApp.Get<ComboBox>(wizard, "_comboNewPlanSubject").SelectedValue = geometry;
 			TestApp.Enter(wizard, "_textNewPlanMinutesToComplete", "40");
 			TestApp.Enter(wizard, "_richTextBoxNewPlanDetails", "Measure with a protractor");
