@@ -165,8 +165,9 @@ namespace Elvezo.Tests
 			Assert.Equal("75% (15/20)", Cell(0, "[overall grade]"));
 		}
 
-		// Reports divide every score they are given; the gradebook accepts "x1/2y" and shows
-		// the non-graded finals of a term copy, which no calculation may receive.
+		// Reports divide every score they are given; a class file may hold "x1/2y" (which the
+		// gradebook no longer takes), and the gradebook shows the non-graded finals of a term copy:
+		// no calculation may receive either.
 		[Fact]
 		public void CalculationsGetOnlyNumberOverNumberScores()
 		{
