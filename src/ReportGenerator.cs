@@ -399,9 +399,8 @@ namespace Elvezo
                 this.reportContents = reportTemplate;
                 this.reportContents = this.reportContents.Replace("<!--STUDENT_NAME-->", studentName);
                 // The page is reset for each student, because Replace on the previous page would
-                // find no markers left. The title marker is filled only before the loop, so these
-                // pages keep <!--TITLE--> unreplaced.
-                this.reportTemplate = Velvito.HTML_DOC;
+                // find no markers left, and the title is filled in again.
+                this.reportTemplate = Velvito.HTML_DOC.Replace("<!--TITLE-->", this.reportTitle);
                 this.reportTemplate = this.reportTemplate.Replace("<!--BODY-->", this.reportContents);
                 if (this._signatureField)
                 {
