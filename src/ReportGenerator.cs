@@ -97,7 +97,7 @@ namespace Elvezo
             }
             // If every row was skipped, the totals are 0/0 and the result is NaN. Double.Equals
             // treats NaN as equal to NaN, so the check below catches it, where == would not.
-            double percent = Math.Round((double) ((numerator / denominator) * 100.0), Velvito.ROUNDING_DIGITS);
+            double percent = Math.Round((numerator / denominator) * 100.0, Velvito.ROUNDING_DIGITS);
             if (percent.Equals(double.NaN))
             {
                 return "[No graded assignments!]<BR>";
@@ -115,11 +115,11 @@ namespace Elvezo
             string firstName = string.Empty;
             string lastName = string.Empty;
             DataSet studentsInClass = DADB.GetStudentsInClass(this._classId);
-            foreach (DataRow row1 in studentsInClass.Tables["student_names"].Rows)
+            foreach (DataRow studentRow in studentsInClass.Tables["student_names"].Rows)
             {
                 DataSet studentScores;
-                firstName = (string)row1["fname"];
-                lastName = (string)row1["lname"];
+                firstName = (string)studentRow["fname"];
+                lastName = (string)studentRow["lname"];
                 // Only the calculable "number/number" scores, as for the student's overall grade;
                 // non-graded ones such as the finals copied into a new term are left out.
                 studentScores = DADB.GetOverallGradeByAssignmentForStudent(firstName, lastName, this._classId);
@@ -151,7 +151,7 @@ namespace Elvezo
                     denominator = 0.0;
                     numerator = 0.0;
                 }
-                temp.overallGrade = Math.Round((double) ((numerator / denominator) * 100.0), Velvito.ROUNDING_DIGITS);
+                temp.overallGrade = Math.Round((numerator / denominator) * 100.0, Velvito.ROUNDING_DIGITS);
                 studentsWithGrades.Add(temp);
             }
             this.reportTitle = "<b>Velvito Report</b><BR>" + DateTime.Now.ToShortDateString();
@@ -212,11 +212,11 @@ namespace Elvezo
             }
             int count = 0;
             bool found = false;
-            foreach (DataRow row1 in resultSet.Tables["assignment_scores"].Rows)
+            foreach (DataRow scoreRow in resultSet.Tables["assignment_scores"].Rows)
             {
-                int idOfAssignment = (int)row1["id"];
+                int idOfAssignment = (int)scoreRow["id"];
                 found = false;
-                string nameOfAssignment = (string)row1["name"];
+                string nameOfAssignment = (string)scoreRow["name"];
                 y = 0;
                 while (y < assignments.Length)
                 {
@@ -224,7 +224,7 @@ namespace Elvezo
                     // assignments).
                     if (idOfAssignment == assignments[y].assignmentId)
                     {
-                        string temp = (string)row1["score"];
+                        string temp = (string)scoreRow["score"];
                         char[] separator = new char[] { '/' };
                         string[] split = temp.Split(separator);
                         assignments[y].numerator += double.Parse(split[0]);
@@ -236,12 +236,10 @@ namespace Elvezo
                 }
                 if (!found)
                 {
-                    string str3 = (string)row1["score"];
-                    char[] chArray2 = new char[] { '/' };
-                    string[] strArray2 = str3.Split(chArray2);
+                    string[] split = ((string)scoreRow["score"]).Split(new char[] { '/' });
                     assignments[count].assignmentId = idOfAssignment;
-                    assignments[count].numerator = double.Parse(strArray2[0]);
-                    assignments[count].denominator = double.Parse(strArray2[1]);
+                    assignments[count].numerator = double.Parse(split[0]);
+                    assignments[count].denominator = double.Parse(split[1]);
                     assignments[count].assignmentName = nameOfAssignment;
                     count++;
                 }
@@ -250,10 +248,9 @@ namespace Elvezo
             y = 0;
             while (y < assignments.Length)
             {
-                double percent = Math.Round((double) ((assignments[y].numerator / assignments[y].denominator) * 100.0), 2);
-                string name1 = assignments[y].assignmentName;
+                double percent = Math.Round((assignments[y].numerator / assignments[y].denominator) * 100.0, 2);
                 // A null name marks a slot that no row ever filled, and such slots are left out.
-                if (name1 != null)
+                if (assignments[y].assignmentName != null)
                 {
                     // An assignment whose possible points total zero gives 0/0 = NaN and gets the
                     // text notice instead of a bar. A positive score over zero total gives
@@ -299,12 +296,12 @@ namespace Elvezo
                 scores[count].numerator = 0.0;
                 scores[count].denominator = 0.0;
                 // Every score row is scanned once per subject, which is O(subjects × rows).
-                foreach (DataRow row1 in resultSet.Tables["assignment_scores"].Rows)
+                foreach (DataRow scoreRow in resultSet.Tables["assignment_scores"].Rows)
                 {
-                    int sid = (int)row1["subject_id"];
+                    int sid = (int)scoreRow["subject_id"];
                     if (sid == scores[count].subjectId)
                     {
-                        string temp = (string)row1["score"];
+                        string temp = (string)scoreRow["score"];
                         char[] separator = new char[] { '/' };
                         string[] split = temp.Split(separator);
                         scores[count].numerator += double.Parse(split[0]);
@@ -319,7 +316,7 @@ namespace Elvezo
                 // Subjects with no possible points are left out, which avoids division by zero.
                 if (scores[x].denominator > 0.0)
                 {
-                    double grade = Math.Round((double) ((scores[x].numerator / scores[x].denominator) * 100.0), 2);
+                    double grade = Math.Round((scores[x].numerator / scores[x].denominator) * 100.0, 2);
                     string name = scores[x].subjectName;
                     this.reportContents = this.reportContents + GetHTMLTable(grade, name);
                 }
@@ -377,7 +374,7 @@ namespace Elvezo
         /// </summary>
         private bool CreateStudentAbsentReport()
         {
-            string reportTemplate = string.Empty;
+            string bodyTemplate = string.Empty;
             this.reportTemplate = Velvito.HTML_DOC;
             this.reportTitle = "<b>Velvito Report</b><BR>Student Absence Report<BR><BR>";
             this.reportTemplate = this.reportTemplate.Replace("<!--TITLE-->", this.reportTitle);
@@ -388,15 +385,15 @@ namespace Elvezo
             this.reportContents = this.reportContents.Replace("<!--CLASS-->", DADB.GetClassFromId(Velvito.SELECTED_CLASS));
             // The date and class are filled in once. Each student then starts again from this
             // shared copy, so one name never carries over into the next file.
-            reportTemplate = this.reportContents;
+            bodyTemplate = this.reportContents;
             DataSet resultSet = DADB.GetAbsensesForDay(this._classId, this.dateSelected);
             int count = 1;
-            foreach (DataRow row1 in resultSet.Tables["absent_students"].Rows)
+            foreach (DataRow absentRow in resultSet.Tables["absent_students"].Rows)
             {
                 FileStream fs = new FileStream(Velvito.REPORT_PATH + count + ".htm", FileMode.Create, FileAccess.Write);
                 StreamWriter write = new StreamWriter(fs);
-                string studentName = (string)row1["student_fname"] + " " + (string)row1["student_lname"];
-                this.reportContents = reportTemplate;
+                string studentName = (string)absentRow["student_fname"] + " " + (string)absentRow["student_lname"];
+                this.reportContents = bodyTemplate;
                 this.reportContents = this.reportContents.Replace("<!--STUDENT_NAME-->", studentName);
                 // The page is reset for each student, because Replace on the previous page would
                 // find no markers left, and the title is filled in again.
@@ -425,44 +422,31 @@ namespace Elvezo
             string[] tempGradeArray;
             int count = 1;
             DataSet studentsInClass = DADB.GetStudentsInClass(this._classId);
-            foreach (DataRow row1 in studentsInClass.Tables["student_names"].Rows)
+            foreach (DataRow studentRow in studentsInClass.Tables["student_names"].Rows)
             {
-                object[] objArray1;
-                string firstName = (string)row1["fname"];
-                string lastName = (string)row1["lname"];
+                string firstName = (string)studentRow["fname"];
+                string lastName = (string)studentRow["lname"];
                 this.reportTemplate = Velvito.HTML_DOC;
                 string studentInformation = string.Empty;
                 string studentAssignmentInfo = string.Empty;
                 string studentSubjectInfo = string.Empty;
-                string temp = string.Empty;
+                string overallGradeInfo = string.Empty;
                 int tardiesExcused = DADB.GetNumberTardies(firstName, lastName, this._classId, true);
                 int tardiesUnExcused = DADB.GetNumberTardies(firstName, lastName, this._classId, false);
                 int absencesExcused = DADB.GetNumberAbsenses(firstName, lastName, this._classId, true);
                 int absencesUnExcused = DADB.GetNumberAbsenses(firstName, lastName, this._classId, false);
                 this.reportTitle = "<b>Velvito Report</b><br>" + DateTime.Now.ToShortDateString();
                 studentInformation = "<BR><BR>";
-                objArray1 = new object[6];
-                objArray1[0] = studentInformation;
-                objArray1[1] = "<b>";
-                objArray1[2] = firstName;
-                objArray1[3] = " ";
-                objArray1[4] = lastName;
-                objArray1[5] = "</b><BR><BR>";
-                studentInformation = string.Concat(objArray1);
-                objArray1 = new object[] { studentInformation, "Tardies (Excused): ", tardiesExcused, "<BR>" };
-                studentInformation = string.Concat(objArray1);
-                objArray1 = new object[] { studentInformation, "Tardies (Unexcused): ", tardiesUnExcused, "<BR>" };
-                studentInformation = string.Concat(objArray1);
-                objArray1 = new object[] { studentInformation, "Absences (Excused): ", absencesExcused, "<BR>" };
-                studentInformation = string.Concat(objArray1);
-                objArray1 = new object[] { studentInformation, "Absences (Unexcused): ", absencesUnExcused, "<BR>" };
-                studentInformation = string.Concat(objArray1);
+                studentInformation = studentInformation + "<b>" + firstName + " " + lastName + "</b><BR><BR>";
+                studentInformation = studentInformation + "Tardies (Excused): " + tardiesExcused + "<BR>";
+                studentInformation = studentInformation + "Tardies (Unexcused): " + tardiesUnExcused + "<BR>";
+                studentInformation = studentInformation + "Absences (Excused): " + absencesExcused + "<BR>";
+                studentInformation = studentInformation + "Absences (Unexcused): " + absencesUnExcused + "<BR>";
                 // The overall line is only added in the OVERALL_BY_ASSIGNMENTS display mode. In
-                // other modes temp stays empty.
+                // other modes overallGradeInfo stays empty.
                 if (Velvito.GRADING_TYPE == GRADE_DISPLAY_TYPE.OVERALL_BY_ASSIGNMENTS)
                 {
-                    string[] textArray2 = new string[] { temp, "<BR><b>Overall Grade:</b> ", this.calculateGradesByAssignments(firstName, lastName, Velvito.SELECTED_CLASS), "<BR>" };
-                    temp = string.Concat(textArray2);
+                    overallGradeInfo = overallGradeInfo + "<BR><b>Overall Grade:</b> " + this.calculateGradesByAssignments(firstName, lastName, Velvito.SELECTED_CLASS) + "<BR>";
                 }
                 studentAssignmentInfo = "<BR><b>By Assignments</b><BR>";
                 DataSet resultSet = DADB.GetAllAssignmentsForStudent(this._classId, firstName, lastName);
@@ -477,9 +461,9 @@ namespace Elvezo
                     SubjectDO tempSubject = (SubjectDO)subjects[z];
                     // Stops duplicate subject ids from taking two slots. A subject whose id is 0
                     // matches an unfilled slot and is never named.
-                    foreach (SubjectScores scoreCount in scores)
+                    foreach (SubjectScores slot in scores)
                     {
-                        if (tempSubject.SUBJECT_ID == scoreCount.subjectId)
+                        if (tempSubject.SUBJECT_ID == slot.subjectId)
                         {
                             found = true;
                             break;
@@ -491,15 +475,15 @@ namespace Elvezo
                         scores[z].subjectName = tempSubject.SUBJECT_NAME;
                     }
                 }
-                foreach (DataRow row2 in resultSet.Tables["assignment_scores"].Rows)
+                foreach (DataRow scoreRow in resultSet.Tables["assignment_scores"].Rows)
                 {
-                    int subjId = (int)row2["subject_id"];
-                    string testName = (string)row2["name"];
-                    string scoredGrade = (string)row2["score"];
+                    int subjId = (int)scoreRow["subject_id"];
+                    string testName = (string)scoreRow["name"];
+                    string scoredGrade = (string)scoreRow["score"];
                     tempGradeArray = scoredGrade.Split(new char[] { '/' });
                     // Every row must be in "number/number" form. A total of zero gives NaN or
                     // Infinity in the bar.
-                    double correctedTestScore = Math.Round((double) ((double.Parse(tempGradeArray[0]) / double.Parse(tempGradeArray[1])) * 100.0), Velvito.ROUNDING_DIGITS);
+                    double correctedTestScore = Math.Round((double.Parse(tempGradeArray[0]) / double.Parse(tempGradeArray[1])) * 100.0, Velvito.ROUNDING_DIGITS);
                     studentAssignmentInfo = studentAssignmentInfo + this.GetHTMLTable(correctedTestScore, testName + " (" + tempGradeArray[0] + "/" + tempGradeArray[1] + ") ");
                     for (int z = 0; z < scores.Length; z++)
                     {
@@ -517,7 +501,7 @@ namespace Elvezo
                 {
                     double subjNumerator = score.numerator;
                     double subjDenominator = score.denominator;
-                    double subjectCorrectScore = Math.Round((double) ((subjNumerator / subjDenominator) * 100.0), Velvito.ROUNDING_DIGITS);
+                    double subjectCorrectScore = Math.Round((subjNumerator / subjDenominator) * 100.0, Velvito.ROUNDING_DIGITS);
                     string subjName = score.subjectName;
                     // Subjects with no scores give 0/0 = NaN and show a text notice. Unfilled
                     // slots have a null name and are dropped.
@@ -531,7 +515,7 @@ namespace Elvezo
                     }
                 }
                 this.reportTemplate = this.reportTemplate.Replace("<!--TITLE-->", this.reportTitle);
-                string reportBody = studentInformation + temp + studentAssignmentInfo + studentSubjectInfo;
+                string reportBody = studentInformation + overallGradeInfo + studentAssignmentInfo + studentSubjectInfo;
                 this.reportTemplate = this.reportTemplate.Replace("<!--BODY-->", reportBody);
                 if (this._signatureField)
                 {
@@ -578,10 +562,10 @@ namespace Elvezo
             int count = 1;
             string bodyTemplate = DADB.GetReportTemplate(3);
             this.reportTitle = "<b>Velvito Report</b><BR><BR>Student Grade Report<BR>";
-            foreach (DataRow row1 in studentsInClass.Tables["student_names"].Rows)
+            foreach (DataRow studentRow in studentsInClass.Tables["student_names"].Rows)
             {
-                string firstName = (string)row1["fname"];
-                string lastName = (string)row1["lname"];
+                string firstName = (string)studentRow["fname"];
+                string lastName = (string)studentRow["lname"];
                 this.reportTemplate = Velvito.HTML_DOC;
                 this.reportContents = string.Empty;
                 bool found = false;
@@ -602,8 +586,7 @@ namespace Elvezo
                             {
                                 this.reportContents = this.reportContents + ";&nbsp;";
                             }
-                            object[] local3 = new object[] { this.reportContents, grade, "% in ", subject.SUBJECT_NAME };
-                            this.reportContents = string.Concat(local3);
+                            this.reportContents = this.reportContents + grade + "% in " + subject.SUBJECT_NAME;
                             found = true;
                         }
                     }
@@ -638,17 +621,17 @@ namespace Elvezo
         /// </summary>
         private bool CreateStudentGradesLessThanOverallGrade()
         {
-            DataSet dataSet = DADB.GetStudentsInClass(this._classId);
+            DataSet studentsInClass = DADB.GetStudentsInClass(this._classId);
             int count = 1;
             string bodyTemplate = DADB.GetReportTemplate(3);
             this.reportTitle = "<b>Velvito Report</b><BR>Student Grade Report<BR><BR>";
-            foreach (DataRow dataRow in dataSet.Tables["student_names"].Rows)
+            foreach (DataRow studentRow in studentsInClass.Tables["student_names"].Rows)
             {
-                string fName;
+                string fName = (string)studentRow["fname"];
                 this.reportTemplate = Velvito.HTML_DOC;
                 this.reportContents = string.Empty;
                 string tempBodyTemplate = bodyTemplate;
-                string gradeString = this.calculateGradesByAssignments(fName = (string)dataRow["fname"], (string)dataRow["lname"], Velvito.SELECTED_CLASS);
+                string gradeString = this.calculateGradesByAssignments(fName, (string)studentRow["lname"], Velvito.SELECTED_CLASS);
                 int fPos = gradeString.IndexOf('%');
                 double percent = 0.0;
                 // The placeholder text contains no '%', so it has to be checked before
@@ -665,7 +648,7 @@ namespace Elvezo
                     FileStream fs = new FileStream(Velvito.REPORT_PATH + count++ + ".htm", FileMode.Create, FileAccess.Write);
                     StreamWriter write = new StreamWriter(fs);
                     this.reportTemplate = this.reportTemplate.Replace("<!--TITLE-->", this.reportTitle);
-                    tempBodyTemplate = tempBodyTemplate.Replace("<!--STUDENT_NAME-->", fName + " " + ((string)dataRow["lname"]));
+                    tempBodyTemplate = tempBodyTemplate.Replace("<!--STUDENT_NAME-->", fName + " " + ((string)studentRow["lname"]));
                     tempBodyTemplate = tempBodyTemplate.Replace("<!--GRADE-->", string.Empty + this._gradePercentMinimum + "%");
                     tempBodyTemplate = tempBodyTemplate.Replace("<!--CURRENT_GRADE-->", string.Empty + percent + "%");
                     this.reportTemplate = this.reportTemplate.Replace("<!--BODY-->", tempBodyTemplate);
@@ -690,10 +673,10 @@ namespace Elvezo
         {
             DataSet resultSet = DADB.GetStudentsInClass(this._classId);
             int count = 1;
-            foreach (DataRow row1 in resultSet.Tables["student_names"].Rows)
+            foreach (DataRow studentRow in resultSet.Tables["student_names"].Rows)
             {
-                string firstName = (string)row1["fname"];
-                string lastName = (string)row1["lname"];
+                string firstName = (string)studentRow["fname"];
+                string lastName = (string)studentRow["lname"];
                 this.reportTemplate = Velvito.HTML_DOC;
                 this.reportContents = DADB.GetReportTemplate(2);
                 this.reportTitle = "<b>Velvito Report</b><BR>Missing Assignment(s)<BR><BR>";
@@ -703,15 +686,15 @@ namespace Elvezo
                 // created, so the numbering stays contiguous.
                 if (this._assignmentNumber > 0)
                 {
-                    bool b = false;
-                    foreach (DataRow dataRow in missingAssignments.Tables["missing_assignments"].Rows)
+                    bool isMissing = false;
+                    foreach (DataRow missingRow in missingAssignments.Tables["missing_assignments"].Rows)
                     {
-                        if ((int)dataRow["id"] == this._assignmentNumber)
+                        if ((int)missingRow["id"] == this._assignmentNumber)
                         {
-                            b = true;
+                            isMissing = true;
                         }
                     }
-                    if (!b)
+                    if (!isMissing)
                     {
                         continue;
                     }
@@ -720,15 +703,15 @@ namespace Elvezo
                 {
                     FileStream fs = new FileStream(Velvito.REPORT_PATH + count + ".htm", FileMode.Create, FileAccess.Write);
                     StreamWriter write = new StreamWriter(fs);
-                    foreach (DataRow dataRow in missingAssignments.Tables["missing_assignments"].Rows)
+                    foreach (DataRow missingRow in missingAssignments.Tables["missing_assignments"].Rows)
                     {
                         if (this._assignmentNumber == 0)
                         {
-                            this.reportContents = this.reportContents + ((string)dataRow["name"]) + "<BR>";
+                            this.reportContents = this.reportContents + ((string)missingRow["name"]) + "<BR>";
                         }
-                        else if ((int)dataRow["id"] == this._assignmentNumber)
+                        else if ((int)missingRow["id"] == this._assignmentNumber)
                         {
-                            this.reportContents = this.reportContents + ((string)dataRow["name"]) + "<BR>";
+                            this.reportContents = this.reportContents + ((string)missingRow["name"]) + "<BR>";
                         }
                     }
                     count++;
@@ -758,25 +741,25 @@ namespace Elvezo
         {
             string retString = string.Empty;
             DataSet dbSet = DADB.GetAllAssignmentsForStudent(classId, fName, lName);
-            foreach (DataRow row1 in dbSet.Tables["assignment_scores"].Rows)
+            foreach (DataRow scoreRow in dbSet.Tables["assignment_scores"].Rows)
             {
                 string[] breaker;
-                int subjectId = (int)row1["subject_id"];
-                string testName = (string)row1["name"];
-                string scoredGrade = (string)row1["score"];
+                int subjectId = (int)scoreRow["subject_id"];
+                string testName = (string)scoreRow["name"];
+                string scoredGrade = (string)scoreRow["score"];
                 breaker = scoredGrade.Split(new char[] { '/' });
-                double correctedTestScore = Math.Round((double) ((double.Parse(breaker[0]) / double.Parse(breaker[1])) * 100.0), Velvito.ROUNDING_DIGITS);
+                double correctedTestScore = Math.Round((double.Parse(breaker[0]) / double.Parse(breaker[1])) * 100.0, Velvito.ROUNDING_DIGITS);
                 string weightAssignment = string.Empty;
                 if (includeWeightName)
                 {
-                    if (row1["weightcategory"] == DBNull.Value)
+                    if (scoreRow["weightcategory"] == DBNull.Value)
                     {
                         weightAssignment = "";
                     }
                     else
                     {
                         int wId = 0;
-                        if (int.TryParse(row1["weightcategory"].ToString(), out wId))
+                        if (int.TryParse(scoreRow["weightcategory"].ToString(), out wId))
                         {
                             weightAssignment = "[Weight: " + DADB.GetWeightNameFromID(wId) + "]";
                         }
@@ -805,13 +788,13 @@ namespace Elvezo
             ArrayList studentsWithGrades = new ArrayList();
             string firstName = string.Empty;
             string lastName = string.Empty;
-            StringBuilder builder2 = new StringBuilder();
+            StringBuilder classStudentBuilder = new StringBuilder();
             DataSet studentsInClass = DADB.GetStudentsInClass(Velvito.SELECTED_CLASS);
-            foreach (DataRow row1 in studentsInClass.Tables["student_names"].Rows)
+            foreach (DataRow studentRow in studentsInClass.Tables["student_names"].Rows)
             {
                 DataSet studentScores;
-                firstName = (string)row1["fname"];
-                lastName = (string)row1["lname"];
+                firstName = (string)studentRow["fname"];
+                lastName = (string)studentRow["lname"];
                 studentScores = DADB.GetOverallGradeByAssignmentForStudent(firstName, lastName, Velvito.SELECTED_CLASS);
                 double numerator = 0.0;
                 double denominator = 0.0;
@@ -837,31 +820,31 @@ namespace Elvezo
                     denominator = 0.0;
                     numerator = 0.0;
                 }
-                temp.overallGrade = Math.Round((double) ((numerator / denominator) * 100.0), Velvito.ROUNDING_DIGITS);
+                temp.overallGrade = Math.Round((numerator / denominator) * 100.0, Velvito.ROUNDING_DIGITS);
                 studentsWithGrades.Add(temp);
             }
             if (studentsInClass.Tables["student_names"].Rows.Count == 0)
             {
-                builder2.Append("There are no student records for this report.<BR>");
-                builder2.Append("Please either add students to the currently open class, or open an alternate class and recreate this report.");
-                return builder2.ToString();
+                classStudentBuilder.Append("There are no student records for this report.<BR>");
+                classStudentBuilder.Append("Please either add students to the currently open class, or open an alternate class and recreate this report.");
+                return classStudentBuilder.ToString();
             }
             for (int z = 0; z < studentsWithGrades.Count; z++)
             {
                 StudentWithGrade student = (StudentWithGrade) studentsWithGrades[z];
                 if (student.overallGrade.Equals(double.NaN))
                 {
-                    builder2.Append("<b>" + student.firstName + " " + student.lastName + "</b>&nbsp;&nbsp;[No graded assignments!]<BR>");
+                    classStudentBuilder.Append("<b>" + student.firstName + " " + student.lastName + "</b>&nbsp;&nbsp;[No graded assignments!]<BR>");
                 }
                 else
                 {
-                    builder2.Append(this.GetHTMLTable(student.overallGrade, student.firstName + " " + student.lastName));
+                    classStudentBuilder.Append(this.GetHTMLTable(student.overallGrade, student.firstName + " " + student.lastName));
                 }
             }
             // This changes reportTemplate as a side effect. It does not affect the returned
             // string.
             this.reportTemplate = this.reportTemplate.Replace("<!--BODY-->", this.reportContents);
-            return builder2.ToString();
+            return classStudentBuilder.ToString();
         }
 
         /// <summary>
@@ -881,12 +864,12 @@ namespace Elvezo
                 scores[count].subjectName = subject.SUBJECT_NAME;
                 scores[count].numerator = 0.0;
                 scores[count].denominator = 0.0;
-                foreach (DataRow row1 in resultSet.Tables["assignment_scores"].Rows)
+                foreach (DataRow scoreRow in resultSet.Tables["assignment_scores"].Rows)
                 {
-                    int sid = (int)row1["subject_id"];
+                    int sid = (int)scoreRow["subject_id"];
                     if (sid == scores[count].subjectId)
                     {
-                        string temp = (string)row1["score"];
+                        string temp = (string)scoreRow["score"];
                         char[] separator = new char[] { '/' };
                         string[] split = temp.Split(separator);
                         scores[count].numerator += double.Parse(split[0]);
@@ -899,7 +882,7 @@ namespace Elvezo
             {
                 if (scores[x].denominator > 0.0)
                 {
-                    double grade = Math.Round((double) ((scores[x].numerator / scores[x].denominator) * 100.0), 2);
+                    double grade = Math.Round((scores[x].numerator / scores[x].denominator) * 100.0, 2);
                     string name = scores[x].subjectName;
                     classSubjectBuilder.Append(this.GetHTMLTable(grade, name));
                 }
@@ -925,17 +908,17 @@ namespace Elvezo
             }
             int count = 0;
             bool found = false;
-            foreach (DataRow row1 in resultSet.Tables["assignment_scores"].Rows)
+            foreach (DataRow scoreRow in resultSet.Tables["assignment_scores"].Rows)
             {
-                int idOfAssignment = (int)row1["id"];
+                int idOfAssignment = (int)scoreRow["id"];
                 found = false;
-                string nameOfAssignment = (string)row1["name"];
+                string nameOfAssignment = (string)scoreRow["name"];
                 y = 0;
                 while (y < assignments.Length)
                 {
                     if (idOfAssignment == assignments[y].assignmentId)
                     {
-                        string temp = (string)row1["score"];
+                        string temp = (string)scoreRow["score"];
                         char[] separator = new char[] { '/' };
                         string[] split = temp.Split(separator);
                         assignments[y].numerator += double.Parse(split[0]);
@@ -947,21 +930,18 @@ namespace Elvezo
                 }
                 if (!found)
                 {
-                    string str3 = (string)row1["score"];
-                    char[] chArray2 = new char[] { '/' };
-                    string[] strArray2 = str3.Split(chArray2);
+                    string[] split = ((string)scoreRow["score"]).Split(new char[] { '/' });
                     assignments[count].assignmentId = idOfAssignment;
-                    assignments[count].numerator = double.Parse(strArray2[0]);
-                    assignments[count].denominator = double.Parse(strArray2[1]);
+                    assignments[count].numerator = double.Parse(split[0]);
+                    assignments[count].denominator = double.Parse(split[1]);
                     assignments[count].assignmentName = nameOfAssignment;
                     count++;
                 }
             }
             for (y = 0; y < assignments.Length; y++)
             {
-                double percent = Math.Round((double) ((assignments[y].numerator / assignments[y].denominator) * 100.0), 2);
-                string name1 = assignments[y].assignmentName;
-                if (name1 != null)
+                double percent = Math.Round((assignments[y].numerator / assignments[y].denominator) * 100.0, 2);
+                if (assignments[y].assignmentName != null)
                 {
                     if (!percent.Equals(double.NaN))
                     {
@@ -990,13 +970,13 @@ namespace Elvezo
             }
             double testWorth = 0.0;
             double totalTestPoints = 0.0;
-            foreach (DataRow row1 in subjectGrade.Tables["student_scores"].Rows)
+            foreach (DataRow scoreRow in subjectGrade.Tables["student_scores"].Rows)
             {
-                string[] grade = ((string) row1["score"]).Split(new char[] { '/' });
+                string[] grade = ((string) scoreRow["score"]).Split(new char[] { '/' });
                 testWorth += double.Parse(grade[0]);
                 totalTestPoints += double.Parse(grade[1]);
             }
-            return Math.Round((double) ((testWorth / totalTestPoints) * 100.0), 3);
+            return Math.Round((testWorth / totalTestPoints) * 100.0, 3);
         }
 
         internal int GetExcusedAbsenses(string firstName, string lastName, int classId)
@@ -1040,8 +1020,7 @@ namespace Elvezo
             }
             string bar = "<table style='text-align: left; width: " + length + "px; height: 20px;' border='1' cellpadding='0' cellspacing='0'>";
             bar = bar + "<tr><td height=\"28\" background=\"" + background + "\" style=\"vertical-align: top;\">";
-            string local = bar;
-            bar = local + "<small><b>" + assignmentName + ":&nbsp;&nbsp;</b>  " + score + "%</small><br>";
+            bar = bar + "<small><b>" + assignmentName + ":&nbsp;&nbsp;</b>  " + score + "%</small><br>";
             bar = bar + "</td></tr></table>";
             return bar;
         }
@@ -1050,18 +1029,18 @@ namespace Elvezo
         /// Lists missing assignment names separated by &lt;br/&gt;, or gives a placeholder when
         /// there are none. It reads the first table by index instead of by name.
         /// </summary>
-        internal string GetMissingAssignments(string firstName, string lastName, int p)
+        internal string GetMissingAssignments(string firstName, string lastName, int classId)
         {
-            DataSet resultSet = DADB.GetMissingAssignments(p, firstName, lastName);
+            DataSet resultSet = DADB.GetMissingAssignments(classId, firstName, lastName);
             StringBuilder missingAssignments = new StringBuilder();
             bool hasGottenFirstWithoutComma = false;
-            foreach (DataRow row1 in resultSet.Tables[0].Rows)
+            foreach (DataRow missingRow in resultSet.Tables[0].Rows)
             {
                 if (hasGottenFirstWithoutComma)
                 {
                     missingAssignments.Append("<br/>");
                 }
-                missingAssignments.Append(row1["name"].ToString());
+                missingAssignments.Append(missingRow["name"].ToString());
                 hasGottenFirstWithoutComma = true;
             }
             if (resultSet.Tables[0].Rows.Count == 0)
@@ -1139,11 +1118,11 @@ namespace Elvezo
                 DataSet scoreSet = DADB.GetScoresByStudentAndSubject(classId, subject.SUBJECT_ID, fName, lName);
                 float numerator = 0f;
                 float denominator = 0f;
-                foreach (DataRow row1 in scoreSet.Tables[0].Rows)
+                foreach (DataRow scoreRow in scoreSet.Tables[0].Rows)
                 {
-                    string[] weightSplit = row1["score"].ToString().Split(new char[] { '/' });
-                    numerator += float.Parse(weightSplit[0]);
-                    denominator += float.Parse(weightSplit[1]);
+                    string[] split = scoreRow["score"].ToString().Split(new char[] { '/' });
+                    numerator += float.Parse(split[0]);
+                    denominator += float.Parse(split[1]);
                 }
                 if (denominator == 0.0)
                 {
@@ -1181,10 +1160,7 @@ namespace Elvezo
             legendTable.Append("<table><tr><td><b>Weight Name</b></td><td><b>Percentage of Grade</b></td></tr>");
             foreach (GradeWeight weight in weightNames)
             {
-                string temp = "<tr><td>";
-                object[] objArray1 = new object[] { temp, weight.GradeName, "</td><td>", weight.GradePercent, "%</td></tr>" };
-                temp = string.Concat(objArray1);
-                legendTable.Append(temp);
+                legendTable.Append("<tr><td>" + weight.GradeName + "</td><td>" + weight.GradePercent + "%</td></tr>");
             }
             return legendTable.Append("</table>").ToString();
         }
