@@ -18,14 +18,13 @@ namespace Elvezo
 		public Attendance()
 		{
 			EventDate = System.DateTime.Now;
-			// ClassName holds the class id, not a name.
-			ClassName = 0; 
+			ClassId = 0; 
 		}
 
 		public Attendance( int classId, System.DateTime eventDate )
 		{
 			EventDate = eventDate;
-			ClassName = classId;
+			ClassId = classId;
 			CreateAttendanceDataSet();
 		}
 
@@ -41,8 +40,8 @@ namespace Elvezo
 		/// </summary>
 		private void CreateAttendanceDataSet()
 		{
-			DataSet studentNames = DADB.GetStudentsInClass( ClassName );
-			DataSet attendance = DADB.GetAttendanceForClassDay( ClassName, EventDate );
+			DataSet studentNames = DADB.GetStudentsInClass( ClassId );
+			DataSet attendance = DADB.GetAttendanceForClassDay( ClassId, EventDate );
 
 			DataSet fullAttendance = new DataSet();
 			fullAttendance.Tables.Add( "attendance" );
@@ -100,11 +99,11 @@ namespace Elvezo
 		{
 			// Saves with this object's class id but the date passed in, which may differ from
 			// EventDate.
-			DADB.SaveStudentAttendance( fName, lName, ClassName, eDate,
+			DADB.SaveStudentAttendance( fName, lName, ClassId, eDate,
 				abE, abU, tarE, tarU, notes );
 		}
 
-		public int ClassName
+		public int ClassId
 		{
 			get{ return _classId; }
 			set{ _classId = value; }

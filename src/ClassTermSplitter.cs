@@ -174,12 +174,12 @@ namespace Elvezo
 				{
 					if (grades.Tables["student_scores"].Rows[i]["score"] != DBNull.Value)
 					{
-						string part001 = (string) grades.Tables["student_scores"].Rows[i]["score"];
-						if (part001.IndexOf('/') >= 1)
+						string score = (string) grades.Tables["student_scores"].Rows[i]["score"];
+						if (score.IndexOf('/') >= 1)
 						{
-							string[] part002 = part001.Split('/');
-							numerator += Double.Parse(part002[0]);
-							denominator += Double.Parse(part002[1]);
+							string[] parts = score.Split('/');
+							numerator += Double.Parse(parts[0]);
+							denominator += Double.Parse(parts[1]);
 						}//if..
 					}//if..
 				}//for..

@@ -868,12 +868,11 @@ namespace Elvezo
             // trailing blanks in the template are dropped before saving.
             String reportName = textReportName.Text.Trim();
             String reportText = textReportContent.Text.Trim();
-            // True when the "Create New Report" radio is checked. The branches below take true as
-            // "add a new report" and false as "overwrite the report chosen in the drop-down".
-            bool modifyExisting = radioCreateNewReport.Checked;
+            // False means "overwrite the report chosen in the drop-down".
+            bool createNew = radioCreateNewReport.Checked;
 
             // The user forgot to enter a name for this new report.
-            if (modifyExisting && reportName.Length < 1)
+            if (createNew && reportName.Length < 1)
             {
                 MessageBox.Show(this, "Please enter a name for this report.", "Missing Report Name",
                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -883,12 +882,12 @@ namespace Elvezo
             // Check if the report name of a new report already exists.  If so,
             // ask the user to correct it (otherwise, let the user
             // save the report as new, or modify existing)
-            if (!modifyExisting || !DADB.ReportNameExists(reportName))
+            if (!createNew || !DADB.ReportNameExists(reportName))
             {
                 // True here means a new record is inserted under reportName. False means the
                 // selected report's text is replaced by its ID; the hidden name box is not read
                 // then.
-                if (modifyExisting)
+                if (createNew)
                 {
                     // Save as new report
                     DADB.AddNewReport(reportName, reportText);

@@ -253,9 +253,9 @@ namespace Elvezo
 		/// <summary>
 		/// Determines whether this student already exists.
 		/// </summary>
-		public static bool IsDupInClass(int studentId, string studentFirst, string studentLast)
+		public static bool IsDupInClass(int classId, string studentFirst, string studentLast)
 		{
-			return DADB.IsStudentDuplicate(studentId, studentFirst, studentLast);
+			return DADB.IsStudentDuplicate(classId, studentFirst, studentLast);
 		}//IsDupInClass(..)
 
 	}//class

@@ -198,7 +198,7 @@ namespace Elvezo
         /// to lesson plan edit form.
         /// </summary>
         /// 
-        private void DisplayLessonPlanScheduler(object sender, System.EventArgs e)
+        private void DisplaySelectedLessonPlan(object sender, System.EventArgs e)
         {
             if (this._listFoundLessons.SelectedItem != null)
             {
@@ -650,7 +650,7 @@ namespace Elvezo
             this._toolTipLessonPlans.SetToolTip(this._buttonViewPlan, "Displays above selected Lesson Plan and provides options to modify and schedule a" +
                     " Reminder.");
             this._buttonViewPlan.UseVisualStyleBackColor = true;
-            this._buttonViewPlan.Click += new System.EventHandler(this.DisplayLessonPlanScheduler);
+            this._buttonViewPlan.Click += new System.EventHandler(this.DisplaySelectedLessonPlan);
             // 
             // _labelLessonsFound
             // 

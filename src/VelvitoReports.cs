@@ -579,9 +579,9 @@ namespace Elvezo
                 msg += "Please check with your system admin to verify access rights to 'Software\\Microsoft\\Internet Explorer\\PageSetup\\ \r\n\r\n";
                 msg += "To try printing without changing parameters, click Yes.  (Your printed reports may appear differently than displayed.) ";
                 // Yes prints with the page setup left as it is. No and Cancel both skip printing.
-                DialogResult something = MessageBox.Show(this, msg, "Unable to update report parameters", MessageBoxButtons.YesNoCancel);
+                DialogResult printAnyway = MessageBox.Show(this, msg, "Unable to update report parameters", MessageBoxButtons.YesNoCancel);
 
-                if (something == DialogResult.Yes)
+                if (printAnyway == DialogResult.Yes)
                 {
                     _webBrowserReports.ShowPrintDialog();
                 }

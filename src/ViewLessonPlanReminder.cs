@@ -63,8 +63,8 @@ namespace Elvezo
             string subject = DADB.GetSubjectFromId(LessonPlan.SUBJECT_ID);
             string grade = DADB.GetGradeLevelFromId(LessonPlan.GRADE_LEVEL_ID);
             string title = "Lesson Title:  " + LessonPlan.LESSON_PLAN_NAME;
-            string subjId = "\n\nLesson Subject: " + subject;
-            string gradeId = "\nGrade/Skill Level: " + grade;            
+            string subjectLine = "\n\nLesson Subject: " + subject;
+            string gradeLine = "\nGrade/Skill Level: " + grade;            
             string minutes = "\nTime Required: " + LessonPlan.MINUTES_REQUIRED + " minutes";            
             string materials = "\n\nMaterial Required: " + LessonPlan.MATERIALS_REQUIRED;            
             string details = "\n\nLesson Plan Details:\n" + LessonPlan.DETAILS;           
@@ -75,7 +75,7 @@ namespace Elvezo
                           LessonPlan.MATERIALS_REQUIRED, LessonPlan.DETAILS, LessonPlan.GOAL, 
                           LessonPlan.SUGGESTIONS);
 
-            _textLessonPlan.Text = title + subjId + gradeId + minutes + materials + details + goals + suggestions;
+            _textLessonPlan.Text = title + subjectLine + gradeLine + minutes + materials + details + goals + suggestions;
         }
 
         private void CloseDialog(object sender, EventArgs e)

@@ -251,7 +251,7 @@ namespace Elvezo
       private void InitializeComponent()
       {
           this._buttonCancel = new System.Windows.Forms.Button();
-          this._buttonAddReminder = new System.Windows.Forms.Button();
+          this._buttonDismissReminder = new System.Windows.Forms.Button();
           this._TextReminderMessage = new System.Windows.Forms.TextBox();
           this.label4 = new System.Windows.Forms.Label();
           this._LabelNotSpecificClass = new System.Windows.Forms.Label();
@@ -276,15 +276,15 @@ namespace Elvezo
           this._buttonCancel.Text = "Cancel";
           this._buttonCancel.UseVisualStyleBackColor = true;
           // 
-          // _buttonAddReminder
+          // _buttonDismissReminder
           // 
-          this._buttonAddReminder.Location = new System.Drawing.Point(269, 310);
-          this._buttonAddReminder.Name = "_buttonAddReminder";
-          this._buttonAddReminder.Size = new System.Drawing.Size(101, 23);
-          this._buttonAddReminder.TabIndex = 24;
-          this._buttonAddReminder.Text = "Dismiss Reminder";
-          this._buttonAddReminder.UseVisualStyleBackColor = true;
-          this._buttonAddReminder.Click += new System.EventHandler(this.DismissReminder);
+          this._buttonDismissReminder.Location = new System.Drawing.Point(269, 310);
+          this._buttonDismissReminder.Name = "_buttonDismissReminder";
+          this._buttonDismissReminder.Size = new System.Drawing.Size(101, 23);
+          this._buttonDismissReminder.TabIndex = 24;
+          this._buttonDismissReminder.Text = "Dismiss Reminder";
+          this._buttonDismissReminder.UseVisualStyleBackColor = true;
+          this._buttonDismissReminder.Click += new System.EventHandler(this.DismissReminder);
           // 
           // _TextReminderMessage
           // 
@@ -402,7 +402,7 @@ namespace Elvezo
           this.ClientSize = new System.Drawing.Size(404, 345);
           this.Controls.Add(this._buttonUpdateReminder);
           this.Controls.Add(this._buttonCancel);
-          this.Controls.Add(this._buttonAddReminder);
+          this.Controls.Add(this._buttonDismissReminder);
           this.Controls.Add(this._TextReminderMessage);
           this.Controls.Add(this.label4);
           this.Controls.Add(this._LabelNotSpecificClass);
@@ -448,7 +448,7 @@ namespace Elvezo
       #region Member Variables
       
       private Button _buttonCancel;
-      private Button _buttonAddReminder;
+      private Button _buttonDismissReminder;
       private TextBox _TextReminderMessage;
       private Label label4;
       private Label _LabelNotSpecificClass;

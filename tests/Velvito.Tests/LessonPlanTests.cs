@@ -41,7 +41,7 @@ namespace Elvezo.Tests
 			TestApp.Click(tab, "FindSelectedPlans");
 			ListBox found = TestApp.Get<ListBox>(tab, "_listFoundLessons");
 			Assert.Equal("Angles", ((LessonPlanDO)Assert.Single(found.Items)).LESSON_PLAN_NAME);
-			TestApp.Click(tab, "DisplayLessonPlanScheduler");
+			TestApp.Click(tab, "DisplaySelectedLessonPlan");
 			Assert.Contains("Lesson Subject:  Geometry", TestApp.Get<RichTextBox>(tab, "_richTextLessonPlan").Text);
 
 			LessonPlanEditWizard edit = new LessonPlanEditWizard(TestApp.Get<LessonPlanDO>(tab, "selectedPlan"));

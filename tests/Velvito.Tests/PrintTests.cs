@@ -24,7 +24,7 @@ namespace Elvezo.Tests
 			DADB.AddNewLessonPlan("Fractions", 0, 0, 45, "Paper", string.Join("\n", Steps(150)), "Add fractions", "Games");
 			VelvitoLessonPlans tab = new VelvitoLessonPlans();
 			TestApp.Get<ListBox>(tab, "_listFoundLessons").SelectedIndex = 0;
-			TestApp.Click(tab, "DisplayLessonPlanScheduler");
+			TestApp.Click(tab, "DisplaySelectedLessonPlan");
 			TestApp.Enter(tab, "_richTextLessonPlan", "Fractions");
 			PrintsEveryCharacter(tab, "_buttonPrintLessonPlan_Click", TestApp.Get<RichTextBoxPrintCtrl>(tab, "textLessonPlanPreview"));
 		}
