@@ -119,28 +119,27 @@ namespace Elvezo
         {
             // Trimmed before every check, so "  ab  " counts as two characters and is rejected,
             // and the saved name has no outer spaces.
-            string @className = this._textNewClassName.Text.Trim();
-            bool valid = @className.Length >= 3;
+            string className = this._textNewClassName.Text.Trim();
+            bool valid = className.Length >= 3;
             if (!valid) {
                 MessageBox.Show(this, "Class names must be at least three characters long.\n\n" + "Please enter the full class name and try again.", "Invalid Class Name", MessageBoxButtons.OK, MessageBoxIcon.Information);
             } else {
-                valid = @className.Length <= 128;
+                valid = className.Length <= 128;
                 if (!valid) {
                     MessageBox.Show(this, "Class names must equal to or less than 128 characters long.\n\n" + "Please enter another class name and try again.", "Invalid Class Name", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 } else {
                     //Make sure this particular classname doesn't exist already
-                    valid = !DADB.ClassExists(@className);
+                    valid = !DADB.ClassExists(className);
                     // The database is only asked about names that passed both length checks.
                     if (!valid) {
                         MessageBox.Show(this, "A class with this name already exists.\n\nPlease change the name and try again.", "Duplicate Classname Detected", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     } else {
                         //Add it!
-                        DADB.AddNewClass(@className);
+                        DADB.AddNewClass(className);
                         //Close this class if needed...
-                        valid = Velvito.SELECTED_CLASS > 0;
                         // Only close a class when one is open (SELECTED_CLASS above zero). This
                         // happens before the dropdown is reloaded and the new class opened.
-                        if (valid)
+                        if (Velvito.SELECTED_CLASS > 0)
                             Velvito.mainApp.CloseClass();
                         //Reload the class combobox
                         Velvito.mainApp.PopulateClassesDropdown(0);

@@ -334,10 +334,9 @@ namespace Elvezo.DataObjects
 
         private void calculateGradesByAssignments()
         {
-            DataSet dataToCalculate = _fullGradebook;
             double yourPoints = 0;
             double totalPoints = 0;
-            foreach (DataRow r in dataToCalculate.Tables["gradebook"].Rows)
+            foreach (DataRow r in _fullGradebook.Tables["gradebook"].Rows)
             {
                 string fName = (string)r["first name"];
                 string lName = (string)r["last name"];

@@ -125,9 +125,6 @@ namespace Elvezo
         /// </summary>
         private void LoadLessonPlanFromVelvitoCom(int planId)
         {
-            // i stays 0 and is passed for both subject and grade level, so imported plans start
-            // with neither set, as the success message says.
-            int i = 0;
             VelvitoSynch lessonPlanLoader = new VelvitoSynch();
             LessonPlan lp = lessonPlanLoader.GetLessonPlanFromVelvito(planId);
 
@@ -141,7 +138,9 @@ namespace Elvezo
             {
                 // Only name is checked above, so the other text fields are expected to be non-null
                 // when a name is present.
-                DADB.AddNewLessonPlan(lp.name.ToString(), i, i, lp.minutes, lp.materials.ToString(), lp.details.ToString(),lp.goal.ToString(), lp.suggestedtasks.ToString());
+                // 0 is passed for both subject and grade level, so imported plans start with neither
+                // set, as the success message says.
+                DADB.AddNewLessonPlan(lp.name.ToString(), 0, 0, lp.minutes, lp.materials.ToString(), lp.details.ToString(),lp.goal.ToString(), lp.suggestedtasks.ToString());
 
                 string message = "Lesson Plan retrieved from Velvito.com!\n\n";
                 message += "You may wish to update the Grade Level and Subject to values ";

@@ -113,7 +113,7 @@ namespace Elvezo
 			REPORT_PATH = STARTUP_PATH + "\\reports\\";
 			GRADEBOOK_UPDATE_NEEDED = false;
 
-			bool worked = File.Exists(Application.StartupPath + "\\class.data");
+			bool worked = File.Exists(Application.StartupPath + "\\" + DB_NAME);
 			if(!worked)
 			{	
 				exitNow = true;
